@@ -1,0 +1,18 @@
+using System;
+using FENVINEX.Basement;
+using PriceMatcher.Core.Properties;
+
+namespace PriceMatcher.Core
+{
+    /// <summary>
+    /// Raised when the project version is incorrect; the message gets the found version, then the
+    /// maximum needed.
+    /// </summary>
+    public class PMVersionException : FENVINEXException
+    {
+        // Конструктор
+        public PMVersionException(int haveVersion, int needVersionMax, Exception innerException)
+            : base(Resources.PM_EXCEPTION_PROJECT_VERSION_INCORRECT, innerException,haveVersion,needVersionMax) {
+        }
+    }
+}

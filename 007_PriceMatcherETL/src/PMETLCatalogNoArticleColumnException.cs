@@ -1,0 +1,27 @@
+using PriceMatcher.ETL.Properties;
+using System;
+
+namespace PriceMatcher.ETL
+{
+    /// <summary>
+    /// Ошибка — в шаблоне нет обязательного поля для артикула товара.
+    /// </summary>
+    public class PMETLCatalogNoArticleColumnException : PMETLException
+    {
+        /// <summary>
+        /// Ошибка — в шаблоне нет обязательного поля для артикула товара.
+        /// </summary>
+        /// <param name="fileName">
+        /// Имя файла.
+        /// </param>
+        /// <param name="columnName">
+        /// Имя колонки.
+        /// </param>
+        /// <param name="innerException">
+        /// Исходная ошибка.
+        /// </param>
+        public PMETLCatalogNoArticleColumnException(string fileName, string columnName, Exception innerException) : base (string.Format(Resources.PM_EXCEPTION_ETL_CATALOG_NOLABELCOLUMN, fileName, columnName), innerException)
+        {
+        }
+    }
+}

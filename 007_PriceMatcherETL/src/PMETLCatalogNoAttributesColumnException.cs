@@ -1,0 +1,30 @@
+using PriceMatcher.ETL.Properties;
+using System;
+
+namespace PriceMatcher.ETL
+{
+    /// <summary>
+    /// Ошибка — в шаблоне нет обязательного поля для названий опций.
+    /// </summary>
+    public class PMETLCatalogNoAttributesColumnException : PMETLException
+    {
+        /// <summary>
+        /// Ошибка — в шаблоне нет обязательного поля для названий опций.
+        /// </summary>
+        /// <param name="fileName">
+        /// Имя файла.
+        /// </param>
+        /// <param name="columnName">
+        /// Имя колонки.
+        /// </param>
+        /// <param name="innerException">
+        /// Исходная ошибка.
+        /// </param>
+        public PMETLCatalogNoAttributesColumnException(string fileName, string columnName, Exception innerException) : 
+            base(
+                string.Format(Resources.PM_EXCEPTION_ETL_CATALOG_NOATTRIBUTESCOLUMN, fileName, columnName), 
+                innerException)
+        {
+        }
+    }
+}

@@ -1,0 +1,31 @@
+using PriceMatcher.ETL.Properties;
+using System;
+
+namespace PriceMatcher.ETL
+{
+    /// <summary>
+    /// Ошибка — в шаблоне нет обязательного поля для разрешения отображения товара.
+    /// </summary>
+    public class PMETLCatalogNoProductPublishColumnException : PMETLException
+    {
+        /// <summary>
+        /// Ошибка — в шаблоне нет обязательного поля для разрешения отображения товара.
+        /// </summary>
+        /// <param name="fileName">
+        /// Имя файла.
+        /// </param>
+        /// <param name="columnName">
+        /// Имя колонки.
+        /// </param>
+        /// <param name="innerException">
+        /// Исходная ошибка.
+        /// </param>
+        public PMETLCatalogNoProductPublishColumnException(
+            string fileName, string columnName, Exception innerException) : 
+                base(
+                    string.Format(Resources.PM_EXCEPTION_ETL_CATALOG_NOPRODUCTPUBLISHCOLUMN, fileName, columnName), 
+                    innerException)
+        {
+        }
+    }
+}
