@@ -92,7 +92,7 @@ namespace FENVINEX.Basement
         /// </summary>
         /// <param name="integerToConvert">Yes or True is for non-zero integer values. No or False - for zeroes</param>
         /// <returns></returns>
-        public static bool ToBoolean(int integerToConvert)
+        public static bool ToBoolean(this int integerToConvert)
         {
             return integerToConvert != 0;
         }

@@ -361,7 +361,7 @@ namespace FENVINEX.Basement
         /// <param name="list">List of type List [string].</param>
         /// <param name="delimiter">The delimiter.</param>
         /// <returns>Built string.</returns>
-        public static string ToStringWithDelimiters<T>(IList<T> list, char delimiter)
+        public static string ToStringWithDelimiters<T>(this IList<T> list, char delimiter)
         {
             return ToStringWithDelimiters(list, delimiter.ToString(CultureInfo.CurrentCulture));
         }
@@ -372,7 +372,7 @@ namespace FENVINEX.Basement
         /// <param name="list">IList of type List [string].</param>
         /// <param name="delimiter">The delimiter.</param>
         /// <returns>Built string.</returns>
-        public static string ToStringWithDelimiters<T>(IList<T> list, string delimiter)
+        public static string ToStringWithDelimiters<T>(this IList<T> list, string delimiter)
         {
             return ToStringWithDelimiters(list, string.Empty, string.Empty, delimiter);
         }
@@ -433,6 +433,17 @@ namespace FENVINEX.Basement
             }
 
             return res;
+        }
+
+        /// <summary>
+        /// Formats the string with the arguments in the current culture, like string.Format.
+        /// </summary>
+        /// <param name="format">Format string.</param>
+        /// <param name="args">Values to insert.</param>
+        /// <returns>Formatted string.</returns>
+        public static string Формат(this string format, params object[] args)
+        {
+            return string.Format(CultureInfo.CurrentCulture, format, args);
         }
 
         /// <summary>
@@ -535,9 +546,9 @@ namespace FENVINEX.Basement
         /// <param name="originalString">Original string, where the number is extracted.</param>
         /// <param name="resultNumber">Extracted number.</param>
         /// <param name="numberPosition">Place where the number was extracted.</param>
-        /// <param name="atTheEnd">Whether the number is at the end of the string.</param>
+        /// <param name="atTheEnd">Whether the number is at the end of the string; by default it is at the start.</param>
         /// <returns>Returns true in case of success, false in case of error.</returns>
-        public static bool ExtractDoubleNumber(string originalString, out double resultNumber, out int numberPosition, bool atTheEnd)
+        public static bool ExtractDoubleNumber(this string originalString, out double resultNumber, out int numberPosition, bool atTheEnd = false)
         {
             string resultString = string.Empty;
 
@@ -733,7 +744,8 @@ namespace FENVINEX.Basement
                     if (!string.IsNullOrEmpty(clearJson))
                     {
                         // Arrays of objects (":[{") are taken out first; plain nested objects
-                        // (":{") are searched only when no array pattern remains after start. Both
+                        // (":{") are searched, from the beginning, only when no array pattern
+                        // remains after start, so an object written before an array is found. Both
                         // patterns need ':' directly followed by the bracket; with whitespace
                         // between, the nested object stays inline and the prefix stack below
                         // handles it.
@@ -751,7 +763,7 @@ namespace FENVINEX.Basement
                         innerCloseBracket = "}";
                         if (!string.IsNullOrEmpty(clearJson))
                         {
-                            j = clearJson.IndexOf(innerOpenBracket, start, StringComparison.CurrentCulture);
+                            j = clearJson.IndexOf(innerOpenBracket, 0, StringComparison.CurrentCulture);
                         }
                         else
                         {

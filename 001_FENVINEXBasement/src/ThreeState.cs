@@ -9,7 +9,16 @@ namespace FENVINEX.Basement
 	{
 		None = 0,
 		False = 1,
-		True = 2
+		True = 2,
+		// Other names the callers use for the same three values.
+		Undefined = None,
+		Unknown = None,
+		All = None,
+		Either = None,
+		Neither = None,
+		No = False,
+		Yes = True,
+		On = True
 	}
 	
 }

@@ -87,7 +87,8 @@ namespace FENVINEX.DBMS
       Max,
       Sum,
       Count,
-      CountBig
+      CountBig,
+      List = None, MaximalValue = Max
     }
 
     protected static string GetAggregateFunctionNativeName(AggregateFunction func)
@@ -141,7 +142,10 @@ namespace FENVINEX.DBMS
       Less,
       MoreOrEquals,
       LessOrEquals,
-      Like
+      Like,
+      Equal = Equals, EqualTo = In, Set = Equals, EqualWithoutCase = Equals, EqualIgnoreCase = Equals, IsNull = Equals,
+      NotEqual = NotEquals, Greater = More, GreaterOrEqual = MoreOrEquals, LessOrEqual = LessOrEquals, InList = In,
+      LikeANY = Like, StartWith = Like, ContentOf = Like
     }
 
     protected enum ConnectionType
@@ -205,6 +209,15 @@ namespace FENVINEX.DBMS
         this(compareType, false, value)
       {
       }
+
+      /// <summary>
+      /// A unicode condition on the text enclosed in "%" wildcards: "ab" gives N'%ab%'. Both kinds
+      /// (ContentOf, StartWith) are spellings of Like, so the first one is the compare type.
+      /// </summary>
+      public static ConditionRightPartValue Enclose(string value, CompareType compareType, CompareType alternativeCompareType)
+      {
+        return new ConditionRightPartValue(compareType, true, "%" + value + "%");
+      }
     }
 
     protected sealed class WalkRecordsInfo
@@ -241,7 +254,7 @@ namespace FENVINEX.DBMS
       }
 
       public WalkRecordsInfo(string tableName, NamedValuesArray knownFields, 
-        List<string> interestingFields, CompareType compareType, AggregateFunction aggregateFunction)
+        List<string> interestingFields, CompareType compareType = CompareType.Equals, AggregateFunction aggregateFunction = AggregateFunction.None)
       {
         _tableName         = tableName;
         _knownFields       = knownFields;
@@ -317,7 +330,10 @@ namespace FENVINEX.DBMS
       UniqueIdentifier,
       SqlVariant,
       HierarchyId,
-      Timestamp
+      Timestamp,
+      String = NVarChar, STRING = NVarChar, Guid = UniqueIdentifier, UniqueAscii = UniqueIdentifier, Boolean = Bit,
+      LOGICAL_BOOLEAN = Bit, Double = Float, FLOAT = Float, Byte = TinyInt, Enum = TinyInt, Long = Integer,
+      NUMBER = Integer, DATE = DateTime, DateAndTime = DateTime, Currency = Real, Blob = VarBinary, BLOB = VarBinary
     }
 
     protected sealed class Field
@@ -447,7 +463,7 @@ namespace FENVINEX.DBMS
         _identity    = true;
       }
 
-      public Field(string name, FieldType type, int typeParam1, int typeParam2, bool nullAllowed) 
+      public Field(string name, FieldType type, int typeParam1 = -1, int typeParam2 = -1, bool nullAllowed = false) 
       {
         _name        = name;
         _type        = type;
@@ -702,6 +718,7 @@ namespace FENVINEX.DBMS
       DatabaseBackupOperator,
       DatabaseDenyDataReader,
       DatabaseDenyDataWriter,
+      PriceMatcherUser = DatabaseOwner
     }
 
     protected static string GetFixedRoleNativeName(FixedRole role)
@@ -1229,7 +1246,8 @@ namespace FENVINEX.DBMS
     {
       None,
       DBMS,
-      WindowsIntegrated
+      WindowsIntegrated,
+      SQLAccount = DBMS, WindowsAccount = WindowsIntegrated
     }
 
     protected void SetAuthenticationType(AuthenticationType authType)
@@ -1662,7 +1680,7 @@ namespace FENVINEX.DBMS
     {
     }
 
-    protected void DBMSCreateTable(string tableName, IList<Field> fields, IList<Uniques> uniques, PrimaryKey primaryKey, IList<ForeignKey> foreignKeys)
+    protected void DBMSCreateTable(string tableName, IList<Field> fields, IList<Uniques> uniques, PrimaryKey primaryKey, IList<ForeignKey> foreignKeys = null)
     {
       if (!DBMSBeforeCreateTable(tableName))
         return;
@@ -2115,9 +2133,9 @@ namespace FENVINEX.DBMS
             break;
         }
 
-        // The N prefix makes the string literal nvarchar. It is applied to whatever text was
-        // produced, which suits a quoted string.
-        if (crpv.IsUnicode)
+        // The N prefix makes the string literal nvarchar. It is applied only to a quoted string,
+        // so NULL and numbers stay as they are.
+        if (crpv.IsUnicode && value is string && ((string)value).StartsWith("'"))
           value = string.Format("N{0}", value);
       }
       else 
@@ -2366,7 +2384,7 @@ namespace FENVINEX.DBMS
     /// until enumeration finishes or the enumerator is disposed. Every other query from another
     /// thread waits that long. The caller must consume the whole sequence or dispose it.
     /// </summary>
-    protected IEnumerable<INamedList> DBMSWalkRecordsByKnownFields(string tableName, NamedValuesArray knownFields, List<string> interestingFields, params SortedColumn[] sortedAscColumns)
+    protected IEnumerable<INamedList> DBMSWalkRecordsByKnownFields(string tableName, NamedValuesArray knownFields = null, List<string> interestingFields = null, params SortedColumn[] sortedAscColumns)
     {
       if (_connectionClosed)
       {

@@ -68,7 +68,18 @@ namespace FENVINEX.DBMS
                 SetDataSource(dataSource);
                 SetAuthenticationType(authenticationType);
                 AllowMulticonnect = allowMulticonnect;
-                Connection.Open();
+                try
+                {
+                    Connection.Open();
+                }
+                catch
+                {
+                    // A refused connection is dropped at once, so that the finalizer of this instance
+                    // cannot later mark the shared (static) state closed under another open provider.
+                    Connection.Dispose();
+                    Connection = null;
+                    throw;
+                }
                 ConnectionClosed = false;
             }
 

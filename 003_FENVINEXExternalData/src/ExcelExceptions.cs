@@ -24,7 +24,7 @@ namespace FENVINEX.ExternalData
 		/// <summary>
 		/// The message is passed through as given and not taken from resources.
 		/// </summary>
-		public ExcelInternalException(String message, Exception innerException) : base(message, innerException) { }
+		public ExcelInternalException(String message, Exception innerException = null) : base(message, innerException) { }
 	}
 
 	/// <summary>
@@ -32,7 +32,7 @@ namespace FENVINEX.ExternalData
 	/// </summary>
 	public class ExcelApplicationNotInstalledException : ExcelException
 	{
-		public ExcelApplicationNotInstalledException(Exception innerException) : base(Resources.EXTERNALDATA_EXCEPTION_EXCEL_APPLICATION_NOTINSTALLED, innerException) { }
+		public ExcelApplicationNotInstalledException(Exception innerException = null) : base(Resources.EXTERNALDATA_EXCEPTION_EXCEL_APPLICATION_NOTINSTALLED, innerException) { }
 	}
 
 	/// <summary>
@@ -44,8 +44,8 @@ namespace FENVINEX.ExternalData
 		/// <summary>
 		/// Names the file. The other overload refers to the active document.
 		/// </summary>
-		public ExcelDocumentNotClosedException(String filePathAndName, Exception innerException) : base(String.Format(Resources.EXTERNALDATA_EXCEPTION_EXCEL_DOCUMENT_NOTCLOSED, filePathAndName), innerException) { }
-		public ExcelDocumentNotClosedException(Exception innerException) : base(Resources.EXTERNALDATA_EXCEPTION_EXCEL_DOCUMENT_ACTIVENOTCLOSED, innerException) { }
+		public ExcelDocumentNotClosedException(String filePathAndName, Exception innerException = null) : base(String.Format(Resources.EXTERNALDATA_EXCEPTION_EXCEL_DOCUMENT_NOTCLOSED, filePathAndName), innerException) { }
+		public ExcelDocumentNotClosedException(Exception innerException = null) : base(Resources.EXTERNALDATA_EXCEPTION_EXCEL_DOCUMENT_ACTIVENOTCLOSED, innerException) { }
 	}
 
 	/// <summary>
@@ -57,7 +57,7 @@ namespace FENVINEX.ExternalData
 		/// <summary>
 		/// Use this before a document has been opened through the interop class.
 		/// </summary>
-		public ExcelDocumentNotAttachedException(Exception innerException) : base(Resources.EXTERNALDATA_EXCEPTION_EXCEL_DOCUMENT_NOTATTACHED, innerException) { }
+		public ExcelDocumentNotAttachedException(Exception innerException = null) : base(Resources.EXTERNALDATA_EXCEPTION_EXCEL_DOCUMENT_NOTATTACHED, innerException) { }
 	}
 
 	/// <summary>
@@ -66,7 +66,7 @@ namespace FENVINEX.ExternalData
 	/// </summary>
 	public class ExcelDocumentNotOpenedException : ExcelException
 	{
-		public ExcelDocumentNotOpenedException(Exception innerException) : base(Resources.EXTERNALDATA_EXCEPTION_EXCEL_DOCUMENT_NOTOPENED, innerException) { }
+		public ExcelDocumentNotOpenedException(Exception innerException = null) : base(Resources.EXTERNALDATA_EXCEPTION_EXCEL_DOCUMENT_NOTOPENED, innerException) { }
 	}
 
 	/// <summary>
@@ -77,7 +77,7 @@ namespace FENVINEX.ExternalData
 		/// <summary>
 		/// The full path and file name are inserted into the message.
 		/// </summary>
-		public ExcelDocumentNotFoundException(String filePathAndName, Exception innerException) : base(String.Format(Resources.EXTERNALDATA_EXCEPTION_EXCEL_DOCUMENT_NOTFOUND, filePathAndName), innerException) { }
+		public ExcelDocumentNotFoundException(String filePathAndName, Exception innerException = null) : base(String.Format(Resources.EXTERNALDATA_EXCEPTION_EXCEL_DOCUMENT_NOTFOUND, filePathAndName), innerException) { }
 	}
 
 	/// <summary>
@@ -90,8 +90,8 @@ namespace FENVINEX.ExternalData
 		/// Without an index, the message refers to the active sheet. With an index, the sheet
 		/// number follows the file name.
 		/// </summary>
-		public ExcelWorksheetNotFoundException(String filePathAndName, Exception innerException) : base(String.Format(Resources.EXTERNALDATA_EXCEPTION_EXCEL_WORKSHEET_ACTIVENOTFOUND, filePathAndName), innerException) { }
-		public ExcelWorksheetNotFoundException(String filePathAndName, int sheetIndex, Exception innerException) : base(String.Format(Resources.EXTERNALDATA_EXCEPTION_EXCEL_WORKSHEET_NOTFOUND, filePathAndName, sheetIndex), innerException) { }
+		public ExcelWorksheetNotFoundException(String filePathAndName, Exception innerException = null) : base(String.Format(Resources.EXTERNALDATA_EXCEPTION_EXCEL_WORKSHEET_ACTIVENOTFOUND, filePathAndName), innerException) { }
+		public ExcelWorksheetNotFoundException(String filePathAndName, int sheetIndex, Exception innerException = null) : base(String.Format(Resources.EXTERNALDATA_EXCEPTION_EXCEL_WORKSHEET_NOTFOUND, filePathAndName, sheetIndex), innerException) { }
 	}
 
 	/// <summary>
@@ -105,7 +105,7 @@ namespace FENVINEX.ExternalData
 		/// The single-string overload takes the range and refers to the active document. The
 		/// two-string overload takes the file first, then the range.
 		/// </summary>
-		public ExcelRangeIncorrectException(String range, Exception innerException) : base(String.Format(Resources.EXTERNALDATA_EXCEPTION_EXCEL_RANGE_INCORRECT_ACTIVEDOCUMENT, range), innerException) { }
-		public ExcelRangeIncorrectException(String filePathAndName, String range, Exception innerException) : base(String.Format(Resources.EXTERNALDATA_EXCEPTION_EXCEL_RANGE_INCORRECT, filePathAndName, range), innerException) { }
+		public ExcelRangeIncorrectException(String range, Exception innerException = null) : base(String.Format(Resources.EXTERNALDATA_EXCEPTION_EXCEL_RANGE_INCORRECT_ACTIVEDOCUMENT, range), innerException) { }
+		public ExcelRangeIncorrectException(String filePathAndName, String range, Exception innerException = null) : base(String.Format(Resources.EXTERNALDATA_EXCEPTION_EXCEL_RANGE_INCORRECT, filePathAndName, range), innerException) { }
 	}
 }

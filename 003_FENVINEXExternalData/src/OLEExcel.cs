@@ -68,6 +68,47 @@ namespace FENVINEX.ExternalData
         #region Закрытые методы
 
         /// <summary>
+        /// Тип приложения по ProgID. Where the runtime has no COM activation (Mono throws) or no
+        /// registered application, the managed type carrying the same ProgId is taken from the
+        /// assembly named by the ProgID's first part (the Excel stand-in).
+        /// </summary>
+        private static Type GetTypeFromProgID(string progId)
+        {
+            Type type = null;
+            try
+            {
+                type = Type.GetTypeFromProgID(progId);
+            }
+            catch (NotImplementedException)
+            {
+            }
+            if (type != null)
+            {
+                return type;
+            }
+            foreach (Type managedType in Assembly.Load(progId.Split('.')[0]).GetExportedTypes())
+            {
+                var progIdAttribute = (ProgIdAttribute)Attribute.GetCustomAttribute(managedType, typeof(ProgIdAttribute));
+                if (progIdAttribute != null && progIdAttribute.Value == progId)
+                {
+                    return managedType;
+                }
+            }
+            return null;
+        }
+
+        /// <summary>
+        /// Освободить COM-объект. Managed objects (the stand-in) are left to the garbage collector.
+        /// </summary>
+        private static void ReleaseComObject(object comObject)
+        {
+            if (Marshal.IsComObject(comObject))
+            {
+                Marshal.FinalReleaseComObject(comObject);
+            }
+        }
+
+        /// <summary>
         /// Установить EN-Culture для того, чтобы работать с Excel
         /// </summary>
         private void SetNeedCulture()
@@ -122,7 +163,7 @@ namespace FENVINEX.ExternalData
             try
             {
                 // Если получен нулл - скорее всего Excel не установлен на ПК
-                _excelCOM = Activator.CreateInstance(Type.GetTypeFromProgID(_applicationId));
+                _excelCOM = Activator.CreateInstance(GetTypeFromProgID(_applicationId));
             }
             catch (Exception ex)
             {
@@ -201,7 +242,7 @@ namespace FENVINEX.ExternalData
                     // treats a non-null _workBookCOM as an open document.
                     if (_workBooksCOM != null)
                     {
-                        Marshal.FinalReleaseComObject(_workBooksCOM);
+                        ReleaseComObject(_workBooksCOM);
                     }
                     _workBooksCOM = null;
                 }
@@ -234,7 +275,7 @@ namespace FENVINEX.ExternalData
                     _excelCOM.GetType().InvokeMember("Quit", BindingFlags.InvokeMethod, null, _excelCOM, null, _needCulture);
                     // If Quit throws, the release is skipped, but _excelCOM is still cleared
                     // below. This is because the assignment sits after the try block.
-                    Marshal.FinalReleaseComObject(_excelCOM);
+                    ReleaseComObject(_excelCOM);
                 }
                 catch(TargetInvocationException ex)
                 {
@@ -1760,7 +1801,7 @@ namespace FENVINEX.ExternalData
                 // name is read, so no references pile up in the loop.
                 object worksheet = GetWorksheetByIndex(i);
                 result.Add(GetWorksheetName(worksheet));
-                Marshal.FinalReleaseComObject(worksheet);
+                ReleaseComObject(worksheet);
             }
             return result;
         }
@@ -1979,27 +2020,27 @@ namespace FENVINEX.ExternalData
             // be called again.
             if (_rangeCOM != null)
             {
-                Marshal.FinalReleaseComObject(_rangeCOM);
+                ReleaseComObject(_rangeCOM);
             }
             _rangeCOM = null;
             if (_workSheetCOM != null)
             {
-                Marshal.FinalReleaseComObject(_workSheetCOM);
+                ReleaseComObject(_workSheetCOM);
             }
             _workSheetCOM = null;
             if (_workSheetsCOM != null)
             {
-                Marshal.FinalReleaseComObject(_workSheetsCOM);
+                ReleaseComObject(_workSheetsCOM);
             }
             _workSheetsCOM = null;
             if (_workBookCOM != null)
             {
-                Marshal.FinalReleaseComObject(_workBookCOM);
+                ReleaseComObject(_workBookCOM);
             }
             _workBookCOM = null;
             if (_workBooksCOM != null)
             {
-                Marshal.FinalReleaseComObject(_workBooksCOM);
+                ReleaseComObject(_workBooksCOM);
             }
             _workBooksCOM = null;
             // After a close the path is empty and not null, which sets IsDocumentOpened to false.
@@ -2429,15 +2470,15 @@ namespace FENVINEX.ExternalData
                 RestoreCulture();
                 if (range != null)
                 {
-                    Marshal.FinalReleaseComObject(range);
+                    ReleaseComObject(range);
                 }
                 if (cell1 != null)
                 {
-                    Marshal.FinalReleaseComObject(cell1);
+                    ReleaseComObject(cell1);
                 }
                 if (cell2 != null)
                 {
-                    Marshal.FinalReleaseComObject(cell2);
+                    ReleaseComObject(cell2);
                 }
             }
             if (_rangeCOM == null)
@@ -3002,11 +3043,11 @@ namespace FENVINEX.ExternalData
                 RestoreCulture();
                 if (specialCells != null)
                 {
-                    Marshal.FinalReleaseComObject(specialCells);
+                    ReleaseComObject(specialCells);
                 }
                 if (cells != null)
                 {
-                    Marshal.FinalReleaseComObject(cells);
+                    ReleaseComObject(cells);
                 }
             }
         }
@@ -3249,7 +3290,7 @@ namespace FENVINEX.ExternalData
                 RestoreCulture();
                 if (activeCell != null)
                 {
-                    Marshal.FinalReleaseComObject(activeCell);
+                    ReleaseComObject(activeCell);
                 }
             }
         }
@@ -3887,7 +3928,7 @@ namespace FENVINEX.ExternalData
                 RestoreCulture();
                 if (selectio != null)
                 {
-                    Marshal.FinalReleaseComObject(selectio);
+                    ReleaseComObject(selectio);
                 }
             }
         }
@@ -4538,6 +4579,7 @@ namespace FENVINEX.ExternalData
             /// medium-weight constant.
             /// </summary>
             XlMedium = -4138,
+            Medium = XlMedium,
             Thick = 4
         }
 
@@ -4656,7 +4698,9 @@ namespace FENVINEX.ExternalData
         {
             None = 0,
             Left = 1,
-            Right = 2
+            Right = 2,
+            Start = Left,
+            End = Right
         }
 
         /// <summary>

@@ -30,6 +30,12 @@ namespace FENVINEX.ExternalData
         /// File upload
         /// </summary>
         PostBinary = 5,
+        // Names 006 writes for the same requests
+        Create = Post,
+        Insert = Post,
+        Update = Put,
+        Select = Get,
+        Upload = PostBinary,
     }
     #endregion
 }

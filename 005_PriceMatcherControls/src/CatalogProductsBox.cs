@@ -12,9 +12,6 @@ using PriceMatcher.Core;
 
 namespace PriceMatcher.Controls
 {
-	public delegate void ProductVisiblePropertyChangeDelegate ( Guid productId, CatalogProductVisibleProperties property, object newValue );
-	public delegate void CellContentClickDelegate ( int rowNdx, int colNdx );
-
 	/// <summary>
 	/// Grid of catalog products in which each row index matches the same position in _products and
 	/// _productsHierarchy, both filled together in SetCatalogProducts; row lookups by index depend

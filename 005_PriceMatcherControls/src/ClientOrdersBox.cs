@@ -593,7 +593,7 @@ namespace PriceMatcher.Controls
         private String GetDeliveryByOrderDiverlyKind(ClientOrder order)
         {
             string divorly = "";
-            switch (order.DeliveryKind)
+            switch ((PriceMatcher.Core.ClientOrder.DeliveryKinds)order.DeliveryKind)
             {
                 case PriceMatcher.Core.ClientOrder.DeliveryKinds.Courier:
                 case PriceMatcher.Core.ClientOrder.DeliveryKinds.SelfExport:

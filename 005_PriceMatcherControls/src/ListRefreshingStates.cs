@@ -8,7 +8,11 @@ namespace PriceMatcher.Controls
 		None,
 		Refreshing,
 		Refreshed,
-		Abort
+		Abort,
+		/// <summary>
+		/// The worker has built new items for the list.
+		/// </summary>
+		Traited
 	}
 	
 }

@@ -735,6 +735,10 @@ namespace PriceMatcher.Controls
                                                 item = new ListViewItem(difference);
                                             }
 
+                                        // The item's name names its first cell; Mono keeps the two apart, so
+                                        // SubItems[name] finds the first column only when both are set.
+                                        item.SubItems[0].Name = item.Name;
+
                                         // next columns
 
                                         if ( _priceSheetColumn != null && ( columns & PriceRecordsDisplayedContents.PriceSheet ) != PriceRecordsDisplayedContents.PriceSheet )

@@ -29,6 +29,18 @@ namespace PriceMatcher.Controls
 		/// All eight flags set, value 255.
 		/// </summary>
 		Full = Distributor | PriceSheet | Name | Quantity | PriceDollars | PriceRubles | PriceRetail | PriceDifference,
+
+		/// <summary>
+		/// Every column the list can show; the same as Full.
+		/// </summary>
+		All = Full,
+
+		/// <summary>
+		/// Flags the program clears from All; the list has no columns for them.
+		/// </summary>
+		ProductPrice = 256,
+		Encoding = 512,
+		Containers = 1024,
 	}
 
 }

@@ -347,6 +347,11 @@ namespace PriceMatcher.Core
             get { return _attributeValues; } 
             set { _attributeValues = value; } 
         }
+        /// <summary>
+        /// Есть ли у товара связи с позициями прайс-листов (заполняется при обходе каталога с NoLinks).
+        /// </summary>
+        public bool HasLinks { get; internal set; }
+
         public string ProductPublish 
         { 
             get { return _productPublish; } 

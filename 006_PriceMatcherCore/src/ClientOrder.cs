@@ -10,26 +10,41 @@ namespace PriceMatcher.Core
     /// </summary>
     public sealed class ClientOrder : UniqueChild
     {
+        /// <summary>
+        /// Способы доставки (идентификаторы способов доставки витрины).
+        /// </summary>
+        public enum DeliveryKinds : short
+        {
+            None, Courier, SelfExport, KGT1, KGT2, KGT3, Post, SpbCourier, Express, TransportCompany, SelfExportPvz, EMS, CustomizedDelivery
+        }
+
         private readonly short _deliveryKind;
         private readonly short _paymentKind;
         private readonly Guid _creatorId;
-        private readonly Int32 _number;
+        internal Int32 _number;
         private readonly string _dispatchNumber;
         private readonly double _logistics;
         private readonly double _frozenSum;
         private readonly Int32 _pointOfSaleNumber;
         private readonly int _showcaseInternalNumber;
-        private readonly DateTime _date;
+        internal DateTime _date;
         private DateTime _approveDate;
         private readonly string _comment;
         private readonly double _fee;
         private readonly double _delivery;
         private double _discount;
         private readonly Guid _pointOfSaleId;
-        private readonly ClientOrderKind _kind;
+        internal ClientOrderKind _kind;
         private readonly Guid _clientId;
-        private ClientOrderStates _state;
-        private readonly ClientOrderStatus _status;
+        internal ClientOrderStates _state;
+        internal ClientOrderStatus _status;
+        // Fields of an order built from a distributor order (Project.GetClientOrders).
+        internal OrderRace _race;
+        internal DateTime _dateOfEdit;
+        internal string _customer;
+        internal PointOfSale _originalPS;
+        internal PointOfSale _distributorPS;
+        internal Guid _id { set { Id = value; } }
 
         public short DeliveryKind { get { return _deliveryKind; } } public short PaymentKind { get { return _paymentKind; } }
         /// <summary>
@@ -119,6 +134,25 @@ namespace PriceMatcher.Core
             _clientId = clientId;
             _state = state;
             _status = status;
+        }
+
+        internal ClientOrder()
+        {
+        }
+
+        /// <summary>
+        /// Order from a record of the client orders table (NamedHierarchy.Create).
+        /// </summary>
+        internal ClientOrder(INamedList data, IClientOrders owner)
+            : this(owner.BuildClientOrder(data))
+        {
+        }
+
+        private ClientOrder(ClientOrder order)
+            : this(order.Id, order._creatorId, order._number, order._dispatchNumber, order._logistics, order._frozenSum, order._pointOfSaleNumber,
+                order._showcaseInternalNumber, order._date, order._approveDate, order._comment, order._deliveryKind, order._paymentKind, order._fee,
+                order._delivery, order._discount, order._pointOfSaleId, order._kind, order._clientId, order._state, order._status)
+        {
         }        
     }
 }

@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using FENVINEX.Basement;
@@ -103,7 +104,8 @@ namespace PriceMatcher.Core
         /// Stored or sent masks depend on these bit positions, so existing values must not be
         /// renumbered.
         /// </summary>
-        AllCosmetics = 1 << 0
+        AllCosmetics = 1 << 0,
+        Cosmetics = AllCosmetics, SetParfume = PresentSet, Scent = Scents, Men = MenParfume, Women = WomenParfume, Unisex = UnisexParfume
     }
 
     /// <summary>
@@ -131,7 +133,10 @@ namespace PriceMatcher.Core
         /// <summary>
         /// Не должен входить в список закупок.
         /// </summary>
-        IsNotGoInPurchaseList = 1 << 3
+        IsNotGoInPurchaseList = 1 << 3,
+        Maximum = DisabledDealer | IsCompetitor, UserSpecial = DisabledDealer | IsDistributor, Disabled = DisabledDealer,
+        CatalogProductsLinkingAlgorithm2 = Maximum, CatalogProductsLinkingAlgorithm2Analogs = UserSpecial, Hidden = Maximum, Visible = UserSpecial,
+        ClientOrderContent = DisabledDealer | IsCompetitor | IsNotGoInPurchaseList
     }
 
     /// <summary>
@@ -150,7 +155,8 @@ namespace PriceMatcher.Core
         /// <summary>
         /// Изменена.
         /// </summary>
-        Changed
+        Changed,
+        ReReleased = New
     }
 
     /// <summary>
@@ -188,7 +194,8 @@ namespace PriceMatcher.Core
         /// <summary>
         /// Доллар.
         /// </summary>
-        Dollar
+        Dollar,
+        Rubles = Ruble, Rub = Ruble, RUR = Ruble, Russian = Ruble, Dollars = Dollar, Usd = Dollar
     }
 
     /// <summary>
@@ -216,7 +223,8 @@ namespace PriceMatcher.Core
         /// <summary>
         /// Гость.
         /// </summary>
-        Guest = 1 << 3
+        Guest = 1 << 3,
+        Admin = Administrator, Administrators = Administrator, Some = Manager, ProductEditor = Comparer
     }
 
     /// <summary>
@@ -231,7 +239,8 @@ namespace PriceMatcher.Core
         /// None.
         /// </summary>
         None = 0,
-        Suspicious = 1 << 0
+        Suspicious = 1 << 0,
+        Undefined = None, Unknown = None, Ok = None, Normal = None, Processed = None, Profitable = None, Wrong = Suspicious
     }
 
     /// <summary>
@@ -280,7 +289,10 @@ namespace PriceMatcher.Core
         ProductPublish = 1 << 22,
         ProductPublishFlag = 1 << 23,
         Photo = 1 << 24,
-        PhotoFormat = 1 << 25
+        PhotoFormat = 1 << 25,
+        UserChanged = UserModified, BrendId = Brend, Cosmetics = AllCosmeticsFlag, MenParfume = MenParfumeFlag,
+        WomenParfume = WomenParfumeFlag, UnisexParfume = UnisexParfumeFlag, SetParfume = PresentSetParfumeFlag, VintageParfume = VintageParfumeFlag,
+        Scent = ScentsFlag, PublishFlags = ProductPublish, PublishFlag = ProductPublishFlag
     }
 
     /// <summary>
@@ -357,7 +369,9 @@ namespace PriceMatcher.Core
         /// <summary>
         /// Внутренний заказ.
         /// </summary>
-        Internal
+        Internal,
+        PHONE = ByPhone, Phone = ByPhone, Client = ByPhone, INTERNAL = Internal, Myself = Internal, WithDescription = Internal,
+        Intersite = ViaPointOfSale, ViaSite = ViaPointOfSale, Site = ViaPointOfSale, ForDistributors = Internal + 1, ByCompositions = Internal + 2
     }
 
     /// <summary>
@@ -397,7 +411,8 @@ namespace PriceMatcher.Core
         /// <summary>
         /// Платежная квитанция для формы EMS.
         /// </summary>
-        EMSPayment = 1 << 6
+        EMSPayment = 1 << 6,
+        Excel = ByPhone, ClientOrderBlank = Blank, ConsigneePayment = Payment, EMSWrapper = EMS
     }
 
     /// <summary>
@@ -468,6 +483,7 @@ namespace PriceMatcher.Core
         ClientOrderProductDelete = 1 << 20,
         ClientOrderProductAdd = 1 << 21,
         ClientOrderDelete = 1 << 22,
+        ClientChanged = ClientChange, ClientCreated = ClientCreate
     }
 
     /// <summary>
@@ -505,7 +521,9 @@ namespace PriceMatcher.Core
         /// <summary>
         /// Отмененный.
         /// </summary>
-        Cancelled = 4
+        Cancelled = 4,
+        Base = 8, Undefined = None, All = Proposed | Approved | Cancelled, ApprovedOrUnapproved = Proposed | Approved,
+        Unapproved = Proposed, NotApproved = Proposed, Pending = Proposed, Created = Proposed, Active = Proposed
     }
 
     /// <summary>
@@ -607,7 +625,9 @@ namespace PriceMatcher.Core
 		/// <summary>
 		/// По номеру отправления заказа.
 		/// </summary>
-		ByClientOrderDispatchNumber
+		ByClientOrderDispatchNumber,
+        ShowcaseInternalNumber, Lot, Appeals, NumberOrClient,
+        Number = ByClientOrderNumber, ClientOrderNumber = ByClientOrderNumber, ClientId = ByClientId, ClientPhoneNumber = ByClientPhone, Customer = ByClientName
     }
 
     /// <summary>
@@ -666,6 +686,41 @@ namespace PriceMatcher.Core
         /// <summary>
         /// Передан в службу доставки.
         /// </summary>
-        TransferredToShippingCompany
+        TransferredToShippingCompany,
+        Appeals, Undefined = None, All = None, New = Created, Ready = Confirmed, Deferred = AnswerWait
+    }
+
+    /// <summary>
+    /// Аргументы события об ошибке.
+    /// </summary>
+    public class ErrorEventArgs : EventArgs
+    {
+    }
+
+    /// <summary>
+    /// Итог импорта прайс-листа.
+    /// </summary>
+    [Flags]
+    public enum PriceImportResults
+    {
+        None = 0,
+        Success = 1 << 0,
+        Skipped = 1 << 1,
+        Empty = 1 << 2,
+        WithErrors = 1 << 3,
+        NewSheetFound = 1 << 4,
+        SheetNotFound = 1 << 5
+    }
+
+    /// <summary>
+    /// Отчёт об импорте одного прайс-листа.
+    /// </summary>
+    public class PriceImportReport
+    {
+        public Guid PriceId { get; set; }
+        public PriceImportResults Results { get; set; }
+        public string SheetNotFoundName { get; set; }
+        public IList NewSheetsNames { get; set; }
+        public List<Exception> Errors { get; set; }
     }
 }

@@ -8,7 +8,7 @@ namespace PriceMatcher.Core {
     public class PMBrendDuplicateException : PMBrendException
     {
         // Конструктор
-        public PMBrendDuplicateException( string name , Exception innerException )
+        public PMBrendDuplicateException( string name , Exception innerException = null)
             : base( Resources.PM_EXCEPTION_BREND_DUPLICATE , innerException , name ) {
         }
     }

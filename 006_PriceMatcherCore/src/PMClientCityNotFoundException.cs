@@ -10,7 +10,7 @@ namespace PriceMatcher.Core{
     public class PMClientCityNotFoundException : PMClientOrderException
     {
         // Конструктор
-        public PMClientCityNotFoundException(string City, Exception innerException)
+        public PMClientCityNotFoundException(string City, Exception innerException = null)
             : base(Resources.PM_EXCEPTION_REGIONS_NO_CITY, innerException, City)
         {
         }

@@ -10,7 +10,7 @@ namespace PriceMatcher.Core{
     public class PMClientCountryNotFoundException : PMClientOrderException
     {
         // Конструктор
-        public PMClientCountryNotFoundException(string Country, Exception innerException)
+        public PMClientCountryNotFoundException(string Country, Exception innerException = null)
             : base(Resources.PM_EXCEPTION_REGIONS_NO_COUNTRY, innerException, Country)
         {
         }

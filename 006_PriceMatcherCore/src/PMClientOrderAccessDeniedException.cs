@@ -8,7 +8,7 @@ namespace PriceMatcher.Core {
     /// </summary>
     public class PMClientOrderAccessDeniedException : PMClientOrderException {
         // Конструктор
-        public PMClientOrderAccessDeniedException(Exception innerException)
+        public PMClientOrderAccessDeniedException(Exception innerException = null)
             : base(Resources.PM_EXCEPTION_CLIENTORDER_ACCESSDENIED, innerException) {
         }
     }

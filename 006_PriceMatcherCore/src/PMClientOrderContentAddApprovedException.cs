@@ -9,7 +9,7 @@ namespace PriceMatcher.Core {
     /// </summary>
     public class PMClientOrderContentAddApprovedException : PMClientOrderException {
         // Конструктор
-        public PMClientOrderContentAddApprovedException(DateTime date, int number, Exception innerException)
+        public PMClientOrderContentAddApprovedException(DateTime date, int number, Exception innerException = null)
             : base(Resources.PM_EXCEPTION_CLIENTORDER_CONTENT_APPROVED_ADD, innerException, date.Date.ToShortDateString(), number) {
         }
     }

@@ -9,7 +9,7 @@ namespace PriceMatcher.Core {
     /// </summary>
     public class PMClientOrderContentDeleteApprovedException : PMClientOrderException {
         // Конструктор
-        public PMClientOrderContentDeleteApprovedException(DateTime date, int number, Exception innerException)
+        public PMClientOrderContentDeleteApprovedException(DateTime date, int number, Exception innerException = null)
             : base(Resources.PM_EXCEPTION_CLIENTORDER_CONTENT_APPROVED_DELETE, innerException, date.Date.ToShortDateString(), number) {
         }
     }

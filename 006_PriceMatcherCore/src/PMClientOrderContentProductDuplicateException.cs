@@ -8,7 +8,7 @@ namespace PriceMatcher.Core {
     /// </summary>
     public class PMClientOrderContentProductDuplicateException : PMClientOrderException {
         // Конструктор
-        public PMClientOrderContentProductDuplicateException(string productName, Exception innerException)
+        public PMClientOrderContentProductDuplicateException(string productName, Exception innerException = null)
             : base(Resources.PM_EXCEPTION_CLIENTORDER_CONTENT_PRODUCT_DUPLICATE, innerException, productName) {
         }
     }

@@ -8,7 +8,7 @@ namespace PriceMatcher.Core {
     /// </summary>
     public class PMClientOrderContentProductNoLinksException : PMClientOrderException {
         // Конструктор
-        public PMClientOrderContentProductNoLinksException(string productName, Exception innerException)
+        public PMClientOrderContentProductNoLinksException(string productName, Exception innerException = null)
             : base(Resources.PM_EXCEPTION_CLIENTORDER_CONTENT_PRODUCT_NOLINKS, innerException, productName) {
         }
     }

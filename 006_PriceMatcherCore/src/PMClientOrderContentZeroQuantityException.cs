@@ -8,7 +8,7 @@ namespace PriceMatcher.Core {
     /// </summary>
     public class PMClientOrderContentZeroQuantityException : PMClientOrderException {
         // Конструктор
-        public PMClientOrderContentZeroQuantityException(Exception innerException)
+        public PMClientOrderContentZeroQuantityException(Exception innerException = null)
             : base(Resources.PM_EXCEPTION_CLIENTORDER_CONTENT_QUANTITY_ZERO, innerException) {
         }
     }

@@ -7,7 +7,7 @@ namespace PriceMatcher.Core {
     /// </summary>
     public class PMClientOrderEmptyAddressException : PMClientOrderException {
         // Конструктор
-        public PMClientOrderEmptyAddressException(Exception innerException)
+        public PMClientOrderEmptyAddressException(Exception innerException = null)
             : base(Resources.PM_EXCEPTION_CLIENTORDER_ADDRESS_EMPTY, innerException) {
         }
     }

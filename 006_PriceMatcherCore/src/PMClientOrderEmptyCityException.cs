@@ -7,7 +7,7 @@ namespace PriceMatcher.Core {
     /// </summary>
     public class PMClientOrderEmptyCityException : PMClientOrderException {
         // Конструктор
-        public PMClientOrderEmptyCityException(Exception innerException)
+        public PMClientOrderEmptyCityException(Exception innerException = null)
             : base(Resources.PM_EXCEPTION_CLIENTORDER_CITY_EMPTY, innerException) {
         }
     }

@@ -7,7 +7,7 @@ namespace PriceMatcher.Core {
     /// </summary>
     public class PMClientOrderEmptyNameException : PMClientOrderException {
         // Конструктор
-        public PMClientOrderEmptyNameException(Exception innerException)
+        public PMClientOrderEmptyNameException(Exception innerException = null)
             : base(Resources.PM_EXCEPTION_CLIENTORDER_NAME_EMPTY, innerException) {
         }
     }

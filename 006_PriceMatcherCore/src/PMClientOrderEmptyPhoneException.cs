@@ -7,7 +7,7 @@ namespace PriceMatcher.Core {
     /// </summary>
     public class PMClientOrderEmptyPhoneException : PMClientOrderException {
         // Конструктор
-        public PMClientOrderEmptyPhoneException(Exception innerException)
+        public PMClientOrderEmptyPhoneException(Exception innerException = null)
             : base(Resources.PM_EXCEPTION_CLIENTORDER_PHONE_EMPTY, innerException) {
         }
     }

@@ -8,7 +8,7 @@ namespace PriceMatcher.Core {
     /// </summary>
     public class PMClientOrderNegativeDiscountException : PMClientOrderException {
         // Конструктор
-        public PMClientOrderNegativeDiscountException(Exception innerException)
+        public PMClientOrderNegativeDiscountException(Exception innerException = null)
             : base(Resources.PM_EXCEPTION_CLIENTORDER_DISCOUNT_NEGATIVE, innerException) {
         }
     }

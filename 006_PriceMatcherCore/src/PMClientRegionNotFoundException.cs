@@ -10,7 +10,7 @@ namespace PriceMatcher.Core{
     public class PMClientRegionNotFoundException : PMClientOrderException
     {
         // Конструктор
-        public PMClientRegionNotFoundException(string Region, Exception innerException)
+        public PMClientRegionNotFoundException(string Region, Exception innerException = null)
             : base(Resources.PM_EXCEPTION_REGIONS_NO_REGION, innerException, Region)
         {
         }

@@ -7,7 +7,7 @@ namespace PriceMatcher.Core {
     /// </summary>
     public class PMDealerDuplicateException : PMDealerException {
         // Конструктор
-        public PMDealerDuplicateException(string name, Exception innerException)
+        public PMDealerDuplicateException(string name, Exception innerException = null)
             : base(Resources.PM_EXCEPTION_DEALER_DUPLICATE, innerException, name) {
         }
     }

@@ -9,7 +9,7 @@ namespace PriceMatcher.Core
     public class PMPointOfSaleEmptyNameException : PMPointOfSaleException
     {
         // Конструктор
-        public PMPointOfSaleEmptyNameException( Exception innerException )
+        public PMPointOfSaleEmptyNameException( Exception innerException = null)
             : base( Resources.PM_EXCEPTION_POINTOFSALE_EMPTYNAME , innerException ) {
         }
     }

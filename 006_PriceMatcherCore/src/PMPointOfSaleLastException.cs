@@ -9,7 +9,7 @@ namespace PriceMatcher.Core
     public class PMPointOfSaleLastException : PMPointOfSaleException
     {
         // Конструктор
-        public PMPointOfSaleLastException(Exception innerException)
+        public PMPointOfSaleLastException(Exception innerException = null)
             : base(Resources.PM_EXCEPTION_POINTOFSALE_LAST,innerException)
         {
         }

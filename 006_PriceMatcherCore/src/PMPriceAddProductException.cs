@@ -8,7 +8,7 @@ namespace PriceMatcher.Core {
     /// </summary>
     public class PMPriceAddProductException : PMPriceException {
         // Конструктор
-        public PMPriceAddProductException(string priceName, string moreInfo, Exception innerException)
+        public PMPriceAddProductException(string priceName, string moreInfo, Exception innerException = null)
             : base(Resources.PM_EXCEPTION_PRICE_ADDPRODUCT, innerException, priceName, moreInfo) {
         }
     }
@@ -19,7 +19,7 @@ namespace PriceMatcher.Core {
     /// </summary>
     public class PMPriceAddProductNegativePriceException : PMPriceAddProductException {
         // Конструктор
-        public PMPriceAddProductNegativePriceException(string priceName, double price, Exception innerException)
+        public PMPriceAddProductNegativePriceException(string priceName, double price, Exception innerException = null)
             : base(priceName, string.Format(Resources.PM_EXCEPTION_PRICE_ADDPRODUCT_NEGATIVEPRICE, price), innerException) {
         }
     }
@@ -29,7 +29,7 @@ namespace PriceMatcher.Core {
     /// </summary>
     public class PMPriceAddProductNoNameException : PMPriceAddProductException {
         // Конструктор
-        public PMPriceAddProductNoNameException(string priceName, Exception innerException)
+        public PMPriceAddProductNoNameException(string priceName, Exception innerException = null)
             : base(priceName, Resources.PM_EXCEPTION_PRICE_ADDPRODUCT_NONAME, innerException) {
         }
     }
@@ -39,7 +39,7 @@ namespace PriceMatcher.Core {
     /// </summary>
     public class PMPriceAddProductNoCurrencyException : PMPriceAddProductException {
         // Конструктор
-        public PMPriceAddProductNoCurrencyException(string priceName, Exception innerException)
+        public PMPriceAddProductNoCurrencyException(string priceName, Exception innerException = null)
             : base(priceName, Resources.PM_EXCEPTION_PRICE_ADDPRODUCT_NOCURRENCY, innerException) {
         }
     }

@@ -7,7 +7,7 @@ namespace PriceMatcher.Core {
     /// </summary>
     public class PMPriceImportFolderException : PMPriceException {
         // Конструктор
-        public PMPriceImportFolderException(string folderName, Exception innerException)
+        public PMPriceImportFolderException(string folderName, Exception innerException = null)
             : base(Resources.PM_EXCEPTION_PRICEIMPORTFOLDER_NOTFOUND, innerException, folderName) {
         }
     }

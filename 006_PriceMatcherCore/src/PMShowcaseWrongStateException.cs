@@ -8,7 +8,7 @@ namespace PriceMatcher.Core {
     /// </summary>
     public class PMShowcaseWrongStateException : WebResponseWrongStateException {
         // Конструктор
-        public PMShowcaseWrongStateException(string siteName, string requestInfo,Exception innerException) 
+        public PMShowcaseWrongStateException(string siteName, string requestInfo,Exception innerException = null) 
             : base(siteName,requestInfo,innerException) {
         }
     }

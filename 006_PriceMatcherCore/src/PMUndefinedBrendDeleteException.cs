@@ -7,7 +7,7 @@ namespace PriceMatcher.Core {
     /// </summary>
     public class PMUndefinedBrendDeleteException : PMBrendException {
         // Конструктор
-        public PMUndefinedBrendDeleteException(Exception innerException)
+        public PMUndefinedBrendDeleteException(Exception innerException = null)
             :base(Resources.PM_EXCEPTION_BREND_DELETE_UNDEFINED,innerException) {
         }
     }

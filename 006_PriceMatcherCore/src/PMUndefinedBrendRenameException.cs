@@ -7,7 +7,7 @@ namespace PriceMatcher.Core {
     /// </summary>
     public class PMUndefinedBrendRenameException : PMBrendException {
         // Конструктор
-        public PMUndefinedBrendRenameException(Exception innerException)
+        public PMUndefinedBrendRenameException(Exception innerException = null)
             :base(Resources.PM_EXCEPTION_BREND_RENAME_UNDEFINED,innerException) {
         }
     }

@@ -11,7 +11,7 @@ namespace PriceMatcher.Core
     public class PMVersionBuildTypeException : FENVINEXException
     {
         // Конструктор
-        public PMVersionBuildTypeException(int haveBuildType, int needBuildType, Exception innerException)
+        public PMVersionBuildTypeException(int haveBuildType, int needBuildType, Exception innerException = null)
             : base(Resources.PM_EXCEPTION_PROJECT_VERSION_BUILDTYPE_INCORRECT, innerException,haveBuildType,needBuildType) {
         }
     }

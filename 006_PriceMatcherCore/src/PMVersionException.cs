@@ -11,7 +11,7 @@ namespace PriceMatcher.Core
     public class PMVersionException : FENVINEXException
     {
         // Конструктор
-        public PMVersionException(int haveVersion, int needVersionMax, Exception innerException)
+        public PMVersionException(int haveVersion, int needVersionMax, Exception innerException = null)
             : base(Resources.PM_EXCEPTION_PROJECT_VERSION_INCORRECT, innerException,haveVersion,needVersionMax) {
         }
     }

@@ -7,7 +7,6 @@ using System.Linq;
 
 using FENVINEX.Basement;
 using FENVINEX.DBMS;
-using FENVINEX.DBMS.SQLProvider;
 using FENVINEX.ExternalData;
 using PriceMatcher.Core.Properties;
 using System.Data.SqlClient;
@@ -412,12 +411,12 @@ namespace PriceMatcher.Core
                 // Same end-of-day widening as for supplier orders. An order dated exactly at
                 // dateStart is excluded by the Greater comparison below.
                 dateEnd = new DateTime(dateEnd.Year, dateEnd.Month, dateEnd.Day, 23, 59, 59, 999);
-                by.AddValue(Resources.PM_CLIENTORDERS_FIELDS_ORDERDATE,
+                by.AddValue(Resources.PM_CLIENTORDERS_FIELDS_DATE,
                                  new ConditionRightPartValue(CompareType.Less, dateEnd));
             }
             if (dateStart != Constants.NullDate)
             {
-                by.AddValue(Resources.PM_CLIENTORDERS_FIELDS_ORDERDATE,
+                by.AddValue(Resources.PM_CLIENTORDERS_FIELDS_DATE,
                                  new ConditionRightPartValue(CompareType.Greater, dateStart));
             }
             if (pointOfSaleId != Guid.Empty)
@@ -430,7 +429,7 @@ namespace PriceMatcher.Core
             }
             if ((status != ClientOrderStatus.Undefined) && (status != ClientOrderStatus.Appeals))
             {
-                by.AddValue(Resources.PM_CLIENTORDERS_FIELDS_STATUS, status.ToString());
+                by.AddValue(Resources.PM_CLIENTORDERS_FIELDS_STATUS, (byte)status);
             }
             if (number >= 0)
             {
@@ -446,7 +445,7 @@ namespace PriceMatcher.Core
                         int showcaseInternalNumber;
                         if (int.TryParse(filterQuery, out showcaseInternalNumber))
                         {
-                            by.AddValue(Resources.PM_CLIENTORDERS_FIELDS_SHOWCASEINTNUMBER,
+                            by.AddValue(Resources.PM_CLIENTORDERS_FIELDS_SHOWCASEINTERNALNUMBER,
                                              new ConditionRightPartValue(CompareType.Equal, false, showcaseInternalNumber));
                         }
                         break;
@@ -477,20 +476,21 @@ namespace PriceMatcher.Core
                         break;
                 }
 
-                foreach (INamedList record in DBMSWalkRecordsByKnownFields(Resources.PM_CLIENTORDERS, by, null))
+                foreach (INamedList record in DBMSWalkRecordsByKnownFields(Resources.PM_CLIENTORDERS, by, null).ToList())
                 {
                     Guid orderId = (Guid) record.GetValue(Resources.PM_FIELDS_ID);
-                    string fioLowerCase = ((string)record.GetValue(Resources.PM_CLIENTORDERS_FIELDS_FIO)).ToLower();
-                    string organisationLowerCase = ((string)record.GetValue(Resources.PM_CLIENTORDERS_FIELDS_ORGANISATION)).ToLower();
-                    string lotLowerCase = ((string)record.GetValue(Resources.PM_CLIENTORDERS_FIELDS_LOT)).ToLower();
+                    string fioLowerCase = ((string)record.GetValue(Resources.PM_CLIENTORDERS_FIELDS_FIO, typeof(string), string.Empty)).ToLower();
+                    string organisationLowerCase = ((string)record.GetValue(Resources.PM_CLIENTORDERS_FIELDS_ORGANISATION, typeof(string), string.Empty)).ToLower();
+                    string lotLowerCase = ((string)record.GetValue(Resources.PM_CLIENTORDERS_FIELDS_LOT, typeof(string), string.Empty)).ToLower();
                     // An empty sum becomes double.MaxValue, and a sum that does not parse becomes
                     // whatever the parse leaves in the out value. Either way the text prefix test
                     // below still runs on it.
-                    double sum = PrepareClientOrderSum((string)record.GetValue(Resources.PM_CLIENTORDERS_FIELDS_SUM));
+                    double sum = PrepareClientOrderSum((string)record.GetValue(Resources.PM_CLIENTORDERS_FIELDS_SUM, typeof(string), string.Empty));
                     // The query is compared as given against lowercased name, organisation and
                     // lot, so a query containing capitals never matches these fields. The sum is
                     // matched by prefix of its current culture text.
-                    if (fioLowerCase.Contains(filterQuery) || organisationLowerCase.Contains(filterQuery) ||
+                    // A number search is decided by its own condition above.
+                    if (filterType == ClientOrderSearchType.Number || fioLowerCase.Contains(filterQuery) || organisationLowerCase.Contains(filterQuery) ||
                         lotLowerCase.Contains(filterQuery) || sum.ToString(CultureInfo.CurrentCulture).StartsWith(filterQuery))
                     {
                         if (distributorOrder == null)
@@ -523,13 +523,13 @@ namespace PriceMatcher.Core
                             else
                             {
                                 NamedValuesArray by1 = new NamedValuesArray();
-                                by1.AddValue(Resources.PM_CLIENTORDERSREQUEST_FIELDS_CLIENTORDERID, orderId);
-                                by1.AddValue(Resources.PM_CLIENTORDERSREQUEST_FIELDS_USINGDISTRIBUTORSORDERS,
+                                by1.AddValue(Resources.PM_CLIENTORDERSCONTENT_FIELDS_CLIENTORDERID, orderId);
+                                by1.AddValue(Resources.PM_CLIENTORDERSCONTENT_FIELDS_USINGDISTRIBUTORSORDERS,
                                               new List<Guid>(distributorOrder.PriceRecordContents.Keys).ToArray());
 
                                 foreach (
                                     INamedList record1 in
-                                        DBMSWalkRecordsByKnownFields(Resources.PM_CLIENTORDERSREQUEST, by1, null))
+                                        DBMSWalkRecordsByKnownFields(Resources.PM_CLIENTORDERSCONTENT, by1, null))
                                 {
                                     if (!distributorOrder.ClientOrdersContents.ContainsKey((Guid)record1.GetValue(Resources.PM_FIELDS_ID)))
                                     {
@@ -544,7 +544,7 @@ namespace PriceMatcher.Core
             else
             {
                 IEnumerable<INamedList> records =
-                DBMSWalkRecordsByKnownFields(Resources.PM_CLIENTORDERS, by, null);
+                DBMSWalkRecordsByKnownFields(Resources.PM_CLIENTORDERS, by, null).ToList();
 
                 foreach (INamedList record in records)
                 {
@@ -569,7 +569,7 @@ namespace PriceMatcher.Core
                                               distributorOrders);
                             }
                             if (
-                                DBMSWalkRecordsByKnownFields(Resources.PM_CLIENTORDERSCONTENT, by1, null).Any(
+                                DBMSWalkRecordsByKnownFields(Resources.PM_CLIENTORDERSCONTENT, by1, null).ToList().Any(
                                     record1 =>
                                     !distributorOrder.ClientOrdersContents.ContainsKey(
                                         (Guid) record1.GetValue(Resources.PM_FIELDS_ID))))
@@ -580,16 +580,16 @@ namespace PriceMatcher.Core
                         else
                         {
                             NamedValuesArray by1 = new NamedValuesArray();
-                            by1.AddValue(Resources.PM_CLIENTORDERSREQUEST_FIELDS_CLIENTORDERID,
+                            by1.AddValue(Resources.PM_CLIENTORDERSCONTENT_FIELDS_CLIENTORDERID,
                                           record.GetValue(Resources.PM_FIELDS_ID));
                             Guid[] distributorOrders = new List<Guid>(distributorOrder.PriceRecordContents.Keys).ToArray();
                             if (distributorOrders.Length > 0)
                             {
-                                by1.AddValue(Resources.PM_CLIENTORDERSREQUEST_FIELDS_USINGDISTRIBUTORSORDERS,
+                                by1.AddValue(Resources.PM_CLIENTORDERSCONTENT_FIELDS_USINGDISTRIBUTORSORDERS,
                                               distributorOrders);
                             }
                             if (
-                                DBMSWalkRecordsByKnownFields(Resources.PM_CLIENTORDERSREQUEST, by1, null).Any(
+                                DBMSWalkRecordsByKnownFields(Resources.PM_CLIENTORDERSCONTENT, by1, null).ToList().Any(
                                     record1 =>
                                     !distributorOrder.ClientOrdersContents.ContainsKey(
                                         (Guid) record1.GetValue(Resources.PM_FIELDS_ID))))

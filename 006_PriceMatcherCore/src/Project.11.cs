@@ -9,7 +9,6 @@ namespace PriceMatcher.Core
     using System.Windows.Forms;
     using FENVINEX.Basement;
     using FENVINEX.DBMS;
-    using FENVINEX.DBMS.SQLProvider;
     using FENVINEX.ExternalData;
     using PriceMatcher.Core.Properties;
 
@@ -619,7 +618,7 @@ namespace PriceMatcher.Core
             }
             searchParameters = new NamedValuesArray();
             searchParameters.AddValue(Resources.PM_DISTRIBUTORSORDERSCONTENTS_FIELDS_CONTENTID, order.ContentId);
-            DBMSDeleteRecords(Resources.PM_DISTRIBUTORORDERS, searchParameters);
+            DBMSDeleteRecords(Resources.PM_DISTRIBUTORSORDERSCONTENTS, searchParameters);
             //now delete used distributors order ids from client orders contents
             searchParameters = new NamedValuesArray();
             // The id is matched as a substring with LIKE and removed by plain text replacement.

@@ -5,7 +5,6 @@ using System.Linq;
 using FENVINEX.Basement;
 using FENVINEX.DBMS;
 using FENVINEX.ExternalData;
-using FENVINEX.DBMS.SQLProvider;
 
 using System.Net.Mail;
 using PriceMatcher.Core;
@@ -249,7 +248,7 @@ namespace PriceMatcher.Core
             // The commit kind and the credentials flag depend on the sign of ShowcaseUserId. A
             // negative id always sends the flag as true, while any other id passes
             // changeCredentials through.
-            CommitToShowcase(showcaseUserId < 0 ? CommitKinds.ClientChanged : CommitKinds.ClientCreated, originalClient.Id, showcaseUserId < 0 ? true : changeCredentials);
+            CommitToShowcase(showcaseUserId < 0 ? CommitKinds.ClientCreated : CommitKinds.ClientChanged, originalClient.Id, showcaseUserId < 0 ? true : changeCredentials);
 
             // When ShowcaseUserId is negative, the client's unsent orders are pushed as well.
             if (showcaseUserId < 0)  //Если подключаем к витрине, уходят еще заказы

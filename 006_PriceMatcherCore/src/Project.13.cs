@@ -2,7 +2,6 @@ using System;
 
 using FENVINEX.Basement;
 using FENVINEX.DBMS;
-using FENVINEX.DBMS.SQLProvider;
 using System.Collections.Generic;
 using System.Linq;
 using FENVINEX.ExternalData;

@@ -1,7 +1,6 @@
 using System;
 
 using FENVINEX.Basement;
-using FENVINEX.DBMS.SQLProvider;
 using PriceMatcher.Core.Properties;
 using FENVINEX.ExternalData;
 

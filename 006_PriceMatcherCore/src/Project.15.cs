@@ -5,8 +5,6 @@ using System.Linq;
 using FENVINEX.Basement;
 using System.Resources;
 using FENVINEX.DBMS;
-using FENVINEX.DBMS.SQLProvider;
-using FENVINEX.DBMS.SQLProvider.MetaData;
 using FENVINEX.ExternalData;
 
 namespace PriceMatcher.Core
@@ -249,7 +247,7 @@ namespace PriceMatcher.Core
 				if(version <= 31)
 					content.AddValue(Properties.Resources.PM_USERS_FIELDS_ADMIN, true);
 				else
-					content.AddValue(Properties.Resources.PM_USERS_FIELDS_GROUP, (byte)UserGroupKind.Administrator);
+					content.AddValue(Properties.Resources.PM_USERS_FIELDS_GROUP, (byte)UserGroups.Administrator);
 
 				DBMSAddRow(Properties.Resources.PM_USERS, content);
 			}

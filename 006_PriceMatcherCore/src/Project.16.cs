@@ -1,7 +1,6 @@
 namespace PriceMatcher.Core
 {
 	using FENVINEX.DBMS;
-	using FENVINEX.DBMS.SQLProvider;
 	using PriceMatcher.Core.Properties;
     using System;
     using System.Collections.Generic;
@@ -34,15 +33,15 @@ namespace PriceMatcher.Core
                 List<Field> fields = new List<Field>();
 
                 fields.Add(new Field(Resources.PM_FIELDS_ID,
-                    FieldType.INTEGER));
+                    FieldType.Guid));
                 fields.Add(new Field(Resources.PM_DISTRIBUTORSORDERSCONTENTS_FIELDS_CONTENTID,
-                    FieldType.INTEGER));
+                    FieldType.Guid));
                 fields.Add(new Field(Resources.PM_DISTRIBUTORSORDERSCONTENTS_FIELDS_NAME,
                     FieldType.STRING, 1024));
                 fields.Add(new Field(Resources.PM_DISTRIBUTORSORDERSCONTENTS_FIELDS_CLIENTORDERNUMBER,
                     FieldType.STRING, 1024));
                 fields.Add(new Field(Resources.PM_DISTRIBUTORSORDERSCONTENTS_FIELDS_CLIENTORDERID,
-                    FieldType.INTEGER));
+                    FieldType.Guid));
                 fields.Add(new Field(Resources.PM_DISTRIBUTORSORDERSCONTENTS_FIELDS_COMMENT,
                     FieldType.STRING, 1024));
                 fields.Add(new Field(Resources.PM_DISTRIBUTORSORDERSCONTENTS_FIELDS_CHEAPDISTRIBUTORSRECORDSCOMMENTSUFFIX,
@@ -65,12 +64,12 @@ namespace PriceMatcher.Core
                 if (version >= 82)
                 {
                     fields.Add(new Field(Resources.PM_DISTRIBUTORSORDERSCONTENTS_FIELDS_DISTRIBUTOR_ID,
-                        FieldType.INTEGER));
+                        FieldType.Guid));
                 }
                 if (version >= 84)
                 {
                     fields.Add(new Field(Resources.PM_DISTRIBUTORSORDERSCONTENTS_FIELDS_PRODUCTID,
-                        FieldType.INTEGER));
+                        FieldType.Guid));
                 }
                 if (version >= 85)
                 {
@@ -91,11 +90,11 @@ namespace PriceMatcher.Core
                 fields.Add(new Field(Resources.PM_DISTRIBUTORSORDERSCONTENTS_FIELDS_PURCHASEPRICE,
                     FieldType.FLOAT));
                 fields.Add(new Field(Resources.PM_DISTRIBUTORSORDERSCONTENTS_FIELDS_BASEPRICECURRENCY,
-                    FieldType.TEXT));
+                    FieldType.Byte));
                 fields.Add(new Field(Resources.PM_DISTRIBUTORSORDERSCONTENTS_FIELDS_CATALOGPRICECURRENCY,
-                    FieldType.TEXT));
+                    FieldType.Byte));
                 fields.Add(new Field(Resources.PM_DISTRIBUTORSORDERSCONTENTS_FIELDS_PURCHASEPRICECURRENCY,
-                    FieldType.TEXT));
+                    FieldType.Byte));
                 fields.Add(new Field(Resources.PM_DISTRIBUTORSORDERSCONTENTS_FIELDS_STOCK,
                     FieldType.NUMBER));
                 fields.Add(new Field(Resources.PM_DISTRIBUTORSORDERSCONTENTS_FIELDS_PURCHASE,
@@ -174,9 +173,9 @@ namespace PriceMatcher.Core
                 List<Field> fields = new List<Field>();
 
                 fields.Add(new Field(Resources.PM_FIELDS_ID,
-                    FieldType.INTEGER));
+                    FieldType.Guid));
                 fields.Add(new Field(Resources.PM_DEALERSBALANCEHISTORY_FIELDS_DISTRIBUTOR_ID,
-                    FieldType.INTEGER));
+                    FieldType.Guid));
                 fields.Add(new Field(Resources.PM_DEALERSBALANCEHISTORY_FIELDS_DATE,
                     FieldType.DATE));
                 fields.Add(new Field(Resources.PM_DEALERSBALANCEHISTORY_FIELDS_FEE,
@@ -239,7 +238,7 @@ namespace PriceMatcher.Core
                 // The log is keyed by its own index column rather than by the shared identifier
                 // column used by the other tables.
                 fields.Add(new Field(Resources.PM_LOG_FIELDS_INDEX));
-                fields.Add(new Field(Resources.PM_LOG_FIELDS_OPERATION, FieldType.TEXT));
+                fields.Add(new Field(Resources.PM_LOG_FIELDS_OPERATION, FieldType.Byte));
                 fields.Add(new Field(Resources.PM_LOG_FIELDS_TIME, FieldType.DATE));
                 fields.Add(new Field(Resources.PM_LOG_FIELDS_USER, FieldType.STRING, 255));
                 fields.Add(new Field(Resources.PM_LOG_FIELDS_PRODUCT1, FieldType.STRING, 1024));
@@ -301,15 +300,15 @@ namespace PriceMatcher.Core
                 IList<Field> fields = new List<Field>();
 
                 fields.Add(new Field(Resources.PM_FIELDS_ID,
-                    FieldType.INTEGER));
+                    FieldType.Guid));
                 // This number column is separate from the identifier column that forms the key;
                 // only the identifier is unique.
                 fields.Add(new Field(Resources.PM_SHELVEDCOMMITS_FIELDS_INDEX,
                     FieldType.NUMBER));
                 fields.Add(new Field(Resources.PM_SHELVEDCOMMITS_FIELDS_KIND,
-                    FieldType.TEXT));
+                    FieldType.Integer));
                 fields.Add(new Field(Resources.PM_SHELVEDCOMMITS_FIELDS_EXISTANCEID,
-                    FieldType.INTEGER));
+                    FieldType.Guid));
 
                 #endregion
 

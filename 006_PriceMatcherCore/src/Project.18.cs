@@ -4,11 +4,9 @@ using System.Data.SqlClient;
 
 using FENVINEX.Basement;
 using FENVINEX.DBMS;
-using FENVINEX.DBMS.SQLProvider;
 
 using PriceMatcher.Core.Properties;
 
-using Action = FENVINEX.DBMS.SQLProvider.Action;
 
 namespace PriceMatcher.Core
 {
@@ -96,7 +94,7 @@ namespace PriceMatcher.Core
                 fields.Add(new Field(Resources.PM_PRODUCTS_FIELDS_PRICE, FieldType.Float));
                 fields.Add(new Field(Resources.PM_PRODUCTS_FIELDS_BASEPRICE, FieldType.Float, -1, -1, true));
                 fields.Add(new Field(Resources.PM_PRODUCTS_FIELDS_STOCK, FieldType.Integer, -1, -1, true));
-                fields.Add(new Field(Resources.PM_PRODUCTS_FIELDS_STATE, FieldType.Char));
+                fields.Add(new Field(Resources.PM_PRODUCTS_FIELDS_STATE, FieldType.Byte));
                 fields.Add(new Field(Resources.PM_PRODUCTS_FIELDS_USERCHANGED, FieldType.Boolean));
                 fields.Add(new Field(Resources.PM_PRODUCTS_FIELDS_EXISTS, FieldType.Boolean, -1, -1, true));
                 fields.Add(new Field(Resources.PM_PRODUCTS_FIELDS_AUTOUPDATE, FieldType.Boolean));
@@ -162,9 +160,9 @@ namespace PriceMatcher.Core
                 fields.Add(new Field(Resources.PM_DEALERS_FIELDS_SENDMAIL, FieldType.Boolean, -1, -1, true));
                 fields.Add(new Field(Resources.PM_DEALERS_FIELDS_ADDRESS, FieldType.String, 1024, -1, true));
                 fields.Add(new Field(Resources.PM_DEALERS_FIELDS_COMMENT, FieldType.String, 4000, -1, true));
-                fields.Add(new Field(Resources.PM_DEALERS_FIELDS_PRIORITY, FieldType.Char, -1, -1, true));
+                fields.Add(new Field(Resources.PM_DEALERS_FIELDS_PRIORITY, FieldType.Byte, -1, -1, true));
                 fields.Add(new Field(Resources.PM_DEALERS_FIELDS_ORDER, FieldType.Integer, -1, -1, true));
-                fields.Add(new Field(Resources.PM_DEALERS_FIELDS_KIND, FieldType.Char, -1, -1, true));
+                fields.Add(new Field(Resources.PM_DEALERS_FIELDS_KIND, FieldType.Byte, -1, -1, true));
 
                 uniques = new List<Uniques>();
                 uniques.Add(new Uniques(Resources.PM_DEALERS_UNIQUE_ID, new List<String> { Resources.PM_FIELDS_ID }));
@@ -185,7 +183,7 @@ namespace PriceMatcher.Core
                 fields.Add(new Field(Resources.PM_PRICES_FIELDS_REVISIONSCOUNT, FieldType.Integer));
                 fields.Add(new Field(Resources.PM_PRICES_FIELDS_DEALERID, FieldType.Guid, -1, -1, true));
                 fields.Add(new Field(Resources.PM_PRICES_FIELDS_DISCOUNT, FieldType.Float));
-                fields.Add(new Field(Resources.PM_PRICES_FIELDS_DEFAULTCURRENCY, FieldType.Char));
+                fields.Add(new Field(Resources.PM_PRICES_FIELDS_DEFAULTCURRENCY, FieldType.Byte));
                 fields.Add(new Field(Resources.PM_PRICES_FIELDS_TURNDOLLARS, FieldType.Boolean));
                 fields.Add(new Field(Resources.PM_PRICES_FIELDS_TURNDOLLARSRATE, FieldType.Integer));
                 fields.Add(new Field(Resources.PM_PRICES_FIELDS_MAXPRICECHANGE, FieldType.Currency));
@@ -243,7 +241,7 @@ namespace PriceMatcher.Core
                 fields.Add(new Field(Resources.PM_PRICESRECORDS_FIELDS_INDEX));
                 fields.Add(new Field(Resources.PM_PRICESRECORDS_FIELDS_PRICEID, FieldType.Guid));
                 fields.Add(new Field(Resources.PM_FIELDS_NAME, FieldType.String, 1024));
-                fields.Add(new Field(Resources.PM_PRICESRECORDS_FIELDS_STATE, FieldType.Char));
+                fields.Add(new Field(Resources.PM_PRICESRECORDS_FIELDS_STATE, FieldType.Byte));
                 fields.Add(new Field(Resources.PM_PRICESRECORDS_FIELDS_USED, FieldType.Boolean));
                 fields.Add(new Field(Resources.PM_PRICESRECORDS_FIELDS_REVISIONSCOUNT, FieldType.Integer));
                 fields.Add(BuildAlwaysInStockField());
@@ -256,7 +254,7 @@ namespace PriceMatcher.Core
                 for (Int32 j = 0; j < RevisionsCount; j++)
                 {
                     fields.Add(new Field(Resources.PM_PRICESRECORDS_FIELDS_REVISION_PREFIX_PRICE + j.ToString(), FieldType.Float, -1, -1, true));
-                    fields.Add(new Field(Resources.PM_PRICESRECORDS_FIELDS_REVISION_PREFIX_CURRENCY + j.ToString(), FieldType.Char, -1, -1, true));
+                    fields.Add(new Field(Resources.PM_PRICESRECORDS_FIELDS_REVISION_PREFIX_CURRENCY + j.ToString(), FieldType.Byte, -1, -1, true));
                     fields.Add(new Field(Resources.PM_PRICESRECORDS_FIELDS_REVISION_PREFIX_QUANTITY + j.ToString(), FieldType.Integer, -1, -1, true));
                 }
 
@@ -386,7 +384,7 @@ namespace PriceMatcher.Core
                 fields.Add(new Field(Resources.PM_PROJECTPARAMS_FIELDS_SITEAPIKEY, FieldType.String, 255, -1, true));
                 fields.Add(new Field(Resources.PM_PROJECTPARAMS_FIELDS_MESSAGESPERIOD, FieldType.Integer, -1, -1, true));
                 fields.Add(new Field(Resources.PM_PROJECTPARAMS_FIELDS_LASTSITEORDERTIME, FieldType.DateTime, -1, -1, true));
-                fields.Add(new Field(Resources.PM_PROJECTPARAMS_FIELDS_DISTRIBUTORSREPORTSKIND, FieldType.Char, -1, -1, true));
+                fields.Add(new Field(Resources.PM_PROJECTPARAMS_FIELDS_DISTRIBUTORSREPORTSKIND, FieldType.Byte, -1, -1, true));
                 fields.Add(new Field(Resources.PM_PROJECTPARAMS_FIELDS_LOCK_CLIENTORDERS_DOWNLOAD, FieldType.Integer, -1, -1, true));
                 fields.Add(new Field(Resources.PM_PROJECTPARAMS_FIELDS_LOCK_CLIENTORDERS_DOWNLOAD_DATE, FieldType.DateTime, -1, -1, true));
                 fields.Add(BuildBackupPathField());

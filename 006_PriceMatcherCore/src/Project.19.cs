@@ -5,7 +5,6 @@ using System.Linq;
 using System.Threading;
 using FENVINEX.Basement;
 using FENVINEX.DBMS;
-using FENVINEX.DBMS.SQLProvider;
 using FENVINEX.ExternalData;
 using PriceMatcher.Core.Properties;
 
@@ -60,28 +59,12 @@ namespace PriceMatcher.Core
 
         private void ListenMessages()
         {
-            // Any previous listener is aborted without waiting, so two listeners may briefly
-            // overlap.
-            if (_messagesListeningThread != null)
-            {
-                _messagesListeningThread.Abort();
-            }
+            StopListenMessages();
 
             _messagesListeningThread = new Thread(ListenMessagesThread);
             _messagesListeningThread.SetApartmentState(ApartmentState.STA); // bug with 'System.Web' assembly
             _messagesListeningThread.Name = "ListenMessagesThread";
             _messagesListeningThread.Start(MessagesReadPeriod);
-        }
-
-        /// <summary>
-        /// Получить все сообщения в заданном диапазоне дат
-        /// </summary>
-        /// <param name="processedState">Статус готовности</param>
-        /// <param name="startDate">Начальная дата</param>
-        /// <param name="finishDate">Конечная дата</param>
-        public List<ProjectMessage> GetMessages(ThreeState processedState, DateTime startDate, DateTime finishDate)
-        {
-            return WalkMessages(processedState, startDate, finishDate).ToList();
         }
 
         /// <summary>
@@ -168,10 +151,7 @@ namespace PriceMatcher.Core
                 {
                     _newMessagesReceived = false;
 
-                    // Reading even one unprocessed message goes through WalkMessages, which marks
-                    // the whole selection as processed, so this poll also consumes the unprocessed
-                    // flag of every pending message.
-                    foreach (ProjectMessage currentOrder in WalkMessages(ThreeState.No, Constants.NullDate, Constants.NullDate))
+                    foreach (ProjectMessage currentOrder in GetMessages(ThreeState.No, Constants.NullDate, Constants.NullDate))
                     {
                         _newMessagesReceived = true;
                         break;

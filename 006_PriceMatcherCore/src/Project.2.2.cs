@@ -4,7 +4,6 @@ using System.Linq;
 
 using FENVINEX.Basement;
 using FENVINEX.ExternalData;
-using FENVINEX.DBMS.SQLProvider;
 using PriceMatcher.Core.Properties;
 
 using System.Globalization;

@@ -8,7 +8,6 @@ using System.IO;
 using System.Windows.Forms;
 using FENVINEX.Basement;
 using FENVINEX.DBMS;
-using FENVINEX.DBMS.SQLProvider;
 using FENVINEX.ExternalData;
 using PriceMatcher.Core.Properties;
 using Encoding = System.Text.Encoding;
@@ -124,7 +123,7 @@ namespace PriceMatcher.Core
             foreach (INamedList properties in DBMSWalkRecordsByKnownFields(
                 Resources.PM_SHELVEDCOMMITS, null, null, new SortedColumn(Resources.PM_SHELVEDCOMMITS_FIELDS_INDEX, false)))
             {
-                CommitKinds commitKind = (CommitKinds)(byte)
+                CommitKinds commitKind = (CommitKinds)(int)
                                                        properties.GetValue(Resources.PM_SHELVEDCOMMITS_FIELDS_KIND);
                 if (!shelvedCommits.ContainsKey(commitKind))
                     shelvedCommits.Add(commitKind, new List<Guid>[] { new List<Guid>(), new List<Guid>() });
@@ -220,7 +219,7 @@ namespace PriceMatcher.Core
             messageProperties.AddValue(Resources.PM_MESSAGES_FIELDS_RECIPIENTSKIND, (byte)RecipientsKind.Groups);
             messageProperties.AddValue(Resources.PM_MESSAGES_FIELDS_RECIPIENTSGROUPS, (byte)(UserGroups.Administrator | UserGroups.Comparer));
             messageProperties.AddValue(Resources.PM_MESSAGES_FIELDS_RECIPIENT, Guid.Empty);
-            messageProperties.AddValue(Resources.PM_MESSAGES_FIELDS_KIND, ((byte)MessageKinds.Technical));
+            messageProperties.AddValue(Resources.PM_MESSAGES_FIELDS_KIND, ((byte)MessageKind.CatalogProduct));
             messageProperties.AddValue(Resources.PM_MESSAGES_FIELDS_LINKEDPRODUCT, (catalogProductId));
             messageProperties.AddValue(Resources.PM_MESSAGES_FIELDS_MESSAGE,
                                        new ConditionRightPartValue(CompareType.Equals, true, message));
@@ -455,7 +454,7 @@ namespace PriceMatcher.Core
             if (index == -1)
                 throw new PMCatalogRetailPriceException();
             RetailRange range = retailRanges[index];
-            basePrice *= 1 + range.Percent / 100;
+            basePrice *= 1 + range.Percent / 100.0;
             //учесть округление
             double calculatedcalculatedPrice = basePrice;
             if (pointOfSale.RetailCurrency == Currency.Ruble)
@@ -703,8 +702,7 @@ namespace PriceMatcher.Core
             properties.AddValue(Resources.PM_PRICES_FIELDS_FILEDATE, fileInfo.Time);
             properties.AddValue(Resources.PM_PRICES_FIELDS_FILESHEETS,
                                 new ConditionRightPartValue(CompareType.Equals, true,
-                                                            StringsProcessing.ToStringWithDelimiters(fileInfo.Sheets,
-                                                                                                     '|')));
+                                                            fileInfo.Sheets.ToStringWithDelimiters('|')));
             
             DBMSChangeRecords(Resources.PM_PRICES, fieldsNames, properties);
         }

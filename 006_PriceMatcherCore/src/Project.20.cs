@@ -4,10 +4,8 @@ using System.Drawing.Imaging;
 using System.Linq;
 using FENVINEX.Basement;
 using FENVINEX.DBMS;
-using FENVINEX.DBMS.SQLProvider;
 using FENVINEX.ExternalData;
 using PriceMatcher.Core.Properties;
-using Action = FENVINEX.DBMS.SQLProvider.Action;
 namespace PriceMatcher.Core
 {
 	public partial class Project : TransactSQLProvider
@@ -222,7 +220,7 @@ namespace PriceMatcher.Core
 							foreach (INamedList namedList4 in base.DBMSWalkRecordsByKnownFields(pm_PRICESRECORDS, null, list3, new SortedColumn[0]))
 							{
 								string text = namedList4.GetValue(Resources.PM_FIELDS_NAME) as string;
-								string text2 = this.CorrectPriceRecordName(text);
+								string text2 = CorrectPriceRecordName(text);
 								if (!(text2 == text))
 								{
 									// Dictionary.Add throws if two rows share an index, which
@@ -348,11 +346,11 @@ namespace PriceMatcher.Core
 						}
 						if (num <= 29)
 						{
-							base.DBMSChangeColumn(Resources.PM_CLIENTORDERS, new Field(Resources.PM_CLIENTORDERS_FIELDS_APPROVED, FieldType.UniqueIdentifier, -1, -1, true));
+							base.DBMSChangeColumn(Resources.PM_CLIENTORDERS, new Field(Resources.PM_CLIENTORDERS_FIELDS_APPROVED, FieldType.Boolean, -1, -1, true));
 						}
 						if (num <= 30)
 						{
-							base.DBMSAddColumn(Resources.PM_PRODUCTS, new Field(Resources.PM_PRODUCTS_FIELDS_EXISTS, FieldType.UniqueIdentifier, -1, -1, true));
+							base.DBMSAddColumn(Resources.PM_PRODUCTS, new Field(Resources.PM_PRODUCTS_FIELDS_EXISTS, FieldType.Boolean, -1, -1, true));
 						}
 						if (num <= 31)
 						{
@@ -514,7 +512,7 @@ namespace PriceMatcher.Core
 						}
 						if (num <= 47)
 						{
-							base.DBMSAddColumn(Resources.PM_DEALERS, new Field(Resources.PM_DEALERS_FIELDS_GOINPURCHASELIST, FieldType.UniqueIdentifier, -1, -1, true));
+							base.DBMSAddColumn(Resources.PM_DEALERS, new Field(Resources.PM_DEALERS_FIELDS_GOINPURCHASELIST, FieldType.Boolean, -1, -1, true));
 						}
 						if (num <= 48)
 						{
@@ -522,7 +520,7 @@ namespace PriceMatcher.Core
 						}
 						if (num <= 50)
 						{
-							base.DBMSAddColumn(Resources.PM_DEALERS, new Field(Resources.PM_DEALERS_FIELDS_FIRSTALWAYS, FieldType.UniqueIdentifier, -1, -1, true));
+							base.DBMSAddColumn(Resources.PM_DEALERS, new Field(Resources.PM_DEALERS_FIELDS_FIRSTALWAYS, FieldType.Boolean, -1, -1, true));
 						}
 						if (num <= 51)
 						{
@@ -539,7 +537,7 @@ namespace PriceMatcher.Core
 							base.DBMSAddColumn(Resources.PM_CLIENTS, new Field(Resources.PM_CLIENTS_FIELDS_ZIPCODE, FieldType.Integer, -1, -1, true));
 							base.DBMSAddColumn(Resources.PM_CLIENTS, new Field(Resources.PM_CLIENTS_FIELDS_REGION, FieldType.NVarChar, 256, -1, true));
 							base.DBMSAddColumn(Resources.PM_CLIENTS, new Field(Resources.PM_CLIENTS_FIELDS_METRO, FieldType.NVarChar, 256, -1, true));
-							base.DBMSAddColumn(Resources.PM_CLIENTS, new Field(Resources.PM_CLIENTS_FIELDS_SUBSCRIBE, FieldType.UniqueIdentifier, -1, -1, true));
+							base.DBMSAddColumn(Resources.PM_CLIENTS, new Field(Resources.PM_CLIENTS_FIELDS_SUBSCRIBE, FieldType.Boolean, -1, -1, true));
 						}
 						if (num <= 53)
 						{
@@ -709,7 +707,7 @@ namespace PriceMatcher.Core
 						{
 							base.DBMSAddColumn(Resources.PM_DEALERS, new Field(Resources.PM_DEALERS_FIELDS_PHONE, FieldType.NText, 64, -1, true));
 							base.DBMSAddColumn(Resources.PM_DEALERS, new Field(Resources.PM_DEALERS_FIELDS_EMAIL, FieldType.NText, 1024, -1, true));
-							base.DBMSAddColumn(Resources.PM_DEALERS, new Field(Resources.PM_DEALERS_FIELDS_SENDMAIL, FieldType.UniqueIdentifier, -1, -1, true));
+							base.DBMSAddColumn(Resources.PM_DEALERS, new Field(Resources.PM_DEALERS_FIELDS_SENDMAIL, FieldType.Boolean, -1, -1, true));
 							base.DBMSAddColumn(Resources.PM_DEALERS, new Field(Resources.PM_DEALERS_FIELDS_ADDRESS, FieldType.NText, 1024, -1, true));
 							base.DBMSAddColumn(Resources.PM_DEALERS, new Field(Resources.PM_DEALERS_FIELDS_COMMENT, FieldType.NText, 4000, -1, true));
 							base.DBMSAddColumn(Resources.PM_DEALERS, new Field(Resources.PM_DEALERS_FIELDS_PRIORITY, FieldType.Byte, -1, -1, true));
@@ -758,7 +756,7 @@ namespace PriceMatcher.Core
 						}
 						if (num <= 84)
 						{
-							base.DBMSAddColumn(Resources.PM_DISTRIBUTORSORDERSCONTENTS, new Field(Resources.PM_DISTRIBUTORSORDERSCONTENTS_FIELDS_HIDDEN, FieldType.UniqueIdentifier, -1, -1, true));
+							base.DBMSAddColumn(Resources.PM_DISTRIBUTORSORDERSCONTENTS, new Field(Resources.PM_DISTRIBUTORSORDERSCONTENTS_FIELDS_HIDDEN, FieldType.Boolean, -1, -1, true));
 						}
 						if (num <= 85)
 						{
@@ -798,7 +796,7 @@ namespace PriceMatcher.Core
 						}
 						if (num <= 88)
 						{
-							base.DBMSAddColumn(Resources.PM_DISTRIBUTORSORDERSCONTENTS, new Field(Resources.PM_DISTRIBUTORSORDERSCONTENTS_FIELDS_DELETEDFROMCLIENTORDER, FieldType.UniqueIdentifier, -1, -1, true));
+							base.DBMSAddColumn(Resources.PM_DISTRIBUTORSORDERSCONTENTS, new Field(Resources.PM_DISTRIBUTORSORDERSCONTENTS_FIELDS_DELETEDFROMCLIENTORDER, FieldType.Boolean, -1, -1, true));
 							// A null dictionary is passed by reference. ProcessHangedOrderRows may
 							// set it, and the result is not used here.
 							Dictionary<string, List<DistributorOrderRow>> list6 = null;

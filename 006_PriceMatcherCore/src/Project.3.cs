@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using FENVINEX.Basement;
 using FENVINEX.DBMS;
-using FENVINEX.DBMS.SQLProvider;
 using PriceMatcher.Core.Properties;
 
 namespace PriceMatcher.Core
@@ -681,7 +680,7 @@ namespace PriceMatcher.Core
             // The first element of the sorted list, or Double.MaxValue when nothing qualified, is
             // passed on with the sum and count. Despite the name minPriceValue, the value comes
             // from CalculatePricesAverage.
-            minPriceValue = this.CalculatePricesAverage(priceValues.Count > 0 ? priceValues[0] : Double.MaxValue, priceValuesSum, priceValues.Count);
+            minPriceValue = CalculatePricesAverage(priceValues.Count > 0 ? priceValues[0] : Double.MaxValue, priceValuesSum, priceValues.Count);
             PricesStatistics result = new PricesStatistics(records, priceValues, minPriceValue);
 
             return result;

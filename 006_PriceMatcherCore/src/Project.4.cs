@@ -199,7 +199,7 @@ namespace PriceMatcher.Core
             string filterQuery, 
             Guid brendId, 
             CatalogProductsWalkOptions options,
-            SetProgressDelegate onProductGet)
+            SetProgressDelegate onProductGet = null)
         {
             List<CatalogProduct> results
                 = new List<CatalogProduct>();

@@ -509,6 +509,8 @@ namespace PriceMatcher.Core
                     continue;
 
                 CatalogProduct cp = BuildCatalogProduct(hvals);
+                if (options == CatalogProductsWalkOptions.NoLinks)
+                    cp.HasLinks = WalkLinks(cp.Id).Any();
 
                 if (brendId != Guid.Empty && brendId != cp.BrendId)
                     continue;

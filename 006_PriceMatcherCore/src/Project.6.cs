@@ -6,7 +6,6 @@ using System.Data.OleDb;
 using System.Linq;
 using FENVINEX.Basement;
 using FENVINEX.DBMS;
-using FENVINEX.DBMS.SQLProvider;
 using FENVINEX.ExternalData;
 using System.Globalization;
 using System.Security.Cryptography;
@@ -111,7 +110,7 @@ namespace PriceMatcher.Core
         /// </summary>
         /// <param name="hvals">значения полей таблицы сообщений.</param>
         /// <returns>экземпляр класса, описывающего сообщение.</returns>
-        private ProjectMessage BuildMessage(INamedList hvals)
+        internal ProjectMessage BuildMessage(INamedList hvals)
         {
             int index = (int)hvals.GetValue(Properties.Resources.PM_MESSAGES_FIELDS_INDEX);
             DateTime date = (DateTime)hvals.GetValue(Properties.Resources.PM_MESSAGES_FIELDS_DATE);

@@ -4,8 +4,6 @@ using System.Linq;
 using FENVINEX.Basement;
 using FENVINEX.DBMS;
 using PriceMatcher.Core.Properties;
-using CompareType = FENVINEX.DBMS.SQLProvider.CompareType;
-using ConditionRightPartValue = FENVINEX.DBMS.SQLProvider.ConditionRightPartValue;
 using TableFieldName = FENVINEX.DBMS.SQLProvider.TableFieldName;
 
 namespace PriceMatcher.Core
@@ -344,7 +342,7 @@ namespace PriceMatcher.Core
             }
         }
         
-        public Brend AddBrend(Guid id, string name, bool extraUsed, int extra, bool commitToShowcase)
+        public Brend AddBrend(Guid id, string name, bool extraUsed = false, int extra = 0, bool commitToShowcase = false)
         {
             CheckCurrentUserRights(UserGroups.Administrator | UserGroups.Comparer);
 

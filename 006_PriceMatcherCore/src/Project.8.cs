@@ -5,7 +5,6 @@ using System.Linq;
 using FENVINEX.Basement;
 using FENVINEX.Basement.Extensions;
 using FENVINEX.DBMS;
-using FENVINEX.DBMS.SQLProvider;
 using FENVINEX.ExternalData;
 using PriceMatcher.Core.Properties;
 

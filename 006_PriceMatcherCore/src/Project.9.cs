@@ -8,7 +8,6 @@ using System.Globalization;
 using System.Linq;
 using FENVINEX.Basement;
 using FENVINEX.DBMS;
-using FENVINEX.DBMS.SQLProvider;
 using FENVINEX.ExternalData;
 using PriceMatcher.Core.Properties;
 
@@ -471,7 +470,7 @@ namespace PriceMatcher.Core
 							false, null, false,
 							null, null,
 							null,
-							out innerExceptions);
+							out innerExceptions, false);
 		}
 
 		public void SetCatalogProductExists(CatalogProduct catalogProduct, bool exists)

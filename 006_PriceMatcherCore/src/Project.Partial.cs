@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using FENVINEX.DBMS;
-using FENVINEX.DBMS.SQLProvider;
 using FENVINEX.ExternalData;
 using System.Collections.Generic;
 using System.Linq;

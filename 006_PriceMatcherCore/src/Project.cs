@@ -227,7 +227,7 @@ namespace PriceMatcher.Core
 
                                     #endregion
                                     
-                                    parameters.AddValue("id0", parameter0);
+                                    parameters.AddValue("id" + parameters.Count, parameter0);
                                 }
 
                                 // Products are created in one request, and only when there is at
@@ -289,7 +289,7 @@ namespace PriceMatcher.Core
                                     parameter0.AddValue("price", child.Price);
                                     parameter0.AddValue("currency", currency);
                                    
-                                    parameters.AddValue("id0", parameter0);
+                                    parameters.AddValue("id" + parameters.Count, parameter0);
                                 }
 
                                 if (parameters.Count > 0)
@@ -492,7 +492,7 @@ namespace PriceMatcher.Core
                                             else
                                                 parameters.AddValue("site", pos.Name);
                                             
-                                            if (image == null)
+                                            if (product.Photo == null)
                                                 showcase.SendRequest(RequestKind.Get, "products/deleteimage", parameters);
                                             else
                                             {
@@ -1116,7 +1116,7 @@ namespace PriceMatcher.Core
                                     parameter0.AddValue("title", brend.Name);
                                     // All brands in the batch are created in one request. The
                                     // request is sent only when at least one brand was found.
-                                    parameters.AddValue("id0", parameter0);
+                                    parameters.AddValue("id" + parameters.Count, parameter0);
                                 }
 
                                 if (parameters.Count > 0)

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using FENVINEX.Basement;
-using FENVINEX.DBMS.SQLProvider;
 using System.Linq;
 
 namespace PriceMatcher.Core

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using FENVINEX.Basement;
-using FENVINEX.DBMS.SQLProvider;
 
 namespace PriceMatcher.Core
 {

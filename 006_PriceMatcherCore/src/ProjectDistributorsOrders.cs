@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using FENVINEX.Basement;
 using FENVINEX.ExternalData;
-using FENVINEX.ExternalData.TableFormats;
-using FENVINEX.DBMS.SQLProvider;
 
 namespace PriceMatcher.Core
 {

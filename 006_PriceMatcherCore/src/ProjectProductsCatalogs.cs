@@ -2,10 +2,7 @@ using System;
 using System.Collections.Generic;
 using FENVINEX.Basement;
 using FENVINEX.ExternalData;
-using FENVINEX.ExternalData.TableFormats;
-using FENVINEX.DBMS.SQLProvider;
 using System.Linq;
-using PriceMatcher.Core.Matching;
 
 namespace PriceMatcher.Core
 {

@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 
 using FENVINEX.Basement;
-using FENVINEX.DBMS.SQLProvider;
 
 namespace PriceMatcher.Core
 {
@@ -123,7 +122,7 @@ namespace PriceMatcher.Core
 			newValues.AddValue(M.PM_USERS_FIELDS_GROUP, (byte)group);
 
 			DBMSAddRow(M.PM_USERS, newValues);
-			return BuildUser(newValues);
+			return GetUser(newName);
 		}
 	}
 }

@@ -381,6 +381,13 @@ namespace PriceMatcher.Core
 			this._status = status;
 			this._letterText = letterText;
 		}
+
+		/// <summary>Элемент истории по строке таблицы истории статусов.</summary>
+		public ClientOrderStatusHistoryItem(Project project, System.Data.DataRow row)
+			: this((Guid)row[Properties.Resources.PM_ORDERSSTATUSHISTORY_FIELDS_CLIENTORDER], (int)row[Properties.Resources.PM_ORDERSSTATUSHISTORY_FIELDS_INDEX], (DateTime)row[Properties.Resources.PM_ORDERSSTATUSHISTORY_FIELDS_DATE], row[Properties.Resources.PM_ORDERSSTATUSHISTORY_FIELDS_USER] as string, (ClientOrderStatus)(byte)row[Properties.Resources.PM_ORDERSSTATUSHISTORY_FIELDS_STATUS],
+				row.Table.Columns.Contains(Properties.Resources.PM_ORDERSSTATUSHISTORY_FIELDS_EMAIL) ? row[Properties.Resources.PM_ORDERSSTATUSHISTORY_FIELDS_EMAIL] as string ?? string.Empty : string.Empty)
+		{
+		}
 	}
 
 	/// <summary>Описывает запись в истории изменения баланса клиента.</summary>
@@ -1082,6 +1089,17 @@ namespace PriceMatcher.Core
 			_message = message;
 			_processed = processed;
 		}
+
+		/// <summary>Сообщение по записи таблицы сообщений.</summary>
+		internal ProjectMessage(Project project, INamedList data)
+			: this(project.BuildMessage(data))
+		{
+		}
+
+		private ProjectMessage(ProjectMessage message)
+			: this(message._index, message._date, message._authorId, message._recipientsKind, message._recipientsGroups, message._recipientId, message._kind, message._linkedCatalogProductId, message._message, message._processed)
+		{
+		}
 	}
 
 	/// <summary>Запись лога</summary>
@@ -1239,6 +1257,46 @@ namespace PriceMatcher.Core
 				return _comment;
 			}
 		}
+
+		/// <summary>Заказы поставщикам, на которые ссылаются строки заказов клиентов (поле usingDistributorsOrders): этот заказ.</summary>
+		public Dictionary<Guid, DistributorOrder> PriceRecordContents
+		{
+			get { return new Dictionary<Guid, DistributorOrder> { { Id, this } }; }
+		}
+
+		/// <summary>Строки заказов клиентов, уже учтённые в этом заказе: идентификатор строки - идентификатор заказа клиента.</summary>
+		public Dictionary<Guid, Guid> ClientOrdersContents
+		{
+			get { return _project.GetDistributorOrderClientOrdersContents(Id); }
+		}
+
+		/// <summary>Состояние заказа в виде состояния заказа клиента.</summary>
+		public ClientOrderStates State
+		{
+			get { return _approved ? ClientOrderStates.Approved : ClientOrderStates.Proposed; }
+		}
+
+		/// <summary>Статус заказа в виде статуса заказа клиента.</summary>
+		public ClientOrderStatus Status
+		{
+			get { return _approved ? ClientOrderStatus.Confirmed : ClientOrderStatus.Created; }
+		}
+
+		/// <summary>Номер заказа: код, если он числовой, иначе 0.</summary>
+		public int Number
+		{
+			get { int number; return int.TryParse(_code, out number) ? number : 0; }
+		}
+
+		/// <summary>Заказчик: комментарий заказа.</summary>
+		public string ConsumerName
+		{
+			get { return _comment; }
+		}
+
+		/// <summary>Точки продаж заказа и дистрибьютора (Guid.Empty - склад).</summary>
+		public Guid PointOfSaleId { get; set; }
+		public Guid DistributorsPointOfSaleId { get; set; }
 
 		/// <summary>Одобрен?</summary>
 		public bool Approved

@@ -2,10 +2,8 @@ using System;
 using System.Collections.Generic;
 using PriceMatcher.Core.Properties;
 using FENVINEX.DBMS;
-using FENVINEX.DBMS.SQLProvider;
 using FENVINEX.Basement;
 using PriceMatcher.Core;
-using Action = FENVINEX.DBMS.SQLProvider.Action;
 
 namespace PriceMatcher.Core
 {
@@ -76,7 +74,7 @@ namespace PriceMatcher.Core
                 if (version >= 60) fields.Add(new Field(Resources.PM_CLIENTORDERS_FIELDS_FROZENSUM, FieldType.Double, -1, -1, true));
                 // Columns are added in the order listed here, not in version order, so status
                 // follows frozen sum even though it arrived earlier.
-                if (version >=57)  fields.Add(new Field(Resources.PM_CLIENTORDERS_FIELDS_STATUS, FieldType.Integer, -1, -1, true));
+                if (version >=57)  fields.Add(new Field(Resources.PM_CLIENTORDERS_FIELDS_STATUS, FieldType.Byte, -1, -1, true));
                 if (version >=21)  fields.Add(BuildClientOrderPointOfSaleNumberField());
                 fields.Add(new Field(Resources.PM_CLIENTORDERS_FIELDS_DATE, FieldType.DateAndTime));
                 if (version >= 12) fields.Add(new Field(Resources.PM_CLIENTORDERS_FIELDS_APPROVEDATE, FieldType.DateAndTime, -1, -1, true));
@@ -89,16 +87,15 @@ namespace PriceMatcher.Core
                     fields.Add(BuildClientOrderDeliveryKindField());
                     fields.Add(BuildClientOrderPaymentKindField());
                 }
-                // Version 61 and later also keep a discount column on the order itself, built by
-                // the same helper as the client discount.
-                if (version >= 61) fields.Add(BuildClientDiscountField());
+                // Version 61 and later also keep a discount column on the order itself.
+                if (version >= 61) fields.Add(BuildClientOrderDiscountField());
                 fields.Add(new Field(Resources.PM_CLIENTORDERS_FIELDS_POINTOFSALEID, FieldType.Guid, -1, -1, true));
-                fields.Add(new Field(Resources.PM_CLIENTORDERS_FIELDS_KIND, FieldType.Integer));
+                fields.Add(new Field(Resources.PM_CLIENTORDERS_FIELDS_KIND, FieldType.Byte));
                 fields.Add(new Field(Resources.PM_CLIENTORDERS_FIELDS_CLIENTID, FieldType.Guid, -1, -1, true));
                 // Up to version 26 approval is a required boolean; from 27 it becomes a nullable
                 // integer state column instead.
                 if (version <= 26) fields.Add(new Field(Resources.PM_CLIENTORDERS_FIELDS_APPROVED, FieldType.Boolean));
-                else fields.Add(new Field(Resources.PM_CLIENTORDERS_FIELDS_STATE, FieldType.Integer, -1, -1, true));
+                else fields.Add(new Field(Resources.PM_CLIENTORDERS_FIELDS_STATE, FieldType.Byte, -1, -1, true));
                 uniques = new List<Uniques>();
                 uniques.Add(new Uniques(Resources.PM_CLIENTORDERS_UNIQUE_ID, new List<string>() { Resources.PM_FIELDS_ID }));
                 // The unique order number holds for versions up to 7 and again from 22; versions 8
@@ -125,7 +122,7 @@ namespace PriceMatcher.Core
                 fields.Add(new Field(Resources.PM_FIELDS_ID, FieldType.Guid));
                 fields.Add(new Field(Resources.PM_CLIENTORDERSCONTENT_FIELDS_CLIENTORDERID, FieldType.Guid));
                 fields.Add(new Field(Resources.PM_CLIENTORDERSCONTENT_FIELDS_PRODUCTID, FieldType.Guid));
-                if (version >= 79) fields.Add(new Field(Resources.PM_CLIENTORDERSCONTENT_FIELDS_USINGDISTRIBUTORSORDERS, FieldType.Text, 4000, -1, true));
+                if (version >= 79) fields.Add(new Field(Resources.PM_CLIENTORDERSCONTENT_FIELDS_USINGDISTRIBUTORSORDERS, FieldType.String, 4000, -1, true));
                 if (version >= 75)
                 {
                     fields.Add(new Field(Resources.PM_CLIENTORDERSCONTENT_FIELDS_PRODUCTFROZENNAME, FieldType.String, 1024, -1, true));

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Linq;
 using FENVINEX.Basement;
 using FENVINEX.DBMS;
-using FENVINEX.DBMS.SQLProvider;
 
 namespace PriceMatcher.Core
 {
@@ -22,6 +21,7 @@ namespace PriceMatcher.Core
             ParentsOnly = 2,
             SortByName = 4,
             NoLinks = 8,
+            DisableCompressing = 16,
         }
 
         /// <summary>
@@ -70,7 +70,7 @@ namespace PriceMatcher.Core
                 // В претенденты попадает не сам исходный заказ, а клиентские заказы с соответствующей ссылкой
                 if (distributorOrder != null)
                     filter.AddValue(Properties.Resources.PM_CLIENTORDERS_FIELDS_DistributorOrder, distributorOrder.Id);
-                if (!state.All)
+                if (state != ClientOrderStates.All)
                     filter.AddValue(NamedHierarchy.FIELD_STATE, state.ToByte());
                 if (dateStart != Constants.NullDate)
                 {
@@ -92,7 +92,7 @@ namespace PriceMatcher.Core
                     filter.AddValue(Properties.Resources.PM_CLIENTORDERS_FIELDS_CREATOR, creatorId);
                 // "All" statuses is narrowed to Ready, New and Deferred, so any other status is
                 // never listed unless it is asked for explicitly.
-                if (status.All)
+                if (status == ClientOrderStatus.All)
                     status = ClientOrderStatus.Ready | ClientOrderStatus.New | ClientOrderStatus.Deferred;
                 filter.AddValue(Properties.Resources.PM_CLIENTORDERS_FIELDS_STATUS, status.ToByte());
                 if (number > 0)

@@ -4,15 +4,12 @@ using System.Collections.Generic;
 using System.Linq;
 
 using FENVINEX.Basement;
-using FENVINEX.DBMS.SQLProvider;
 using FENVINEX.ExternalData;
 
 namespace PriceMatcher.Core
 {
     using Properties;
 
-    using ConditionRightPartValue = FENVINEX.DBMS.SQLProvider.ConditionRightPartValue;
-    using CompareType = FENVINEX.DBMS.SQLProvider.CompareType;
 
     partial class Project
     {
@@ -333,7 +330,7 @@ namespace PriceMatcher.Core
         public List<ClientOrderStatusHistoryItem> GetClientOrderStatusHistory(ClientOrder order)
         {
             List<ClientOrderStatusHistoryItem> orderStatusHistory = new List<ClientOrderStatusHistoryItem>();
-            foreach (ClientOrderStatusHistoryItem historyItem in WalkClientOrderStatusHistory(order))
+            foreach (ClientOrderStatusHistoryItem historyItem in GetClientOrderStatusHistoryItems(order))
                 orderStatusHistory.Add(historyItem);
             return orderStatusHistory;
         }

@@ -949,9 +949,8 @@ namespace PriceMatcher.ETL
 
                 #region Только первые 100 строк
 
-                // Trial limit. The check runs after the counter is increased, so the loop stops
-                // once the counter reaches 101.
-                if (CurrentIndex == 101) break;
+                // Trial limit. The counter counts records, so the loop stops after the hundredth.
+                if (CurrentIndex == 100) break;
                 #endregion
             }
 

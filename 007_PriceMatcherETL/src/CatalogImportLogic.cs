@@ -1,9 +1,6 @@
 using System;
 using System.ComponentModel.Design;
 using PriceMatcher.Core;
-using PriceMatcher.Core.BaseDataImport;
-using PriceMatcher.Core.PmExport;
-using PriceMatcher.Properties;
 using FENVINEX.ExternalData;
 
 

@@ -14,7 +14,7 @@ namespace PriceMatcher.ETL
         /// <param name="innerException">
         /// Исходная ошибка.
         /// </param>
-        public PMETLCatalogExportNoCategoryColumnException(Exception innerException) : 
+        public PMETLCatalogExportNoCategoryColumnException(Exception innerException = null) : 
             base(
                 string.Format(Resources.PM_EXCEPTION_ETL_CATALOG_EXPORT_NOCATEGORYCOLUMN), 
                 innerException)

@@ -14,7 +14,7 @@ namespace PriceMatcher.ETL
         /// <param name="innerException">
         /// Исходная ошибка.
         /// </param>
-        public PMETLCatalogExportNoParenNameColumnException(Exception innerException) : 
+        public PMETLCatalogExportNoParenNameColumnException(Exception innerException = null) : 
             base(
                 string.Format(Resources.PM_EXCEPTION_ETL_CATALOG_EXPORT_NOPARENTNAME), 
                 innerException)

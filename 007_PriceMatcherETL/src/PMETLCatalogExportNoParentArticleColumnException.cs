@@ -14,7 +14,7 @@ namespace PriceMatcher.ETL
         /// <param name="innerException">
         /// Исходная ошибка.
         /// </param>
-        public PMETLCatalogExportNoParentArticleColumnException(Exception innerException) : 
+        public PMETLCatalogExportNoParentArticleColumnException(Exception innerException = null) : 
             base(
                 string.Format(Resources.PM_EXCEPTION_ETL_CATALOG_EXPORT_NOPARENTLABELCOLUMN), 
                 innerException)

@@ -14,7 +14,7 @@ namespace PriceMatcher.ETL
         /// <param name="innerException">
         /// Исходная ошибка.
         /// </param>
-        public PMETLCatalogExportNoPictureColumnException(Exception innerException) : 
+        public PMETLCatalogExportNoPictureColumnException(Exception innerException = null) : 
             base(
                 string.Format(Resources.PM_EXCEPTION_ETL_CATALOG_EXPORT_NOPICTURECOLUMN), 
                 innerException)

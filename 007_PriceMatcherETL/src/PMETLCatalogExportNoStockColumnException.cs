@@ -14,7 +14,7 @@ namespace PriceMatcher.ETL
         /// <param name="innerException">
         /// Исходная ошибка.
         /// </param>
-        public PMETLCatalogExportNoStockColumnException(Exception innerException) : 
+        public PMETLCatalogExportNoStockColumnException(Exception innerException = null) : 
             base(string.Format(Resources.PM_EXCEPTION_ETL_CATALOG_EXPORT_NOSTOCKCOLUMN), 
             innerException)
         {

@@ -20,7 +20,7 @@ namespace PriceMatcher.ETL
         /// <param name="innerException">
         /// Исходная ошибка.
         /// </param>
-        public PMETLCatalogNoArticleColumnException(string fileName, string columnName, Exception innerException) : base (string.Format(Resources.PM_EXCEPTION_ETL_CATALOG_NOLABELCOLUMN, fileName, columnName), innerException)
+        public PMETLCatalogNoArticleColumnException(string fileName, string columnName, Exception innerException = null) : base (string.Format(Resources.PM_EXCEPTION_ETL_CATALOG_NOLABELCOLUMN, fileName, columnName), innerException)
         {
         }
     }

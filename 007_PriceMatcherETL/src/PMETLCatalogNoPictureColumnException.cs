@@ -20,7 +20,7 @@ namespace PriceMatcher.ETL
         /// <param name="innerException">
         /// Исходная ошибка.
         /// </param>
-        public PMETLCatalogNoPictureColumnException(string fileName, string columnName, Exception innerException) : 
+        public PMETLCatalogNoPictureColumnException(string fileName, string columnName, Exception innerException = null) : 
             base(
                 string.Format(Resources.PM_EXCEPTION_ETL_CATALOG_NOPICTURECOLUMN, fileName, columnName), 
                 innerException)

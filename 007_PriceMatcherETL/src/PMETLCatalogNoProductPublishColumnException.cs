@@ -21,7 +21,7 @@ namespace PriceMatcher.ETL
         /// Исходная ошибка.
         /// </param>
         public PMETLCatalogNoProductPublishColumnException(
-            string fileName, string columnName, Exception innerException) : 
+            string fileName, string columnName, Exception innerException = null) : 
                 base(
                     string.Format(Resources.PM_EXCEPTION_ETL_CATALOG_NOPRODUCTPUBLISHCOLUMN, fileName, columnName), 
                     innerException)

@@ -21,7 +21,7 @@ namespace PriceMatcher.ETL
         /// Исходная ошибка.
         /// </param>
         public PMETLCatalogNoStockColumnException(
-            string fileName, string columnName, Exception innerException) : 
+            string fileName, string columnName, Exception innerException = null) : 
                 base(
                     string.Format(Resources.PM_EXCEPTION_ETL_CATALOG_NOSTOCKCOLUMN, fileName, columnName), 
                     innerException)

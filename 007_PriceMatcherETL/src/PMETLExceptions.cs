@@ -32,7 +32,7 @@ namespace PriceMatcher.ETL
         /// <summary>
         /// Takes a raw message rather than a resource key.
         /// </summary>
-        public PMETLInternalException(string message, Exception innerException)
+        public PMETLInternalException(string message, Exception innerException = null)
             : base(message, innerException)
         {
 
@@ -46,7 +46,7 @@ namespace PriceMatcher.ETL
     /// </summary>
     public class PMETLDistributorOrderExportNotExistsException : PMETLException
     {
-        public PMETLDistributorOrderExportNotExistsException(Exception innerException)
+        public PMETLDistributorOrderExportNotExistsException(Exception innerException = null)
             : base(Resources.PM_EXCEPTION_ETL_DISTRIBUTORORDER_NOTEXISTS, innerException)
         {
 
@@ -62,7 +62,7 @@ namespace PriceMatcher.ETL
         /// Only the date part is shown, in the current culture's short date format.
         /// </summary>
         public PMETLDistributorOrderExportImpossibleException(string code,
-           DateTime date, Exception innerException)
+           DateTime date, Exception innerException = null)
             : base(string.Format(Resources.PM_EXCEPTION_ETL_DISTRIBUTORORDER_EXPORTIMPOSSIBLE, code, date.Date.ToShortDateString()),
             innerException)
         {
@@ -75,7 +75,7 @@ namespace PriceMatcher.ETL
     /// </summary>
     public class PMETLClientOrderExportNotExistsException : PMETLException
     {
-        public PMETLClientOrderExportNotExistsException(Exception innerException)
+        public PMETLClientOrderExportNotExistsException(Exception innerException = null)
             : base(Resources.PM_EXCEPTION_ETL_CLIENTORDER_NOTEXISTS, innerException)
         {
 
@@ -87,7 +87,7 @@ namespace PriceMatcher.ETL
     /// </summary>
     public class PMETLStatmentsExportNotExistsException : PMETLException
     {
-        public PMETLStatmentsExportNotExistsException(Exception innerException)
+        public PMETLStatmentsExportNotExistsException(Exception innerException = null)
             : base(Resources.PM_EXCEPTION_ETL_STATMENT, innerException)
         {
 
@@ -99,7 +99,7 @@ namespace PriceMatcher.ETL
     /// </summary>
     public class PMETLStatmentsDateExportNotExistsException : PMETLException
     {
-        public PMETLStatmentsDateExportNotExistsException(Exception innerException)
+        public PMETLStatmentsDateExportNotExistsException(Exception innerException = null)
             : base(Resources.PM_EXCEPTION_ETL_STATMENT_DATE, innerException)
         {
 
@@ -115,7 +115,7 @@ namespace PriceMatcher.ETL
         /// The order number is formatted into the resource message together with the short date.
         /// </summary>
         public PMETLClientOrderExportImpossibleException(int number,
-           DateTime date, Exception innerException)
+           DateTime date, Exception innerException = null)
             : base(string.Format(Resources.PM_EXCEPTION_ETL_CLIENTORDER_EXPORTIMPOSSIBLE, number, date.Date.ToShortDateString()),
             innerException)
         {
@@ -148,7 +148,7 @@ namespace PriceMatcher.ETL
         /// <summary>
         /// The file name and column name fill the resource message in that order.
         /// </summary>
-        public PMETLCatalogNoCategoryColumnException(string fileName, string columnName, Exception innerException)
+        public PMETLCatalogNoCategoryColumnException(string fileName, string columnName, Exception innerException = null)
             : base(string.Format(Resources.PM_EXCEPTION_ETL_CATALOG_NOCATEGORYCOLUMN, fileName, columnName), innerException)
         {
 

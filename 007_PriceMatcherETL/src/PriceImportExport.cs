@@ -503,7 +503,7 @@ namespace PriceMatcher.ETL
                         // A quantity in column A, field index 0, is not read here.
                         if (quantityColumnNumber > 0)
                         {
-                            quantities[j, 0] = rows[j + 1, 1].ToString().Split(new char[] { ',' })[quantityColumnNumber];
+                            quantities[j, 0] = quantitiesFormulas[j, 0] = rows[j + 1, 1].ToString().Split(new char[] { ',' })[quantityColumnNumber];
                         }
                     }
                 }
@@ -613,7 +613,7 @@ namespace PriceMatcher.ETL
 
                                 // бывают валюты с доллором конца, это тоже валидно - частные случаи этого формата начинаются на "Y" -
                                 //https://msdn.microsoft.com/ru-ru/library/ms776391(VS.85).aspx
-                                string numberFormatString = excel.GetRangeNumberFormat(priceColumn + i.ToString());
+                                string numberFormatString = excel.GetRangeNumberFormat(priceColumn + (curFirstLine + i).ToString());
 
                                 if (!string.IsNullOrEmpty(numberFormatString))
                                 {

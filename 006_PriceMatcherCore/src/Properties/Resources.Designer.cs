@@ -5264,5 +5264,113 @@ namespace PriceMatcher.Core.Properties {
                 return ResourceManager.GetString("PM_VERSION_FIELDS_VERSION", resourceCulture);
             }
         }
+        
+        /// <summary>
+        ///   Ищет локализованную строку, похожую на ClientOrders_Fields_ChangedInOrder.
+        /// </summary>
+        internal static string PM_CLIENTORDERS_FIELDS_CHANGEDINORDER {
+            get {
+                return ResourceManager.GetString("PM_CLIENTORDERS_FIELDS_CHANGEDINORDER", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Ищет локализованную строку, похожую на ClientOrders_Fields_FIO.
+        /// </summary>
+        internal static string PM_CLIENTORDERS_FIELDS_FIO {
+            get {
+                return ResourceManager.GetString("PM_CLIENTORDERS_FIELDS_FIO", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Ищет локализованную строку, похожую на ClientOrders_Fields_Lot.
+        /// </summary>
+        internal static string PM_CLIENTORDERS_FIELDS_LOT {
+            get {
+                return ResourceManager.GetString("PM_CLIENTORDERS_FIELDS_LOT", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Ищет локализованную строку, похожую на ClientOrders_Fields_Organisation.
+        /// </summary>
+        internal static string PM_CLIENTORDERS_FIELDS_ORGANISATION {
+            get {
+                return ResourceManager.GetString("PM_CLIENTORDERS_FIELDS_ORGANISATION", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Ищет локализованную строку, похожую на ClientOrders_Fields_Sum.
+        /// </summary>
+        internal static string PM_CLIENTORDERS_FIELDS_SUM {
+            get {
+                return ResourceManager.GetString("PM_CLIENTORDERS_FIELDS_SUM", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Ищет локализованную строку, похожую на EXCESSCATALOGRECORDSCLEAR.
+        /// </summary>
+        internal static string PM_COMMAND_EXCESSCATALOGRECORDSCLEAR {
+            get {
+                return ResourceManager.GetString("PM_COMMAND_EXCESSCATALOGRECORDSCLEAR", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Ищет локализованную строку, похожую на ClientOrders_Fields_CreatorId.
+        /// </summary>
+        internal static string PM_CLIENTORDERS_FIELDS_CREATOR {
+            get {
+                return ResourceManager.GetString("PM_CLIENTORDERS_FIELDS_CREATOR", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Ищет локализованную строку, похожую на ClientOrders_Fields_DistributorOrder.
+        /// </summary>
+        internal static string PM_CLIENTORDERS_FIELDS_DistributorOrder {
+            get {
+                return ResourceManager.GetString("PM_CLIENTORDERS_FIELDS_DistributorOrder", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Ищет локализованную строку, похожую на ClientOrders_Fields_PointOfSaleId.
+        /// </summary>
+        internal static string PM_CLIENTORDERS_FIELDS_POINTOFSALE {
+            get {
+                return ResourceManager.GetString("PM_CLIENTORDERS_FIELDS_POINTOFSALE", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Ищет локализованную строку, похожую на ClientOrders_Fields_FIO.
+        /// </summary>
+        internal static string PM_DISTRIBUTORPRICES_FIELDS_CUSTOMER {
+            get {
+                return ResourceManager.GetString("PM_DISTRIBUTORPRICES_FIELDS_CUSTOMER", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Ищет локализованную строку, похожую на OrderStatusHistory_Fields_Index.
+        /// </summary>
+        internal static string PM_ORDERSSTATUSHISTORY_FIELDS_ORDERNUMBER {
+            get {
+                return ResourceManager.GetString("PM_ORDERSSTATUSHISTORY_FIELDS_ORDERNUMBER", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Ищет локализованную строку, похожую на Messages_Fields_Processed.
+        /// </summary>
+        internal static string PM_PROJECTMESSAGES_FIELDS_PROCESSED {
+            get {
+                return ResourceManager.GetString("PM_PROJECTMESSAGES_FIELDS_PROCESSED", resourceCulture);
+            }
+        }
     }
 }

@@ -1,0 +1,37 @@
+using System;
+using System.Windows.Forms;
+
+using FENVINEX.Basement;
+using PriceMatcher.Controls.Properties;
+
+namespace PriceMatcher.Controls
+{
+	/// <summary>
+	/// Текст письма клиенту (HTML) и комментарий к нему.
+	/// </summary>
+	public partial class HTMLEditorDialog : RestorableForm
+	{
+		private string _htmlText;
+		private string _commentText;
+
+		public HTMLEditorDialog(string htmlText, string commentText)
+		{
+			_htmlText = htmlText ?? string.Empty;
+			_commentText = commentText ?? string.Empty;
+			InitializeComponent();
+		}
+
+		private void HTMLEditorDialog_Load(object sender, EventArgs e)
+		{
+			Text = Resources.PM_CONTROLS_CLIENTORDERBOX_STATUS_LETTER;
+			HtmlBox.Text = _htmlText;
+			CommentBox.Text = _commentText;
+			HtmlBox.Select(0, 0);
+		}
+
+		private void CloseDialogButton_Click(object sender, EventArgs e)
+		{
+			Close();
+		}
+	}
+}
