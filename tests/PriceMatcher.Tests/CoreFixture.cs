@@ -6,6 +6,9 @@ using System.IO;
 using PriceMatcher.Core;
 using Xunit;
 
+// Mono's WinForms and libgdiplus are not safe for controls on two test threads at once: collections run one by one.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace PriceMatcher.Tests
 {
     [CollectionDefinition(Name)]
