@@ -378,6 +378,24 @@ namespace PriceMatcher.Core
             return email.ToLower();
         }
 
+        /// <summary>
+        /// Идентификаторы клиентов, у которых одно из полей содержит запрос; Guid.Empty (нет клиента)
+        /// держит список непустым.
+        /// </summary>
+        private Guid[] FindClientsIds(string query, params string[] fields)
+        {
+            List<Guid> ids = new List<Guid> { Guid.Empty };
+            foreach (string field in fields)
+            {
+                NamedValuesArray by = new NamedValuesArray();
+                by.AddValue(field, new ConditionRightPartValue(CompareType.Like, true, string.Format("%{0}%", query.Trim())));
+                ids.AddRange(DBMSWalkRecordsByKnownFields(Resources.PM_CLIENTS, by, new List<string> { Resources.PM_FIELDS_ID }).ToList()
+                    .Select(record => (Guid)record.GetValue(Resources.PM_FIELDS_ID)));
+            }
+
+            return ids.Distinct().ToArray();
+        }
+
         private static double PrepareClientOrderSum(string sum)
         {
             if (string.IsNullOrEmpty(sum))
@@ -454,25 +472,40 @@ namespace PriceMatcher.Core
                         if (int.TryParse(filterQuery, out iNumber))
                         {
                             string sNumber = iNumber.ToString();
-                            by.AddValue(Resources.PM_CLIENTORDERS_FIELDS_NUMBER,
-                                            new ConditionRightPartValue(CompareType.Equal, false, iNumber));
+                            List<int> numbers = new List<int> { iNumber };
                             // A number of three or more digits also matches orders numbered by its
-                            // leading part and by its last two digits. For example, 1234 matches
+                            // leading part and by its last two digits (one IN list). For example, 1234 matches
                             // 1234, 12 and 34, and 105 matches 105, 1 and 5.
                             if (iNumber > 99)
                             {
-                                by.AddValue(Resources.PM_CLIENTORDERS_FIELDS_NUMBER,
-                                                new ConditionRightPartValue(CompareType.Equal, false, iNumber / 100));
-                                by.AddValue(Resources.PM_CLIENTORDERS_FIELDS_NUMBER,
-                                                new ConditionRightPartValue(CompareType.Equal, false,
-                                                                            int.Parse(sNumber.Substring(sNumber.Length -
-                                                                                                        2))));
+                                numbers.Add(iNumber / 100);
+                                numbers.Add(int.Parse(sNumber.Substring(sNumber.Length - 2)));
                             }
+                            by.AddValue(Resources.PM_CLIENTORDERS_FIELDS_NUMBER, numbers.ToArray());
                         }
                         break;
                     case ClientOrderSearchType.Lot:
                         by.AddValue(Resources.PM_CLIENTORDERS_FIELDS_LOT,
                                         new ConditionRightPartValue(CompareType.Equal, true, filterQuery));
+                        break;
+                    case ClientOrderSearchType.ByClientName:
+                        by.AddValue(Resources.PM_CLIENTORDERS_FIELDS_CLIENTID, FindClientsIds(filterQuery, Resources.PM_FIELDS_NAME,
+                                        Resources.PM_CLIENTS_FIELDS_LASTNAME, Resources.PM_CLIENTS_FIELDS_FATHERNAME));
+                        break;
+                    case ClientOrderSearchType.ByClientPhone:
+                        by.AddValue(Resources.PM_CLIENTORDERS_FIELDS_CLIENTID, FindClientsIds(filterQuery, Resources.PM_CLIENTS_FIELDS_PHONE,
+                                        Resources.PM_CLIENTS_FIELDS_MOBILEPHONE));
+                        break;
+                    case ClientOrderSearchType.ByClientEmail:
+                        by.AddValue(Resources.PM_CLIENTORDERS_FIELDS_CLIENTID, FindClientsIds(PrepareClientEMail(filterQuery), Resources.PM_CLIENTS_FIELDS_EMAIL));
+                        break;
+                    case ClientOrderSearchType.ByClientId:
+                        Guid clientId;
+                        by.AddValue(Resources.PM_CLIENTORDERS_FIELDS_CLIENTID, Guid.TryParse(filterQuery, out clientId) ? clientId : Guid.Empty);
+                        break;
+                    case ClientOrderSearchType.ByClientOrderDispatchNumber:
+                        by.AddValue(Resources.PM_CLIENTORDERS_FIELDS_DISPATCHNUMBER,
+                                        new ConditionRightPartValue(CompareType.Equal, true, filterQuery.Trim()));
                         break;
                 }
 
@@ -485,12 +518,14 @@ namespace PriceMatcher.Core
                     // An empty sum becomes double.MaxValue, and a sum that does not parse becomes
                     // whatever the parse leaves in the out value. Either way the text prefix test
                     // below still runs on it.
-                    double sum = PrepareClientOrderSum((string)record.GetValue(Resources.PM_CLIENTORDERS_FIELDS_SUM, typeof(string), string.Empty));
+                    double sum = PrepareClientOrderSum(Convert.ToString(record.GetValue(Resources.PM_CLIENTORDERS_FIELDS_FROZENSUM), CultureInfo.CurrentCulture));
                     // The query is compared as given against lowercased name, organisation and
                     // lot, so a query containing capitals never matches these fields. The sum is
                     // matched by prefix of its current culture text.
-                    // A number search is decided by its own condition above.
-                    if (filterType == ClientOrderSearchType.Number || fioLowerCase.Contains(filterQuery) || organisationLowerCase.Contains(filterQuery) ||
+                    // A search by number, client or dispatch number is decided by its own condition above.
+                    if (new[] { ClientOrderSearchType.Number, ClientOrderSearchType.ByClientName, ClientOrderSearchType.ByClientPhone, ClientOrderSearchType.ByClientEmail,
+                            ClientOrderSearchType.ByClientId, ClientOrderSearchType.ByClientOrderDispatchNumber }.Contains(filterType) ||
+                        fioLowerCase.Contains(filterQuery) || organisationLowerCase.Contains(filterQuery) ||
                         lotLowerCase.Contains(filterQuery) || sum.ToString(CultureInfo.CurrentCulture).StartsWith(filterQuery))
                     {
                         if (distributorOrder == null)
@@ -506,7 +541,7 @@ namespace PriceMatcher.Core
                                 by1.AddValue(Resources.PM_CLIENTORDERSCONTENT_FIELDS_USINGDISTRIBUTORSORDERS,
                                               new List<Guid>(distributorOrder.PriceRecordContents.Keys).ToArray());
 
-                                // Each content row that is not yet in the supplier order adds the
+                                // Each content row not taken by another supplier order adds the
                                 // same client order again. An order with several such rows is
                                 // therefore rolled several times on this path, unlike the Any()
                                 // check used when there is no filter.

@@ -653,18 +653,21 @@ namespace PriceMatcher.Core
         }
 
         /// <summary>
-        /// Строки заказов клиентов, в поле usingDistributorsOrders которых есть заказ поставщикам:
-        /// идентификатор строки - идентификатор заказа клиента.
+        /// Строки заказов клиентов, взятые заказами поставщикам (поле usingDistributorsOrders задано),
+        /// кроме данного заказа поставщикам: идентификатор строки - идентификатор заказа клиента.
         /// </summary>
         internal Dictionary<Guid, Guid> GetDistributorOrderClientOrdersContents(Guid distributorOrderId)
         {
             NamedValuesArray filter = new NamedValuesArray();
             filter.AddValue(Resources.PM_CLIENTORDERSCONTENT_FIELDS_USINGDISTRIBUTORSORDERS,
-                            new ConditionRightPartValue(CompareType.Like, string.Format("%{0}%", distributorOrderId)));
+                            new ConditionRightPartValue(CompareType.Like, "%"));
             Dictionary<Guid, Guid> result = new Dictionary<Guid, Guid>();
             foreach (INamedList row in DBMSWalkRecordsByKnownFields(Resources.PM_CLIENTORDERSCONTENT, filter).ToList())
             {
-                result[(Guid)row.GetValue(Resources.PM_FIELDS_ID)] = (Guid)row.GetValue(Resources.PM_CLIENTORDERSCONTENT_FIELDS_CLIENTORDERID);
+                if (!((string)row.GetValue(Resources.PM_CLIENTORDERSCONTENT_FIELDS_USINGDISTRIBUTORSORDERS)).Contains(distributorOrderId.ToString()))
+                {
+                    result[(Guid)row.GetValue(Resources.PM_FIELDS_ID)] = (Guid)row.GetValue(Resources.PM_CLIENTORDERSCONTENT_FIELDS_CLIENTORDERID);
+                }
             }
 
             return result;

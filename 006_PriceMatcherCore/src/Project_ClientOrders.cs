@@ -1258,13 +1258,13 @@ namespace PriceMatcher.Core
 			}
 		}
 
-		/// <summary>Заказы поставщикам, на которые ссылаются строки заказов клиентов (поле usingDistributorsOrders): этот заказ.</summary>
+		/// <summary>Заказы поставщикам, по которым отбираются строки заказов клиентов (поле usingDistributorsOrders): этот заказ, когда у него есть содержимое; у нового заказа без содержимого - никакие (все строки).</summary>
 		public Dictionary<Guid, DistributorOrder> PriceRecordContents
 		{
-			get { return new Dictionary<Guid, DistributorOrder> { { Id, this } }; }
+			get { return _contentId == Guid.Empty ? new Dictionary<Guid, DistributorOrder>() : new Dictionary<Guid, DistributorOrder> { { Id, this } }; }
 		}
 
-		/// <summary>Строки заказов клиентов, уже учтённые в этом заказе: идентификатор строки - идентификатор заказа клиента.</summary>
+		/// <summary>Строки заказов клиентов, уже взятые другими заказами поставщикам: идентификатор строки - идентификатор заказа клиента.</summary>
 		public Dictionary<Guid, Guid> ClientOrdersContents
 		{
 			get { return _project.GetDistributorOrderClientOrdersContents(Id); }

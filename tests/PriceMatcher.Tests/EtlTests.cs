@@ -329,6 +329,15 @@ namespace PriceMatcher.Tests
                 Assert.Equal(EtlText("PM_ETL_ORDER_DISTRIBUTOR_XLS_SHEETNAME"), sheet.SheetName);
                 Assert.Equal(new[] { "1. " + dealer.Name, EtlText("PM_ETL_ORDER_DISTRIBUTOR_XLS_CAPTION_NAME"), "Товар 2", "20", "30", "3", "102", "срочно" },
                     new[] { "A2", "B4", "B6", "C6", "D6", "E6", "F6", "G6" }.Select(a => Cell(sheet, a).Trim()));
+                // Older path: the approved order is printed from the client order rows its content took.
+                AddOrder(project, "", 3);
+                DistributorOrder generated = project.CreateDistributorOrder("З2", "");
+                generated.InitAndSaveContent();
+                project.SetDistributorOrderApprove(ref generated, true);
+                export.ExportDistributorOrder(generated, xls, false, false);
+                sheet = ReadXls(xls);
+                Assert.Equal(new[] { "Товар 1", "Товар 2", EtlText("PM_ETL_ORDER_DISTRIBUTOR_DEMO"), "3" },
+                    new[] { "B5", "B6", "B7", "D7" }.Select(a => Cell(sheet, a)?.Trim()));
             }
             finally
             {

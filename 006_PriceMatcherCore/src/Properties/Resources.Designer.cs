@@ -5302,15 +5302,6 @@ namespace PriceMatcher.Core.Properties {
         }
         
         /// <summary>
-        ///   Ищет локализованную строку, похожую на ClientOrders_Fields_Sum.
-        /// </summary>
-        internal static string PM_CLIENTORDERS_FIELDS_SUM {
-            get {
-                return ResourceManager.GetString("PM_CLIENTORDERS_FIELDS_SUM", resourceCulture);
-            }
-        }
-        
-        /// <summary>
         ///   Ищет локализованную строку, похожую на EXCESSCATALOGRECORDSCLEAR.
         /// </summary>
         internal static string PM_COMMAND_EXCESSCATALOGRECORDSCLEAR {
