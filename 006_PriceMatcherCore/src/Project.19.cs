@@ -962,7 +962,7 @@ namespace PriceMatcher.Core
             {
                 throw new PMShowcaseWrongStateException(showcase.Host, email);
             }
-            PointOfSale curPointOfSale = allPointsOfSales.GetFirstItemByName(email);
+            PointOfSale curPointOfSale = allPointsOfSales.GetFirstItemByName(email, false);
             if (curPointOfSale == null)
             {
                 throw new PMShowcaseWrongStateException(showcase.Host, email);

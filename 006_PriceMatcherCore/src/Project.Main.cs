@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing.Imaging;
+using System.Globalization;
 using System.Linq;
 using System.Threading;
 using FENVINEX.Basement;
@@ -550,8 +551,8 @@ namespace PriceMatcher.Core
         #region Слушатель сайта
 
         /// <summary>
-        /// Периодически спрашивает у сайта заказы, появившиеся после последнего полученного, и
-        /// сообщает их количество подписчикам.
+        /// Периодически забирает с сайта заказы, появившиеся после последнего полученного: сохраняет
+        /// их клиентов, создаёт заказы клиентов с содержимым и сообщает их количество подписчикам.
         /// </summary>
         /// <param name="period">Период опроса, минуты</param>
         private void ListenSitesThread(object period)
@@ -562,20 +563,72 @@ namespace PriceMatcher.Core
                 while (!_sitesListeningStop)
                 {
                     Showcase showcase = GetShowcase();
-                    if (showcase != null)
+                    // Пока заказы забирает другой экземпляр (блокировка в ProjectParams), проход пропускается.
+                    if (showcase != null && !checkLockClientOrders())
                     {
                         DateTime lastTime = LastSiteOrderTime;
                         DateTime newLastTime = lastTime;
                         int count = 0;
                         try
                         {
-                            foreach (INamedList order in showcase.SendRequest(RequestKind.Get, "orders", new NamedList()))
+                            INamedHierarchy<PointOfSale> allPointsOfSales = GetAllPointsOfSales(false);
+                            NamedList request = new NamedList();
+                            request.AddValue("items", 1);
+                            foreach (INamedList order in showcase.SendRequest(RequestKind.Get, "orders", request))
                             {
                                 object date = order.IsElementExists("date") ? order.GetValue("date") : null;
                                 DateTime orderTime;
-                                if (date == null || !DateTime.TryParse(date.ToString(), out orderTime) || orderTime <= lastTime)
+                                int showcaseInternalNumber = (int)ReadSiteOrderNumber(order, "id");
+                                // Заказы одной секунды с последним полученным отсеиваются по номеру на сайте.
+                                if (date == null || !DateTime.TryParse(date.ToString(), out orderTime) || orderTime < lastTime
+                                    || GetClientOrder(showcaseInternalNumber, true) != null)
                                 {
                                     continue;
+                                }
+
+                                Client client = null;
+                                int userId = (int)ReadSiteOrderNumber(order, "user_id");
+                                if (userId > 0)
+                                {
+                                    SaveClient(userId, showcase, allPointsOfSales);
+                                    client = GetClient(userId, allPointsOfSales);
+                                }
+
+                                string siteStatus = order.GetValue("status", typeof(string), null) as string;
+                                ClientOrderStatus status = Enum.GetValues(typeof(ClientOrderStatus)).Cast<ClientOrderStatus>()
+                                    .FirstOrDefault(s => s != ClientOrderStatus.None && ReadShowcaseClientOrderStatusId(s).ToString(CultureInfo.InvariantCulture) == siteStatus);
+                                PointOfSale pointOfSale = allPointsOfSales.GetFirstItemByName(order.GetValue("site", typeof(string), string.Empty) as string, false);
+                                string dispatchNumber = order.GetValue("ems_serial", typeof(string), null) as string;
+                                ClientOrder clientOrder = CreateClientOrder(pointOfSale == null ? Guid.Empty : pointOfSale.Id, orderTime, order.GetValue("user_comment", typeof(string), null) as string,
+                                    (short)ReadSiteOrderNumber(order, "delivery_id"), (short)ReadSiteOrderNumber(order, "payment_id"), ReadSiteOrderNumber(order, "payment_sum"),
+                                    ReadSiteOrderNumber(order, "delivery_sum"), dispatchNumber == "null" ? string.Empty : dispatchNumber, (int)ReadSiteOrderNumber(order, "local"), client,
+                                    showcaseInternalNumber, status == ClientOrderStatus.None ? ClientOrderStatus.Created : status, false, allPointsOfSales,
+                                    Guid.Empty, ReadSiteOrderNumber(order, "discount"), Guid.Empty);
+
+                                // Строка заказа находит товар каталога по артикулу разновидности, а без него - по
+                                // артикулу товара; строки без товара в каталоге не переносятся. Цена - розничная цена сайта.
+                                List<CatalogProduct> products = new List<CatalogProduct>();
+                                List<int> quantities = new List<int>();
+                                List<double> prices = new List<double>();
+                                foreach (INamedList item in order.GetValue("Items", typeof(List<INamedList>), new List<INamedList>()) as List<INamedList>)
+                                {
+                                    string article = item.GetValue("type_article", typeof(string), null) as string;
+                                    CatalogProduct product = GetCatalogProduct(string.IsNullOrEmpty(article) || article == "null" ? item.GetValue("product_article", typeof(string), null) as string : article);
+                                    if (product != null)
+                                    {
+                                        products.Add(product);
+                                        quantities.Add((int)ReadSiteOrderNumber(item, "cnt"));
+                                        prices.Add(ReadSiteOrderNumber(item, "price"));
+                                    }
+                                }
+
+                                if (products.Count > 0)
+                                {
+                                    AddToClientOrder(clientOrder, products, quantities, products.Select(product => string.Empty).ToList(), false, allPointsOfSales);
+                                }
+                                for (int i = 0; i < products.Count; i++)
+                                {
+                                    SetClientOrderProductFrozenRetailPrice(clientOrder, products[i].Id, prices[i], false, allPointsOfSales);
                                 }
 
                                 if (orderTime > newLastTime)
@@ -590,18 +643,24 @@ namespace PriceMatcher.Core
                             {
                                 LastSiteOrderTime = newLastTime;
                             }
-
-                            if (count > 0 && OnNewSiteOrders != null)
-                            {
-                                OnNewSiteOrders(count, true);
-                            }
                         }
-                        catch (WebResponseException)
+                        // Ошибка сайта или отказ правил проекта (например, у клиента сайта нет города)
+                        // прерывает проход; полученное до неё остаётся, остальное берётся в следующий раз.
+                        catch (FENVINEXException)
                         {
                             if (OnNewFailedSiteOrders != null)
                             {
                                 OnNewFailedSiteOrders(0, true);
                             }
+                        }
+                        finally
+                        {
+                            unlockClientOrders();
+                        }
+
+                        if (count > 0 && OnNewSiteOrders != null)
+                        {
+                            OnNewSiteOrders(count, true);
                         }
                     }
 
@@ -615,6 +674,16 @@ namespace PriceMatcher.Core
             catch (ThreadAbortException)
             {
             }
+        }
+
+        /// <summary>
+        /// Число из поля заказа сайта; пустое, "null" и нечисловое значение дают 0.
+        /// </summary>
+        private static double ReadSiteOrderNumber(INamedList values, string name)
+        {
+            double result;
+            return values.IsElementExists(name) && NumbersProcessing.TryParseDoubleWithAnyPoint(Convert.ToString(values.GetValue(name), CultureInfo.InvariantCulture),
+                CultureInfo.InvariantCulture, out result) ? result : 0;
         }
 
         #endregion

@@ -206,20 +206,26 @@ namespace PriceMatcher.Tests
         [Fact]
         public void O1_OrderPlacedInTheShopIsPickedUpByTheSiteOrdersListener()
         {
+            Project setup = _fx.Open(_db);
+            string site = setup.GetPointOfSale(Guid.Empty).Name.ToLower();
+            PublishCatalog(setup);
+            setup.CloseProject();
             NamedList profile = new NamedList(), user = new NamedList(), item = new NamedList(), items = new NamedList(), order = new NamedList();
             profile.AddValue("firstname", "Мария");
-            user.AddValue("site", "магазин");
+            profile.AddValue("city_text", "Тверь");
+            profile.AddValue("address", "ул. Советская, 2");
+            user.AddValue("site", site);
             user.AddValue("email_address", "maria@example.ru");
             user.AddValue("Profile", profile);
             string userId = (string)((INamedList)Shop(RequestKind.Post, "users", "id0", user)[0].GetValue("created")).GetValue("id0");
             item.AddValue("title", "No 5");
             item.AddValue("product_article", "A1");
             item.AddValue("price", 100);
-            item.AddValue("cnt", 1);
+            item.AddValue("cnt", 2);
             items.AddValue("NewItem", item);
             order.AddValue("user_id", userId);
             order.AddValue("Items", items);
-            Shop(RequestKind.Post, "orders", "id0", order);
+            INamedList created = (INamedList)((INamedList)Shop(RequestKind.Post, "orders", "id0", order)[0].GetValue("created")).GetValue("id0");
             _fx.Sql(_db, "update ProjectParams set ProjectParams_Fields_SiteOrdersPeriod=1");
 
             int picked = 0;
@@ -231,6 +237,12 @@ namespace PriceMatcher.Tests
             {
                 Assert.True(done.WaitOne(30000));
                 Assert.Equal(1, picked);
+                ClientOrder siteOrder = p.GetClientOrder(int.Parse((string)created.GetValue("system")), true);
+                Assert.Equal(int.Parse((string)created.GetValue("local")), siteOrder.PointOfSaleNumber);
+                Assert.Equal("Мария", p.GetClient(siteOrder.ClientId, p.GetAllPointsOfSales(false)).Name);
+                ClientOrderContent content = p.GetClientOrderContents(siteOrder, p.GetUndefinedBrend().Id, out bool failed);
+                Assert.Equal("A1", content.Products.Single().Article);
+                Assert.Equal(200, content.GetSumInRubles());
             }
             finally
             {
