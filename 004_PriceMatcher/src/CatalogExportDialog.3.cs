@@ -3,10 +3,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using DevComponents.Editors;
 using FENVINEX.Basement;
-using FENVINEX.Basement.Controls;
-using FENVINEX.Basement.Logic;
-using PriceMatcher.ETL.export;
-using PriceMatcher.ETL.export.data;
 
 namespace PriceMatcher
 {

@@ -9,6 +9,7 @@ using FENVINEX.Components;
 
 using PriceMatcher.Core;
 using PriceMatcher.ETL;
+using PriceMatcher.Properties;
 namespace PriceMatcher
 {
     public partial class CatalogExportDialog : RestorableForm
@@ -21,7 +22,7 @@ namespace PriceMatcher
         /// <summary>
         /// Built anew for each CSV export. Which class it is depends on the header checkbox.
         /// </summary>
-        CatalogImportExport _exporter = null;
+        CSVCatalogImportExport _exporter = null;
         /// <summary>
         /// Stored exactly as passed to the constructor, with no null check.
         /// </summary>
@@ -1096,6 +1097,12 @@ namespace PriceMatcher
                     // include flag, taken from the matching checkbox, set further down. Disabling
                     // a text box does not clear its text, so the name is still passed even when
                     // the column is off.
+                    _exporter.BrendString = BrendBox.Text;
+                    _exporter.ProductNameString = ProductNameBox.Text;
+                    _exporter.PriceString = PriceBox.Text;
+                    _exporter.CategoryString = CategoryBox.Text;
+                    _exporter.ProductPublishString = ProductPublishBox.Text;
+                    _exporter.PictureString = PictureBox.Text;
                     _exporter.MainIDString = MainIDBox.Text;
                     _exporter.LocalCurrencyString = LCurrencyBox.Text;
                     _exporter.LocalVolumeString = LVolumeBox.Text;
@@ -1192,6 +1199,12 @@ namespace PriceMatcher
                     // These include flags come straight from the checkboxes. A checkbox that
                     // ToggleControlsAccordingCheckboxes disabled keeps whatever Checked value it
                     // had.
+                    _exporter.BrendEnabled = BrendCheck.Checked;
+                    _exporter.ProductNameEnabled = ProductNameCheck.Checked;
+                    _exporter.PriceEnabled = PriceCheck.Checked;
+                    _exporter.CategoryEnabled = CategoryCheck.Checked;
+                    _exporter.ProductPublishEnabled = ProductPublishCheck.Checked;
+                    _exporter.PictureEnabled = PictureCheck.Checked;
                     _exporter.MainIDEnabled = MainIDCheck.Checked;
                     _exporter.LocalCurrencyEnabled = LCurrencyCheck.Checked;
                     _exporter.LocalVolumeEnabled = LVolumeCheck.Checked;
@@ -1287,7 +1300,7 @@ namespace PriceMatcher
                     // back to OnlyParent when neither All nor OnlyChild is checked.
                     var settings = new CatalogExportSettings
                     {
-                        ExportIdentifier = new PointOfSaleEntityIdentifier { IdentifierType = PointOfSaleEntityType.PointOfSale, Identifier = _project.PointOfSale.PointOfSaleID },
+                        ExportIdentifier = new PointOfSaleEntityIdentifier { IdentifierType = PointOfSaleEntityType.PointOfSale, Identifier = _project.PointOfSale.Id },
                         UploadHierarchic = HierRadioButton.Checked,
                         UploadType = AllRadioButton.Checked ? PriceMatcher.Core.Editing.CatalogUploadType.All : (OnlyChildRadioButton.Checked ? PriceMatcher.Core.Editing.CatalogUploadType.OnlyChild : PriceMatcher.Core.Editing.CatalogUploadType.OnlyParent),
                         UserchangedOnly = UserchangedOnly.Checked
@@ -1304,7 +1317,7 @@ namespace PriceMatcher
                             // the system default encoding is used. The decimal separator is passed
                             // as its combo index: 0 is ",", 1 is ".", matching the item order set
                             // in InitializeSettingsInterface.
-                            var action = _exporter.Export(_project.Catalog, _pointsOfSales, settings, EncodingBox.SelectedItem as System.Text.Encoding ?? System.Text.Encoding.Default, DecimalBox.SelectedIndex);
+                            var action = _exporter.Export(_project.Catalog, _pointsOfSales, settings, EncodingBox.SelectedItem as System.Text.Encoding ?? System.Text.Encoding.Default, DecimalBox.SelectedIndex, catalogStream);
                             // The catalog is saved with the action the export returned, before any
                             // commit.
                             _project.CatalogStorage.Save(_project.Catalog, _project.Parameters, action);
@@ -1319,11 +1332,17 @@ namespace PriceMatcher
                         BackgroundProcessManager.RunProcess(ExportProgress, ExportStatusLabel, "Экспорт каталога в EXCEL", () =>
                         {
                             // A fresh XLS exporter is built inside the job, and its settings are
-                            // read from the XLS tab controls. Unlike the CSV exporter, it receives
-                            // the output stream directly.
+                            // read from the XLS tab controls. Like the CSV exporter, it receives
+                            // the output stream.
                             var XLSExporter = new XLSCatalogImportExport();
                             XLSExporter.LinksExistString = XLSLinksExistBox.Text;
 
+                            XLSExporter.BrendString = XLSBrendBox.Text;
+                            XLSExporter.ProductNameString = XLSProductNameBox.Text;
+                            XLSExporter.PriceString = XLSPriceBox.Text;
+                            XLSExporter.CategoryString = XLSCategoryBox.Text;
+                            XLSExporter.ProductPublishString = XLSProductPublishBox.Text;
+                            XLSExporter.PictureString = XLSPictureBox.Text;
                             XLSExporter.MainIDString = XLSMainIDBox.Text;
                             XLSExporter.LocalCurrencyString = XLSLCurrencyBox.Text;
                             XLSExporter.LocalVolumeString = XLSLVolumeBox.Text;
@@ -1416,6 +1435,12 @@ namespace PriceMatcher
                             XLSExporter.OneColumns = OneColumnCheck.Checked;
                             XLSExporter.NotNullPriceAndStockOnly = NotNullPriceAndStockOnlyCheck.Checked;
 
+                            XLSExporter.BrendEnabled = XLSBrendCheck.Checked;
+                            XLSExporter.ProductNameEnabled = XLSProductNameCheck.Checked;
+                            XLSExporter.PriceEnabled = XLSPriceCheck.Checked;
+                            XLSExporter.CategoryEnabled = XLSCategoryCheck.Checked;
+                            XLSExporter.ProductPublishEnabled = XLSProductPublishCheck.Checked;
+                            XLSExporter.PictureEnabled = XLSPictureCheck.Checked;
                             XLSExporter.MainIDEnabled = XLSMainIDCheck.Checked;
                             XLSExporter.LocalCurrencyEnabled = XLSLCurrencyCheck.Checked;
                             XLSExporter.LocalVolumeEnabled = XLSLVolumeCheck.Checked;
@@ -1504,8 +1529,8 @@ namespace PriceMatcher
                             XLSExporter.PictureBig2Enabled = XLSPictureBig2Check.Checked;
                             XLSExporter.PictureSmall2Enabled = XLSPictureSmall2Check.Checked;
 
-                            // Writes into xlsStream. Closing that stream is left to the finally
-                            // block of Export.
+                            // Writes into xlsStream's file; the exporter closes the stream before
+                            // Excel saves the book there.
                             XLSExporter.Export(_project.Catalog, _pointsOfSales, settings, xlsStream);
                         });
                     }

@@ -2,12 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using PriceMatcher.Core;
-using PriceMatcher.Core.BusinessLogic;
-using PriceMatcher.Core.Entities;
-using PriceMatcher.Core.Entities.CommonOrder;
-using PriceMatcher.Core.Entities.OrderInformation;
 using PriceMatcher.Controls;
-using PriceMatcher.Core.Entities.Client;
 
 namespace PriceMatcher
 {

@@ -1,11 +1,7 @@
 using System.Windows.Forms;
 using DevComponents.DotNetBar;
-using DevComponents.DotNetBar.Rendering;
-using DevComponents.DotNetBar.SuperGrid;
 using FENVINEX.Basement;
-using FENVINEX.Basement.Storage;
 using FENVINEX.DBMS;
-using FENVINEX.DBMS.Microsoft.SqlServer;
 using PriceMatcher.Core;
 
 namespace PriceMatcher

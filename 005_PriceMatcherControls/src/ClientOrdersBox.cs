@@ -789,7 +789,7 @@ namespace PriceMatcher.Controls
 
                     INamedHierarchy<PointOfSale> point2Sales = _project.GetAllPointsOfSales(false);
 
-                    if (searchType == ClientOrderSearchType.Number)
+                    if (searchType == ClientOrderSearchType.Number && String.IsNullOrEmpty(query))
                     {
                         this._clientOrders = this._project.GetClientOrders(this._distributorOrder, this._approvedClientOrdersView == ThreeState.Undefined ? ClientOrderStates.ApprovedOrUnapproved : this._approvedClientOrdersView == ThreeState.On ? ClientOrderStates.Approved : ClientOrderStates.Unapproved, this._needDateStart, this._needDateEnd, needPointOfSaleId, needCreatorId, this._needStatus, needNumber, String.Empty, ClientOrderSearchType.Number, this._maxCount, point2Sales, true);
                     }

@@ -136,7 +136,8 @@ namespace PriceMatcher.Core
         IsNotGoInPurchaseList = 1 << 3,
         Maximum = DisabledDealer | IsCompetitor, UserSpecial = DisabledDealer | IsDistributor, Disabled = DisabledDealer,
         CatalogProductsLinkingAlgorithm2 = Maximum, CatalogProductsLinkingAlgorithm2Analogs = UserSpecial, Hidden = Maximum, Visible = UserSpecial,
-        ClientOrderContent = DisabledDealer | IsCompetitor | IsNotGoInPurchaseList
+        ClientOrderContent = DisabledDealer | IsCompetitor | IsNotGoInPurchaseList,
+        AbnormalPrices = Maximum, DiffPricesCurrencies = UserSpecial, Automatic = Maximum, Manual = Maximum, Anti = UserSpecial
     }
 
     /// <summary>
@@ -456,7 +457,7 @@ namespace PriceMatcher.Core
         /// Bits 0 to 8 cover catalogue changes and bits 9 to 22 cover clients and orders; a mask of
         /// 1 | 8 = 9, for example, asks for a price change together with a new product.
         /// </summary>
-        ProductPriceChange = 1 << 0,
+        ProductPriceChange = 1 << 0, Catalog = ProductPriceChange,
         ProductRename = 1 << 1,
         ProductCategoryChange = 1 << 2,
         NewProduct = 1 << 3,
@@ -562,7 +563,8 @@ namespace PriceMatcher.Core
         /// <summary>
         /// Конкурент.
         /// </summary>
-        Competitor
+        Competitor,
+        Manual = Distributor
     }
 
     /// <summary>

@@ -619,6 +619,37 @@ namespace DevComponents.DotNetBar.Controls
         private void UpdatePadding()
         {
             Padding = new Padding(1, Font.Height + 3, 1, 1);
+            _content.Bounds = DisplayRectangle;
+        }
+
+        /// <summary>
+        /// The inner panel follows the group's size at once, so children anchored to the right or bottom keep the
+        /// margins they are given after the group's size.
+        /// </summary>
+        protected override void OnSizeChanged(EventArgs e)
+        {
+            base.OnSizeChanged(e);
+            if (_content != null)
+            {
+                _content.Bounds = DisplayRectangle;
+            }
+        }
+
+        /// <summary>
+        /// Suspends the inner panel too, as designer code expects of the children's parent: their anchors are then
+        /// taken at ResumeLayout, from the group's final size, whatever order the sizes were set in.
+        /// </summary>
+        public new void SuspendLayout()
+        {
+            base.SuspendLayout();
+            _content.SuspendLayout();
+        }
+
+        public new void ResumeLayout(bool performLayout)
+        {
+            _content.Bounds = DisplayRectangle;
+            _content.ResumeLayout(performLayout);
+            base.ResumeLayout(performLayout);
         }
 
         private sealed class GroupControlCollection : ControlCollection

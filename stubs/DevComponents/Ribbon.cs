@@ -252,10 +252,10 @@ namespace DevComponents.DotNetBar
         }
     }
 
-    /// <summary>Bar of a ribbon panel: its items in a tool strip, its Text as title underneath.</summary>
+    /// <summary>Bar of a ribbon panel: its items in a tool strip in the bar's font (in rows that wrap when horizontal), its Text as title underneath.</summary>
     public class RibbonBar : Control, IItemHost
     {
-        private readonly ToolStrip _strip = new ToolStrip { AutoSize = false, Dock = DockStyle.Fill, GripStyle = ToolStripGripStyle.Hidden };
+        private readonly ToolStrip _strip = new ToolStrip { AutoSize = false, Dock = DockStyle.Fill, GripStyle = ToolStripGripStyle.Hidden, LayoutStyle = ToolStripLayoutStyle.Flow };
         private readonly Label _title = new Label { Dock = DockStyle.Bottom, Height = 16, TextAlign = ContentAlignment.MiddleCenter, ForeColor = SystemColors.GrayText };
         private eOrientation _layoutOrientation;
 
@@ -286,8 +286,14 @@ namespace DevComponents.DotNetBar
             set
             {
                 _layoutOrientation = value;
-                _strip.LayoutStyle = value == eOrientation.Vertical ? ToolStripLayoutStyle.VerticalStackWithOverflow : ToolStripLayoutStyle.HorizontalStackWithOverflow;
+                _strip.LayoutStyle = value == eOrientation.Vertical ? ToolStripLayoutStyle.VerticalStackWithOverflow : ToolStripLayoutStyle.Flow;
             }
+        }
+
+        protected override void OnFontChanged(EventArgs e)
+        {
+            _strip.Font = Font;
+            base.OnFontChanged(e);
         }
 
         protected override void OnTextChanged(EventArgs e)

@@ -125,11 +125,25 @@ namespace FENVINEX.Components
             }
         }
 
+        /// <summary>
+        /// Перед удалением выделенных строк клавишей Delete; Cancel = true оставляет строки
+        /// </summary>
+        public event CancelEventHandler OnBeforeDeleteSelectedRows;
+
         protected override bool ProcessDataGridViewKey(KeyEventArgs e)
         {
             if (_delForRowDeletingOnly && e.KeyCode == Keys.Delete && SelectedRows.Count == 0)
             {
                 return true;
+            }
+            if (e.KeyCode == Keys.Delete && SelectedRows.Count > 0 && OnBeforeDeleteSelectedRows != null)
+            {
+                CancelEventArgs args = new CancelEventArgs();
+                OnBeforeDeleteSelectedRows(this, args);
+                if (args.Cancel)
+                {
+                    return true;
+                }
             }
             return base.ProcessDataGridViewKey(e);
         }
