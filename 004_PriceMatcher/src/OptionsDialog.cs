@@ -183,7 +183,8 @@ namespace PriceMatcher
         }
 
         /// <summary>
-        /// Заменяет проект его резервной копией.
+        /// Заменяет проект его резервной копией; окно закрывается с DialogResult.Retry, и главное окно
+        /// подключается к восстановленному проекту заново.
         /// </summary>
         private void RestoreButton_Click(object sender, EventArgs e)
         {
@@ -201,7 +202,8 @@ namespace PriceMatcher
                     Cursor = Cursors.WaitCursor;
                     _project.Restore(dialog.FileName);
                     Cursor = Cursors.Default;
-                    Dialogs.ShowInformation(this, "Проект восстановлен из резервной копии.");
+                    Dialogs.ShowInformation(this, "Проект восстановлен из резервной копии и будет открыт заново.");
+                    DialogResult = DialogResult.Retry;
                 }
                 catch (Exception exception)
                 {

@@ -74,8 +74,8 @@ namespace PriceMatcher
         #region Загрузка и обновление
 
         /// <summary>
-        /// Готовит элементы экрана каталога; один раз, при первой загрузке каталога после
-        /// подключения к проекту.
+        /// Готовит элементы экрана каталога при первой загрузке каталога после подключения к проекту;
+        /// после переподключения передает им новый проект.
         /// </summary>
         private void EnsureCatalogAreaInitialized()
         {
@@ -91,7 +91,11 @@ namespace PriceMatcher
             UnprocessedRecordsBox.Initialize(_project, PriceRecordsDisplayedContents.FullWithoutDifference);
             UnusedRecordsBox.Initialize(_project, PriceRecordsDisplayedContents.FullWithoutDifference);
             _catalogAreaProject = _project;
+            _catalogPointsOfSales = null;
+            _retailPointOfSale = null;
             SetCurrentClientOrder(null);
+            ProductsBox.Project = _project;
+            CurrentClientOrderContentBox.Project = _project;
 
             if (_catalogAreaInitialized) return;
             _catalogAreaInitialized = true;

@@ -136,7 +136,10 @@ namespace PriceMatcher
             }
             using (OptionsDialog dialog = new OptionsDialog(_project))
             {
-                dialog.ShowDialog(this);
+                if (dialog.ShowDialog(this) == DialogResult.Retry)
+                {
+                    ReloginButton_Click(sender, e);
+                }
             }
         }
 

@@ -46,6 +46,15 @@ namespace PriceMatcher.Controls
 		private bool _showPurchasedColumn;
 
 
+		/// <summary>
+		/// The project after a reconnect; columns and menu items stay as Initialize made them.
+		/// </summary>
+		public Project Project
+		{
+			get { return _project; }
+			set { _project = value; }
+		}
+
 		public bool ProgramCatalogBuild
 		{
 			get { return _programCatalogBuild; }

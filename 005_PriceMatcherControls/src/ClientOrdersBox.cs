@@ -177,6 +177,7 @@ namespace PriceMatcher.Controls
         /// </summary>
         private static Int32 _newOrdersCount = 0;
         private static Boolean _newOrdersDownloadFinished = false;
+        private System.Windows.Forms.Timer _newOrdersPrompt;
 
         /// <summary>
         /// Shows the new-orders warning only after the download has reported that it finished, then
@@ -257,12 +258,16 @@ namespace PriceMatcher.Controls
             // control that is gone.
             this.HandleDestroyed += new EventHandler(ClientOrdersBox_HandleDestroyed);
 
-            // This timer is not stored or disposed, so it keeps polling the static counters for as
-            // long as it lives.
-            var onNewOrdersPrompt = new System.Windows.Forms.Timer() { Interval = 500 };
-            onNewOrdersPrompt.Tick += NewOrdersPromptTimer_Tick;
-            onNewOrdersPrompt.Enabled = true;
-            onNewOrdersPrompt.Start();
+            // The timer is made by the first Initialize only: one more after a reconnect would show
+            // the prompt twice. It is not disposed, so it keeps polling the static counters for as
+            // long as the box lives.
+            if (_newOrdersPrompt == null)
+            {
+                _newOrdersPrompt = new System.Windows.Forms.Timer() { Interval = 500 };
+                _newOrdersPrompt.Tick += NewOrdersPromptTimer_Tick;
+                _newOrdersPrompt.Enabled = true;
+                _newOrdersPrompt.Start();
+            }
         }
 
         private void ClientOrdersBox_HandleDestroyed(Object sender, EventArgs e)

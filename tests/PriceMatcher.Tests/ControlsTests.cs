@@ -23,7 +23,7 @@ namespace PriceMatcher.Tests
             _fx = fixture;
         }
 
-        private static CatalogProduct NewProduct(Guid brendId, string name, string article, double price, int stock)
+        internal static CatalogProduct NewProduct(Guid brendId, string name, string article, double price, int stock)
         {
             return new CatalogProduct(Guid.NewGuid(), brendId, name, price, -1, null, stock, null, null, ImageFormat.Jpeg, false,
                 article, string.Empty, Guid.Empty, string.Empty, string.Empty, string.Empty, string.Empty,

@@ -72,12 +72,81 @@ namespace PriceMatcher.Tests
             }
         }
 
-        private static void Call(ProjectForm form, string method)
+        /// <summary>
+        /// «Подключиться...» in the same window hands the new project to the catalog: it shows B's products, then A's again.
+        /// </summary>
+        [Fact]
+        public void P3_ReconnectShowsTheConnectedProjectsCatalog()
         {
-            typeof(ProjectForm).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, null);
+            string a = CreateProjectWithProduct(_fx, "Chance");
+            string b = CreateProjectWithProduct(_fx, "Fahrenheit");
+            ProjectForm form = new ProjectForm();
+            try
+            {
+                Login(_fx, form, a, "Connect");
+                Assert.Equal(new[] { "Chance" }, CatalogNames(form));
+                Login(_fx, form, b, "ReloginButton_Click", null, EventArgs.Empty);
+                Assert.Equal(new[] { "Fahrenheit" }, CatalogNames(form));
+                Login(_fx, form, a, "ReloginButton_Click", null, EventArgs.Empty);
+                Assert.Equal(new[] { "Chance" }, CatalogNames(form));
+                Call(form, "Disconnect");
+            }
+            finally
+            {
+                form.Dispose();
+                SqlConnection.ClearAllPools();
+            }
         }
 
-        private static T Get<T>(ProjectForm form, string field)
+        internal static string CreateProjectWithProduct(CoreFixture fx, string name)
+        {
+            string database = fx.CreateProject();
+            Project project = fx.Open(database);
+            try
+            {
+                project.AddCatalogProduct(ControlsTests.NewProduct(project.GetUndefinedBrend().Id, name, name.ToUpper(), 0, 0), false);
+            }
+            finally
+            {
+                project.CloseProject();
+            }
+            return database;
+        }
+
+        private static string[] CatalogNames(ProjectForm form)
+        {
+            return Get<DataGridView>(form, "ProductsBox").Rows.Cast<DataGridViewRow>().Select(r => Convert.ToString(r.Cells["NameColumn"].Value).Trim()).ToArray();
+        }
+
+        /// <summary>
+        /// Runs a form method that asks for the connection and answers its login dialog with the given project.
+        /// </summary>
+        internal static void Login(CoreFixture fx, ProjectForm form, string database, string method, params object[] args)
+        {
+            using (Timer timer = new Timer { Interval = 200 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    LoginDialog login = Application.OpenForms.OfType<LoginDialog>().FirstOrDefault();
+                    if (login == null || login.DialogResult != DialogResult.None)
+                        return;
+                    login.Server = fx.Server;
+                    login.Login = fx.Login;
+                    login.Database = database;
+                    login.Controls.OfType<TextBox>().Single(b => b.UseSystemPasswordChar).Text = fx.Password;
+                    login.Controls.OfType<Button>().First(b => b.Text == "Подключиться").PerformClick();
+                };
+                timer.Start();
+                Call(form, method, args);
+            }
+        }
+
+        internal static void Call(ProjectForm form, string method, params object[] args)
+        {
+            typeof(ProjectForm).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, args);
+        }
+
+        internal static T Get<T>(ProjectForm form, string field)
         {
             return (T)typeof(ProjectForm).GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
         }
