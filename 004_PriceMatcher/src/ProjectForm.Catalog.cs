@@ -1068,6 +1068,8 @@ namespace PriceMatcher
         {
             try
             {
+                _selectedProduct.ExtraUsed = ExtraCheck.Checked;
+                _selectedProduct.Extra = (int)ExtraBox.Value;
                 _project.SetCatalogProductExtra(_selectedProduct, ExtraCheck.Checked, (int)ExtraBox.Value);
                 _selectedProduct = _project.GetCatalogProduct(_selectedProduct.Id);
                 CatalogPriceBox.Text = FormatPrice(_selectedProduct.Price);

@@ -371,7 +371,8 @@ namespace PriceMatcher.Core
         }
 
         /// <summary>
-        /// Валюта цен поставщиков по умолчанию.
+        /// Валюта цен поставщиков по умолчанию, в ней же базовые цены и цены каталога; новый проект
+        /// ее не записывает (InstallProject), и для него это доллар.
         /// </summary>
         public Currency DealersDefaultCurrency
         {
@@ -380,7 +381,7 @@ namespace PriceMatcher.Core
                 if (_cachedDealersDefaultCurrency == Currency.None)
                 {
                     object value = ReadProjectParam(Resources.PM_PROJECTPARAMS_FIELDS_DEALERSDEFAULTCURRENCY);
-                    _cachedDealersDefaultCurrency = value is DBNull ? Currency.Ruble : (Currency)(byte)value;
+                    _cachedDealersDefaultCurrency = value is DBNull ? Currency.Dollar : (Currency)(byte)value;
                 }
 
                 return _cachedDealersDefaultCurrency;

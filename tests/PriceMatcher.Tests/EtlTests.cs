@@ -168,8 +168,9 @@ namespace PriceMatcher.Tests
                 Price price = project.CreatePrice(dealer, "Склад", 0, Currency.Ruble, false, 1, "", "B", "A", "", 1, false, 1, false, "",
                     false, "", 1000, none, none, none, 0);
                 project.AddRevision(price.Id);
+                // Rubles become the catalog's dollars at the default rate 70: 420 ₽ is 6 $.
                 for (int i = 1; i <= 105; i++)
-                    project.AddPriceRecord(0, price, "Позиция " + i, 2 * i, Currency.Ruble, 5, false);
+                    project.AddPriceRecord(0, price, "Позиция " + i, 140 * i, Currency.Ruble, 5, false);
                 etl.ImportFromPrice(CatalogImportMethods.ClearAll | CatalogImportMethods.ImportNew, price.Id, true);
                 List<CatalogProduct> products = project.GetCatalogProducts(CatalogProductVisibleProperties.None, "", Guid.Empty,
                     Project.CatalogProductsWalkOptions.None);
