@@ -257,6 +257,7 @@ namespace PriceMatcher
             ProductsFilterBox.KeyDown += new KeyEventHandler(ProductsFilterBox_KeyDown);
             AddProductButton.Click += new EventHandler(AddProductButton_Click);
             DeleteProductButton.Click += new EventHandler(DeleteProductButton_Click);
+            PricesButton.Click += new EventHandler(PricesButton_Click);
             ImportPricesButton.Click += new EventHandler(ImportPricesButton_Click);
             CategoriesBox.SelectedIndexChanged += new EventHandler(CategoriesBox_SelectedIndexChanged);
             ImportCatalogButton.Click += new EventHandler(ImportCatalogButton_Click);
@@ -426,6 +427,20 @@ namespace PriceMatcher
         #region Загрузка прайс-листов
 
         /// <summary>
+        /// Прайс-листы поставщиков: создание (первой загрузкой файла), изменение, удаление.
+        /// </summary>
+        private void PricesButton_Click(object sender, EventArgs e)
+        {
+            if (_project == null) return;
+
+            using (PricesDialog dialog = new PricesDialog(_project))
+                dialog.ShowDialog(this);
+
+            RefreshCatalog();
+            RefreshUnprocessedPrices();
+        }
+
+        /// <summary>
         /// Загружает файлы всех прайс-листов (лист, которого нет в файле, выбирается в
         /// SelectSheetDialog) и показывает отчет о загрузке.
         /// </summary>
@@ -491,7 +506,7 @@ namespace PriceMatcher
                             int recordsCount;
                             importer.Import(excel, sheets, price.DealerId, price, price.Discount, price.DefaultCurrency, price.TurnDollars,
                                 price.TurnDollarsRate, sheetName, price.NameRange, price.PriceRange, price.QuantityRange, price.FirstRow,
-                                price.AccumulateBrends, price.AccumulateBrendsMaxDeep, price.MaxPriceChange, price.StopWords, price.StopSymbols,
+                                price.AccumulateBrends, price.AccumulateBrendsMaxDeep - 1, price.MaxPriceChange, price.StopWords, price.StopSymbols,
                                 price.StopReplacements, price.MinPrice, price.CopyPricesToCatalog, price.CopyPricesToCatalogField,
                                 price.CopyQuantitiesToCatalog, price.CopyQuantitiesToCatalogField, out recordsCount);
 

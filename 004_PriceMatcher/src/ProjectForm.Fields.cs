@@ -93,6 +93,7 @@ namespace PriceMatcher
         internal DevComponents.DotNetBar.ButtonItem UnmodifyAllButton;
         internal DevComponents.DotNetBar.ButtonItem UnmodifySelectedButton;
         internal DevComponents.DotNetBar.ButtonItem ClearPixButton;
+        internal DevComponents.DotNetBar.ButtonItem PricesButton;
         internal DevComponents.DotNetBar.ButtonItem ImportPricesButton;
         internal DevComponents.DotNetBar.ButtonItem ImportCatalogButton;
         internal DevComponents.DotNetBar.ButtonItem ExportCatalogButton;

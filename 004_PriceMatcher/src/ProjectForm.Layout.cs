@@ -78,6 +78,7 @@ namespace PriceMatcher
             this.UnmodifyAllButton = new DevComponents.DotNetBar.ButtonItem();
             this.UnmodifySelectedButton = new DevComponents.DotNetBar.ButtonItem();
             this.ClearPixButton = new DevComponents.DotNetBar.ButtonItem();
+            this.PricesButton = new DevComponents.DotNetBar.ButtonItem();
             this.ImportPricesButton = new DevComponents.DotNetBar.ButtonItem();
             this.ImportCatalogButton = new DevComponents.DotNetBar.ButtonItem();
             this.ExportCatalogButton = new DevComponents.DotNetBar.ButtonItem();
@@ -728,14 +729,19 @@ namespace PriceMatcher
             this.CatalogPricesBar.Dock = System.Windows.Forms.DockStyle.Left;
             this.CatalogPricesBar.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F);
             this.CatalogPricesBar.Items.AddRange(new DevComponents.DotNetBar.BaseItem[] {
+            this.PricesButton,
             this.ImportPricesButton,
             this.AutoupdateButton,
             this.CommitShelvedButton});
             this.CatalogPricesBar.Name = "CatalogPricesBar";
-            this.CatalogPricesBar.Size = new System.Drawing.Size(240, 93);
+            this.CatalogPricesBar.Size = new System.Drawing.Size(320, 93);
             this.CatalogPricesBar.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
             this.CatalogPricesBar.TabIndex = 1;
             this.CatalogPricesBar.Text = "Цены";
+            this.PricesButton.ImagePosition = DevComponents.DotNetBar.eImagePosition.Top;
+            this.PricesButton.Image = global::PriceMatcher.Properties.Resources.price_26x26_metro;
+            this.PricesButton.Name = "PricesButton";
+            this.PricesButton.Text = "Прайс-листы";
             this.ImportPricesButton.ImagePosition = DevComponents.DotNetBar.eImagePosition.Top;
             this.ImportPricesButton.Image = global::PriceMatcher.Properties.Resources.price2catalog_26x26_metro;
             this.ImportPricesButton.Name = "ImportPricesButton";
