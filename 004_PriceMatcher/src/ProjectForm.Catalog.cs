@@ -257,6 +257,12 @@ namespace PriceMatcher
             ProductsFilterBox.KeyDown += new KeyEventHandler(ProductsFilterBox_KeyDown);
             AddProductButton.Click += new EventHandler(AddProductButton_Click);
             DeleteProductButton.Click += new EventHandler(DeleteProductButton_Click);
+            UndoButton.Click += new EventHandler(UndoButton_Click);
+            BrendsBox.ContextMenuStrip = new ContextMenuStrip(components);
+            BrendsBox.ContextMenuStrip.Items.Add("Переименовать бренд...", Resources.rename16x16, new EventHandler(RenameBrendItem_Click));
+            BrendsBox.ContextMenuStrip.Items.Add("Удалить бренд", Resources.minus_16x16_metro, new EventHandler(DeleteBrendItem_Click));
+            // Mono drops the list down on a right click as well; it is closed so the menu takes the next click.
+            BrendsBox.ContextMenuStrip.Opening += (sender, e) => BrendsBox.DroppedDown = false;
             ImportPricesButton.Click += new EventHandler(ImportPricesButton_Click);
             CategoriesBox.SelectedIndexChanged += new EventHandler(CategoriesBox_SelectedIndexChanged);
             ImportCatalogButton.Click += new EventHandler(ImportCatalogButton_Click);
@@ -409,6 +415,77 @@ namespace PriceMatcher
             {
                 foreach (CatalogProduct product in products)
                     _project.DeleteCatalogProduct(product.Id, true);
+            }
+            catch (FENVINEXException ex)
+            {
+                Dialogs.ShowError(this, ex.Message);
+            }
+            finally
+            {
+                Cursor = Cursors.Default;
+            }
+            RefreshCatalog();
+        }
+
+        /// <summary>
+        /// Отменяет последнее действие, которое помнит проект: удаление или переименование позиции,
+        /// новую связь, отправку записи в ненужные.
+        /// </summary>
+        private void UndoButton_Click(object sender, EventArgs e)
+        {
+            if (_project == null) return;
+
+            RunCatalogChange(() =>
+            {
+                if (!_project.CancelLastAction())
+                    Dialogs.ShowWarning(this, Resources.PM_CATALOG_UNDO_NOSUPPORT);
+            });
+            RefreshUnprocessedRecords();
+            RefreshUnusedRecords();
+        }
+
+        /// <summary>
+        /// Переименовывает бренд, выбранный в BrendsBox; новое название вводится в окне ввода.
+        /// </summary>
+        private void RenameBrendItem_Click(object sender, EventArgs e)
+        {
+            string name;
+            if (!CurrentBrendChosen() || Dialogs.ShowInputDialog(this, Resources.PM_BRENDS_NEW + ":", _currentBrend.Name, out name) != DialogResult.OK) return;
+            if (name.Trim().Length == 0)
+            {
+                Dialogs.ShowError(this, Resources.PM_BRENDS_RENAME_NULL);
+                return;
+            }
+            RunCatalogChange(() => _project.RenameBrend(_currentBrend.Id, name.Trim()));
+        }
+
+        /// <summary>
+        /// Удаляет бренд, выбранный в BrendsBox, вместе с его позициями каталога.
+        /// </summary>
+        private void DeleteBrendItem_Click(object sender, EventArgs e)
+        {
+            if (!CurrentBrendChosen() ||
+                Dialogs.ShowWarning(this, string.Format(Resources.PM_CATALOG_BREND_DELETEPROMPT, _currentBrend.Name), MessageBoxButtons.YesNo) != DialogResult.Yes) return;
+
+            RunCatalogChange(() => _project.DeleteBrend(_currentBrend.Id));
+        }
+
+        private bool CurrentBrendChosen()
+        {
+            if (_currentBrend == null)
+                Dialogs.ShowWarning(this, Resources.PM_CATALOG_BRENDS_SELECT);
+            return _currentBrend != null;
+        }
+
+        /// <summary>
+        /// Изменение каталога с курсором ожидания; ошибка показывается, каталог перечитывается.
+        /// </summary>
+        private void RunCatalogChange(Action change)
+        {
+            Cursor = Cursors.WaitCursor;
+            try
+            {
+                change();
             }
             catch (FENVINEXException ex)
             {

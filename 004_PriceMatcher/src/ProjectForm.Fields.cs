@@ -104,6 +104,7 @@ namespace PriceMatcher
         internal System.Windows.Forms.ToolStrip MainTools;
         internal System.Windows.Forms.ToolStripButton AddProductButton;
         internal System.Windows.Forms.ToolStripButton DeleteProductButton;
+        internal System.Windows.Forms.ToolStripButton UndoButton;
         internal System.Windows.Forms.Panel CatalogCombosPanel;
         internal System.Windows.Forms.Panel ProductsFilterPanel;
         internal System.Windows.Forms.Label BrendsLabel;

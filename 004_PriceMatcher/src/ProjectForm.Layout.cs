@@ -86,6 +86,7 @@ namespace PriceMatcher
             this.MainTools = new System.Windows.Forms.ToolStrip();
             this.AddProductButton = new System.Windows.Forms.ToolStripButton();
             this.DeleteProductButton = new System.Windows.Forms.ToolStripButton();
+            this.UndoButton = new System.Windows.Forms.ToolStripButton();
             this.CatalogCombosPanel = new System.Windows.Forms.Panel();
             this.ProductsFilterPanel = new System.Windows.Forms.Panel();
             this.BrendsLabel = new System.Windows.Forms.Label();
@@ -496,7 +497,8 @@ namespace PriceMatcher
             this.MainTools.GripStyle = System.Windows.Forms.ToolStripGripStyle.Hidden;
             this.MainTools.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.AddProductButton,
-            this.DeleteProductButton});
+            this.DeleteProductButton,
+            this.UndoButton});
             this.MainTools.Name = "MainTools";
             this.MainTools.TabIndex = 0;
             this.AddProductButton.Image = global::PriceMatcher.Properties.Resources.plus_16x16_metro;
@@ -507,6 +509,11 @@ namespace PriceMatcher
             this.DeleteProductButton.Name = "DeleteProductButton";
             this.DeleteProductButton.Text = "Удалить позицию";
             this.DeleteProductButton.ToolTipText = "Удалить выбранные позиции каталога";
+            this.UndoButton.Enabled = false;
+            this.UndoButton.Image = global::PriceMatcher.Properties.Resources.undo_16x16;
+            this.UndoButton.Name = "UndoButton";
+            this.UndoButton.Text = "Отменить";
+            this.UndoButton.ToolTipText = "Отменить последнее действие в каталоге";
             // 
             // CatalogCombosPanel
             // 

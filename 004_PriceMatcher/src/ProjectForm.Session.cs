@@ -52,11 +52,12 @@ namespace PriceMatcher
         }
 
         /// <summary>
-        /// Core keeps no public undo (the cancellable action is private to Project), so the timer only keeps the status
-        /// line in step with the running operation.
+        /// The timer enables «Отменить» while the project holds a cancellable action and keeps the status line in step
+        /// with the running operation.
         /// </summary>
         private void UndoTimer_Tick(object sender, EventArgs e)
         {
+            UndoButton.Enabled = _project != null && _project.CancelledAction != CancelledActionKind.None;
             string status = _project == null ? string.Empty :
                 _projectInProgress == ThreeState.Yes ? string.Format(Resources.PM_STATUS_EXECUTING, _projectProgressDescription) : Resources.PM_STATUS_DONE;
             if (MainStatusLabel.Text != status)

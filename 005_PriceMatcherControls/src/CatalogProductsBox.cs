@@ -301,8 +301,9 @@ namespace PriceMatcher.Controls
 			if ( !cell.Visible )
 				cell.OwningColumn.Visible = true;
 			CurrentCell = cell;
-			// The cell is unlocked just for this edit; ProcessCatalogCellEndEdit locks it again.
-			CurrentCell.ReadOnly = false;
+			// The column is unlocked just for this edit (under Mono a cell of a read-only column
+			// stays locked); ProcessCatalogCellEndEdit locks it again.
+			cell.OwningColumn.ReadOnly = false;
 			BeginEdit ( true );
 		}
 
@@ -322,7 +323,7 @@ namespace PriceMatcher.Controls
 			if ( !cell.Visible )
 				cell.OwningColumn.Visible = true;
 			CurrentCell = cell;
-			CurrentCell.ReadOnly = false;
+			cell.OwningColumn.ReadOnly = false;
 			BeginEdit ( true );
 		}
 
@@ -475,6 +476,7 @@ namespace PriceMatcher.Controls
 							if ( existingProduct != null )
 							{
 								cell.Value = product.Article;
+								cell.OwningColumn.ReadOnly = true;
 
 								Dialogs.ShowWarning ( this,
 													  string.Format ( Properties.Resources.PM_ADD_CATALOGPRODUCT_ARTICLE_DOUBLE, existingProduct.Name ) );
@@ -547,9 +549,9 @@ namespace PriceMatcher.Controls
 						else
 							product.ParentArticle = newArticle;
 
-						// Article and Name cells are made writable only for one edit by the rename
+						// Article and Name columns are made writable only for one edit by the rename
 						// commands; setting them back to read-only ends that permission.
-						cell.ReadOnly = true;
+						cell.OwningColumn.ReadOnly = true;
 					}
 					else if ( columnEnum == CatalogProductVisibleProperties.Name )
 					{
@@ -600,7 +602,7 @@ namespace PriceMatcher.Controls
 
 						product.SetName ( newName );
 
-						cell.ReadOnly = true;
+						cell.OwningColumn.ReadOnly = true;
 					}
 					else
 					{

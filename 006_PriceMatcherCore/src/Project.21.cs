@@ -35,7 +35,7 @@ namespace PriceMatcher.Core
         public Project()
         {
             _imagesProcessing = new ImagesProcessing();
-            _cancelledActionData = CancelledActionKind.None;
+            _cancelledActionKind = CancelledActionKind.None;
             _cachedPaymentKinds = null;
 
             // A value of -1 marks a numeric setting as not yet loaded, so a stored value of -1

@@ -23,7 +23,7 @@ namespace PriceMatcher.Tests
             _fx = fixture;
         }
 
-        private static CatalogProduct NewProduct(Guid brendId, string name, string article, double price, int stock)
+        internal static CatalogProduct NewProduct(Guid brendId, string name, string article, double price, int stock)
         {
             return new CatalogProduct(Guid.NewGuid(), brendId, name, price, -1, null, stock, null, null, ImageFormat.Jpeg, false,
                 article, string.Empty, Guid.Empty, string.Empty, string.Empty, string.Empty, string.Empty,
@@ -263,7 +263,7 @@ namespace PriceMatcher.Tests
         /// <summary>
         /// Answers the forms a call opens modally, one step per form in turn (the newest open form).
         /// </summary>
-        private static class Modal
+        internal static class Modal
         {
             public static void Run(Action call, params Action<Form>[] steps)
             {

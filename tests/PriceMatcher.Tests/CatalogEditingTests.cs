@@ -1,0 +1,115 @@
+// Catalog editing on the catalog screen of the main window: rename in the grid and undo (C2), brand rename and delete (C3).
+using System;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using PriceMatcher.Controls;
+using PriceMatcher.Core;
+using Xunit;
+
+namespace PriceMatcher.Tests
+{
+    [Collection(CoreCollection.Name)]
+    public class CatalogEditingTests
+    {
+        private readonly CoreFixture _fx;
+
+        public CatalogEditingTests(CoreFixture fixture)
+        {
+            _fx = fixture;
+        }
+
+        [Fact]
+        public void C2_RenamesProductInGridAndUndoesRename()
+        {
+            Project project = _fx.Open(_fx.CreateProject());
+            CatalogProduct product = ControlsTests.NewProduct(project.GetUndefinedBrend().Id, "Coco 100 ml", "CO-100", 100, 1);
+            project.AddCatalogProduct(product, false);
+            ProjectForm form = OpenForm(project);
+            try
+            {
+                CatalogProductsBox grid = Get<CatalogProductsBox>(form, "ProductsBox");
+                grid.Rows[0].Selected = true;
+                grid.RenameSelectedProduct();
+                grid.EditingControl.Text = "Coco Mademoiselle";
+                grid.EndEdit();
+                Assert.Equal("Coco Mademoiselle", project.GetCatalogProduct(product.Id).Name);
+                Assert.True(grid.Columns["NameColumn"].ReadOnly);
+
+                ToolStripButton undo = Get<ToolStripButton>(form, "UndoButton");
+                Call(form, "UndoTimer_Tick", null, EventArgs.Empty);
+                Assert.True(undo.Enabled);
+                undo.PerformClick();
+                Call(form, "UndoTimer_Tick", null, EventArgs.Empty);
+                Assert.Equal("Coco 100 ml", project.GetCatalogProduct(product.Id).Name);
+                Assert.False(undo.Enabled);
+            }
+            finally
+            {
+                Close(form);
+            }
+        }
+
+        [Fact]
+        public void C3_RenamesAndDeletesBrandsChosenOnCatalogScreen()
+        {
+            Project project = _fx.Open(_fx.CreateProject());
+            Brend chanel = project.AddBrend(Guid.NewGuid(), "Chanel");
+            Brend dior = project.AddBrend(Guid.NewGuid(), "Dior");
+            CatalogProduct product = ControlsTests.NewProduct(dior.Id, "J'adore 30 ml", "JA-30", 100, 1);
+            project.AddCatalogProduct(product, false);
+            ProjectForm form = OpenForm(project);
+            try
+            {
+                ComboBox brends = Get<ComboBox>(form, "BrendsBox");
+                string refusal = null;
+                brends.SelectedItem = "Chanel";
+                ControlsTests.Modal.Run(() => brends.ContextMenuStrip.Items[0].PerformClick(),
+                    f => { f.Controls.OfType<TextBox>().Single().Text = " "; f.AcceptButton.PerformClick(); },
+                    f => { refusal = (string)f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f); f.DialogResult = DialogResult.OK; });
+                Assert.Equal("Название бренда не может быть пустым.", refusal);
+                ControlsTests.Modal.Run(() => brends.ContextMenuStrip.Items[0].PerformClick(),
+                    f => { f.Controls.OfType<TextBox>().Single().Text = "Chanel Paris"; f.AcceptButton.PerformClick(); });
+                Assert.Equal("Chanel Paris", project.GetBrend(chanel.Id).Name);
+
+                brends.SelectedItem = "Dior";
+                ControlsTests.Modal.Run(() => brends.ContextMenuStrip.Items[1].PerformClick(), f => f.DialogResult = DialogResult.Yes);
+                Assert.Null(project.GetBrend(dior.Id));
+                Assert.Null(project.GetCatalogProduct(product.Id));
+                Assert.Contains("Chanel Paris", brends.Items.Cast<string>());
+                Assert.DoesNotContain("Dior", brends.Items.Cast<string>());
+            }
+            finally
+            {
+                Close(form);
+            }
+        }
+
+        /// <summary>
+        /// The main window with the project opened into it as the program's start does after the login.
+        /// </summary>
+        private static ProjectForm OpenForm(Project project)
+        {
+            ProjectForm form = new ProjectForm();
+            typeof(ProjectForm).GetField("_project", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(form, project);
+            Call(form, "OnProjectOpened");
+            return form;
+        }
+
+        private static void Close(ProjectForm form)
+        {
+            Call(form, "Disconnect");
+            form.Dispose();
+        }
+
+        private static void Call(ProjectForm form, string method, params object[] args)
+        {
+            typeof(ProjectForm).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, args.Length == 0 ? null : args);
+        }
+
+        private static T Get<T>(ProjectForm form, string field)
+        {
+            return (T)typeof(ProjectForm).GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+        }
+    }
+}
