@@ -263,7 +263,7 @@ namespace PriceMatcher.Tests
         /// <summary>
         /// Answers the forms a call opens modally, one step per form in turn (the newest open form).
         /// </summary>
-        private static class Modal
+        internal static class Modal
         {
             public static void Run(Action call, params Action<Form>[] steps)
             {
