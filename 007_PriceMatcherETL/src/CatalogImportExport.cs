@@ -530,7 +530,7 @@ namespace PriceMatcher.ETL
                     sArticle = _project.BuildArticleForParentProduct(gBrendId, sBrendName, true);
                 }
 
-                product = new CatalogProduct(Guid.NewGuid(), gBrendId, sName, fPrice, -1, null, iStock, sPicture, null, null, true, sArticle, sParentArticle, gCategoryId,
+                product = new CatalogProduct(product.Id, gBrendId, sName, fPrice, -1, null, iStock, sPicture, null, null, true, sArticle, sParentArticle, gCategoryId,
                     sChildOptions, sAttributes, sAttributeValues, sProductPublish, CatalogProductState.Undefined, false, false, -1, false, true);
 
                 try
