@@ -299,13 +299,19 @@ namespace PriceMatcher
 
         /// <summary>
         /// Загрузка каталога из прайс-листа, выбранного на вкладке «Новые позиции поставщиков»;
-        /// новые позиции каталога сразу связываются с записями прайс-листа.
+        /// новые позиции каталога сразу связываются с записями прайс-листа. Без выбранного прайс-листа
+        /// каталог загружается из CSV-файла (CatalogImportDialog).
         /// </summary>
         private void ImportCatalogButton_Click(object sender, EventArgs e)
         {
             if (_unprocessedPrices == null || UnprocessedPriceBox.SelectedIndex <= 0)
             {
-                Dialogs.ShowWarning(this, Resources.PM_CATALOG_EMPTY_IMPORT);
+                using (CatalogImportDialog dialog = new CatalogImportDialog(_project))
+                {
+                    if (dialog.ShowDialog(this) != DialogResult.OK) return;
+                }
+                Dialogs.ShowInformation(this, Resources.PM_CATALOG_IMPORT_DONE);
+                RefreshCatalog();
                 return;
             }
             if (Dialogs.ShowWarning(this, Resources.PM_CATALOG_IMPORT_PRICE_PROMPT, MessageBoxButtons.YesNo) != DialogResult.Yes)
