@@ -22,7 +22,7 @@ namespace DevComponents.DotNetBar
 
         public eDotNetBarStyle Style { get; set; }
 
-        /// <summary>Symbol glyph of the icon font; stored, the stand-in shows Text and Image.</summary>
+        /// <summary>Symbol glyph of the icon font; stored, the stand-in shows Text and Image (or else the tooltip).</summary>
         public string Symbol { get; set; }
 
         public eImagePosition ImagePosition
@@ -33,6 +33,43 @@ namespace DevComponents.DotNetBar
                 _imagePosition = value;
                 TextImageRelation = value == eImagePosition.Top ? TextImageRelation.ImageAboveText : TextImageRelation.ImageBeforeText;
             }
+        }
+
+        /// <summary>First line of the super tooltip; shown as the caption while there is no Text and no visible Image.</summary>
+        internal string TooltipCaption { get; set; }
+
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            base.OnPaint(e);
+            if (string.IsNullOrEmpty(Text) && !string.IsNullOrEmpty(TooltipCaption) && !HasVisiblePixel(Image))
+            {
+                using (StringFormat format = new StringFormat { Alignment = StringAlignment.Center, LineAlignment = StringAlignment.Center, Trimming = StringTrimming.EllipsisCharacter })
+                using (Brush brush = new SolidBrush(Enabled ? ForeColor : SystemColors.GrayText))
+                {
+                    e.Graphics.DrawString(TooltipCaption, Font, brush, Rectangle.Inflate(ClientRectangle, -2, -2), format);
+                }
+            }
+        }
+
+        /// <summary>Whether the image draws anything: a blank placeholder has only fully transparent pixels.</summary>
+        private static bool HasVisiblePixel(Image image)
+        {
+            Bitmap bitmap = image as Bitmap;
+            if (bitmap == null)
+            {
+                return image != null;
+            }
+            for (int y = 0; y < bitmap.Height; y++)
+            {
+                for (int x = 0; x < bitmap.Width; x++)
+                {
+                    if (bitmap.GetPixel(x, y).A != 0)
+                    {
+                        return true;
+                    }
+                }
+            }
+            return false;
         }
     }
 

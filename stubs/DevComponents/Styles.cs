@@ -127,6 +127,11 @@ namespace DevComponents.DotNetBar
             if (component is Control control)
             {
                 _toolTip.SetToolTip(control, text);
+                if (control is ButtonX button)
+                {
+                    button.TooltipCaption = text == null ? null : text.Split('\n')[0].TrimEnd('\r');
+                    button.Invalidate();
+                }
             }
             else if (component is BaseItem item)
             {
