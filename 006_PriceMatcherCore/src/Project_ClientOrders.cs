@@ -385,8 +385,15 @@ namespace PriceMatcher.Core
 		/// <summary>Элемент истории по строке таблицы истории статусов.</summary>
 		public ClientOrderStatusHistoryItem(Project project, System.Data.DataRow row)
 			: this((Guid)row[Properties.Resources.PM_ORDERSSTATUSHISTORY_FIELDS_CLIENTORDER], (int)row[Properties.Resources.PM_ORDERSSTATUSHISTORY_FIELDS_INDEX], (DateTime)row[Properties.Resources.PM_ORDERSSTATUSHISTORY_FIELDS_DATE], row[Properties.Resources.PM_ORDERSSTATUSHISTORY_FIELDS_USER] as string, (ClientOrderStatus)(byte)row[Properties.Resources.PM_ORDERSSTATUSHISTORY_FIELDS_STATUS],
-				row.Table.Columns.Contains(Properties.Resources.PM_ORDERSSTATUSHISTORY_FIELDS_EMAIL) ? row[Properties.Resources.PM_ORDERSSTATUSHISTORY_FIELDS_EMAIL] as string ?? string.Empty : string.Empty)
+				row.Table.Columns.Contains(Properties.Resources.PM_ORDERSSTATUSHISTORY_FIELDS_EMAIL) ? ReadLetterText(row[Properties.Resources.PM_ORDERSSTATUSHISTORY_FIELDS_EMAIL]) : string.Empty)
 		{
+		}
+
+		/// <summary>Текст письма из двоичного столбца истории (UTF-16); пустая строка, если письма нет.</summary>
+		internal static string ReadLetterText(object value)
+		{
+			byte[] bytes = value as byte[];
+			return bytes == null ? string.Empty : System.Text.Encoding.Unicode.GetString(bytes);
 		}
 	}
 

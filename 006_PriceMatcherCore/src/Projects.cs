@@ -147,7 +147,7 @@ namespace PriceMatcher.Core
                 // These casts assume the index, date and status columns are never null; a null
                 // would throw here.
                 int index = (int)data.GetValue(Properties.Resources.PM_ORDERSSTATUSHISTORY_FIELDS_INDEX);
-                string email = data.GetValue(Properties.Resources.PM_ORDERSSTATUSHISTORY_FIELDS_EMAIL, typeof(string), string.Empty) as string;
+                string email = ClientOrderStatusHistoryItem.ReadLetterText(data.GetValue(Properties.Resources.PM_ORDERSSTATUSHISTORY_FIELDS_EMAIL, typeof(byte[]), null));
                 DateTime date = (DateTime)data.GetValue(Properties.Resources.PM_ORDERSSTATUSHISTORY_FIELDS_DATE);
                 // A record with the same date as the previous one is moved one second later, so
                 // that equal timestamps stay apart in order.

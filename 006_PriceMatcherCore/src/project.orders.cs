@@ -264,7 +264,8 @@ namespace PriceMatcher.Core
             updateNVList.AddValue(Resources.PM_ORDERSSTATUSHISTORY_FIELDS_DATE, statusChangeDate == Constants.NullDate ? DateTime.Now : statusChangeDate);
             updateNVList.AddValue(Resources.PM_ORDERSSTATUSHISTORY_FIELDS_USER, new ConditionRightPartValue(CompareType.Equal, true, GetCurrentUser().Name));
             updateNVList.AddValue(Resources.PM_ORDERSSTATUSHISTORY_FIELDS_CLIENTORDER, order.Id);
-            updateNVList.AddValue(Resources.PM_ORDERSSTATUSHISTORY_FIELDS_EMAIL, new ConditionRightPartValue(CompareType.Equal, true, letterCommentText));
+            // The letter column is binary: the text goes in as UTF-16 bytes (ClientOrderStatusHistoryItem.ReadLetterText).
+            updateNVList.AddValue(Resources.PM_ORDERSSTATUSHISTORY_FIELDS_EMAIL, System.Text.Encoding.Unicode.GetBytes(letterCommentText ?? String.Empty));
 
             DBMSAddRow(Resources.PM_ORDERSSTATUSHISTORY, updateNVList);
 
