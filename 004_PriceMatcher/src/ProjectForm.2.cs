@@ -481,15 +481,27 @@ namespace PriceMatcher
             this.DistributorOrderDateFilterStartBox.TabIndex = 0;
             this.DistributorOrderDateFilterStartBox.ValueChanged += new System.EventHandler(this.DistributorOrderDateFilterStartBox_ValueChanged);
             this.DistributorOrderDateFilterStartBox.LockUpdateChanged += new System.EventHandler(this.DistributorOrderDateFilterStartBox_LockUpdateChanged);
+            // FindClientOrdersButton
+            this.FindClientOrdersButton.AccessibleRole = System.Windows.Forms.AccessibleRole.PushButton;
+            this.FindClientOrdersButton.Anchor = System.Windows.Forms.AnchorStyles.Top;
+            this.FindClientOrdersButton.ColorTable = DevComponents.DotNetBar.eButtonColor.OrangeWithBackground;
+            this.FindClientOrdersButton.Image = global::PriceMatcher.Properties.Resources.search_26x26_metro;
+            this.FindClientOrdersButton.Location = new System.Drawing.Point(128, 0);
+            this.FindClientOrdersButton.Name = "FindClientOrdersButton";
+            this.FindClientOrdersButton.Size = new System.Drawing.Size(28, 20);
+            this.FindClientOrdersButton.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
+            this.MainFormTooltipEx.SetSuperTooltip(this.FindClientOrdersButton, new DevComponents.DotNetBar.SuperTooltipInfo("Найти клиента", "", "Ищет клиента и показывает его заказы", null, null, DevComponents.DotNetBar.eTooltipColor.Magenta));
+            this.FindClientOrdersButton.TabIndex = 8;
+            this.FindClientOrdersButton.Click += new System.EventHandler(this.FindClientOrdersButton_Click);
             // ClientHistoryButton
             this.ClientHistoryButton.AccessibleRole = System.Windows.Forms.AccessibleRole.PushButton;
             this.ClientHistoryButton.Anchor = System.Windows.Forms.AnchorStyles.Top;
             this.ClientHistoryButton.ColorTable = DevComponents.DotNetBar.eButtonColor.OrangeWithBackground;
             this.ClientHistoryButton.Enabled = false;
             this.ClientHistoryButton.Image = global::PriceMatcher.Properties.Resources.clienthistory_16x16_metro;
-            this.ClientHistoryButton.Location = new System.Drawing.Point(123, 0);
+            this.ClientHistoryButton.Location = new System.Drawing.Point(97, 0);
             this.ClientHistoryButton.Name = "ClientHistoryButton";
-            this.ClientHistoryButton.Size = new System.Drawing.Size(35, 20);
+            this.ClientHistoryButton.Size = new System.Drawing.Size(28, 20);
             this.ClientHistoryButton.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
             this.MainFormTooltipEx.SetSuperTooltip(this.ClientHistoryButton, new DevComponents.DotNetBar.SuperTooltipInfo("История клиента", "", "Отображает историю предыдущих заказов клиента", null, null, DevComponents.DotNetBar.eTooltipColor.Magenta));
             this.ClientHistoryButton.TabIndex = 3;
@@ -501,7 +513,7 @@ namespace PriceMatcher
             this.NewClientOrderButton.Image = global::PriceMatcher.Properties.Resources.plus_16x16_metro;
             this.NewClientOrderButton.Location = new System.Drawing.Point(4, 0);
             this.NewClientOrderButton.Name = "NewClientOrderButton";
-            this.NewClientOrderButton.Size = new System.Drawing.Size(35, 20);
+            this.NewClientOrderButton.Size = new System.Drawing.Size(28, 20);
             this.NewClientOrderButton.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
             this.MainFormTooltipEx.SetSuperTooltip(this.NewClientOrderButton, new DevComponents.DotNetBar.SuperTooltipInfo("Создать заказ клиента", "", "Вызывает диалог создания нового заказа клиента", null, null, DevComponents.DotNetBar.eTooltipColor.Magenta));
             this.NewClientOrderButton.TabIndex = 0;
@@ -512,9 +524,9 @@ namespace PriceMatcher
             this.ShowClientOrderContentButton.ColorTable = DevComponents.DotNetBar.eButtonColor.OrangeWithBackground;
             this.ShowClientOrderContentButton.Enabled = false;
             this.ShowClientOrderContentButton.Image = global::PriceMatcher.Properties.Resources.ordercontent_16x16_metro;
-            this.ShowClientOrderContentButton.Location = new System.Drawing.Point(83, 0);
+            this.ShowClientOrderContentButton.Location = new System.Drawing.Point(66, 0);
             this.ShowClientOrderContentButton.Name = "ShowClientOrderContentButton";
-            this.ShowClientOrderContentButton.Size = new System.Drawing.Size(35, 20);
+            this.ShowClientOrderContentButton.Size = new System.Drawing.Size(28, 20);
             this.ShowClientOrderContentButton.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
             this.MainFormTooltipEx.SetSuperTooltip(this.ShowClientOrderContentButton, new DevComponents.DotNetBar.SuperTooltipInfo("Содержимое заказа клиента", "", "Отображает все содержимое выбранного заказа клиента", null, null, DevComponents.DotNetBar.eTooltipColor.Magenta));
             this.ShowClientOrderContentButton.TabIndex = 2;
@@ -525,9 +537,9 @@ namespace PriceMatcher
             this.DeleteClientOrderButton.ColorTable = DevComponents.DotNetBar.eButtonColor.OrangeWithBackground;
             this.DeleteClientOrderButton.Enabled = false;
             this.DeleteClientOrderButton.Image = global::PriceMatcher.Properties.Resources.minus_16x16_metro;
-            this.DeleteClientOrderButton.Location = new System.Drawing.Point(43, 0);
+            this.DeleteClientOrderButton.Location = new System.Drawing.Point(35, 0);
             this.DeleteClientOrderButton.Name = "DeleteClientOrderButton";
-            this.DeleteClientOrderButton.Size = new System.Drawing.Size(35, 20);
+            this.DeleteClientOrderButton.Size = new System.Drawing.Size(28, 20);
             this.DeleteClientOrderButton.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
             this.MainFormTooltipEx.SetSuperTooltip(this.DeleteClientOrderButton, new DevComponents.DotNetBar.SuperTooltipInfo("Удалить заказ клиента", "", "Удаляет выбранный заказ клиента", null, null, DevComponents.DotNetBar.eTooltipColor.Magenta));
             this.DeleteClientOrderButton.TabIndex = 1;

@@ -479,6 +479,7 @@ namespace PriceMatcher
             this.ClientOrdersGroup.Controls.Add(this.NewClientOrderButton);
             this.ClientOrdersGroup.Controls.Add(this.ShowClientOrderContentButton);
             this.ClientOrdersGroup.Controls.Add(this.DeleteClientOrderButton);
+            this.ClientOrdersGroup.Controls.Add(this.FindClientOrdersButton);
             this.ClientOrdersGroup.DrawTitleBox = false;
             this.ClientOrdersGroup.Location = new System.Drawing.Point(845, 3);
             this.ClientOrdersGroup.Name = "ClientOrdersGroup";

@@ -849,11 +849,23 @@ namespace PriceMatcher
 
             _selectedProduct = selected.Count == 1 ? _project.GetCatalogProduct(selected[0].Id) : null;
             _selectedProductStatistics = null;
-            PricesStatisticsGroup.Visible = _selectedProduct != null;
+            // Several products keep only «Розничные цены», whose «Добавление в заказ клиента» takes them all.
+            PricesStatisticsGroup.Visible = _selectedProduct != null || selected.Count > 1;
             if (_selectedProduct == null)
             {
                 LinkedRecordsBox.Items.Clear();
+                if (selected.Count > 1)
+                {
+                    PriceKindTabs.SelectedTab = RetailPriceTab;
+                    PriceKindTabs.TabPages.Remove(OriginalPriceTab);
+                    RefreshRetailPrices();
+                }
                 return;
+            }
+            if (!PriceKindTabs.TabPages.Contains(OriginalPriceTab))
+            {
+                PriceKindTabs.TabPages.Insert(0, OriginalPriceTab);
+                PriceKindTabs.SelectedTab = RetailPriceTab;
             }
 
             _selectedProductRefreshing = true;

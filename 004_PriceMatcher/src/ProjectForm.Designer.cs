@@ -300,10 +300,11 @@ namespace PriceMatcher
             this.ClientsActionsGroup.CanvasColor = System.Drawing.SystemColors.Control;
             this.ClientsActionsGroup.ColorSchemeStyle = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
             this.ClientsActionsGroup.Controls.Add(this.EditClientButton);
+            this.ClientsActionsGroup.Controls.Add(this.NewClientButton);
             this.ClientsActionsGroup.DrawTitleBox = false;
             this.ClientsActionsGroup.Location = new System.Drawing.Point(95, 3);
             this.ClientsActionsGroup.Name = "ClientsActionsGroup";
-            this.ClientsActionsGroup.Size = new System.Drawing.Size(81, 88);
+            this.ClientsActionsGroup.Size = new System.Drawing.Size(100, 88);
             this.ClientsActionsGroup.Style.BackColor2SchemePart = DevComponents.DotNetBar.eColorSchemePart.PanelBackground2;
             this.ClientsActionsGroup.Style.BackColorGradientAngle = 90;
             this.ClientsActionsGroup.Style.BackColorSchemePart = DevComponents.DotNetBar.eColorSchemePart.PanelBackground;
@@ -334,11 +335,25 @@ namespace PriceMatcher
             this.EditClientButton.Enabled = false;
             this.EditClientButton.Location = new System.Drawing.Point(3, 0);
             this.EditClientButton.Name = "EditClientButton";
-            this.EditClientButton.Size = new System.Drawing.Size(69, 20);
+            this.EditClientButton.Size = new System.Drawing.Size(88, 20);
             this.EditClientButton.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
             this.EditClientButton.TabIndex = 0;
             this.EditClientButton.Text = "Изменить";
             this.EditClientButton.Click += new System.EventHandler(this.EditClientButton_Click);
+            // 
+            // NewClientButton
+            // 
+            this.NewClientButton.AccessibleRole = System.Windows.Forms.AccessibleRole.PushButton;
+            this.NewClientButton.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)
+                        | System.Windows.Forms.AnchorStyles.Right)));
+            this.NewClientButton.ColorTable = DevComponents.DotNetBar.eButtonColor.Blue;
+            this.NewClientButton.Location = new System.Drawing.Point(3, 23);
+            this.NewClientButton.Name = "NewClientButton";
+            this.NewClientButton.Size = new System.Drawing.Size(88, 20);
+            this.NewClientButton.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
+            this.NewClientButton.TabIndex = 1;
+            this.NewClientButton.Text = "Новый клиент";
+            this.NewClientButton.Click += new System.EventHandler(this.NewClientButton_Click);
             // 
             // RefreshClientsButton
             // 

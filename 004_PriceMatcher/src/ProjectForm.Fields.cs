@@ -215,6 +215,7 @@ namespace PriceMatcher
         internal DevComponents.DotNetBar.ButtonX NewClientOrderButton;
         internal DevComponents.DotNetBar.ButtonX ShowClientOrderContentButton;
         internal DevComponents.DotNetBar.ButtonX DeleteClientOrderButton;
+        internal DevComponents.DotNetBar.ButtonX FindClientOrdersButton;
         internal DevComponents.DotNetBar.ButtonX ClientOrderStatusHistoryButton;
         internal DevComponents.DotNetBar.ButtonX ClientOrderStatusSetButton;
         internal DevComponents.DotNetBar.ButtonX LogisticsOKButton;
@@ -317,6 +318,7 @@ namespace PriceMatcher
         internal System.Windows.Forms.ColumnHeader ClientCommentColumn;
         internal DevComponents.DotNetBar.Controls.GroupPanel ClientsActionsGroup;
         internal DevComponents.DotNetBar.ButtonX EditClientButton;
+        internal DevComponents.DotNetBar.ButtonX NewClientButton;
         internal DevComponents.DotNetBar.ButtonX RefreshClientsButton;
         internal DevComponents.DotNetBar.ButtonX ClientsRefreshStopButton;
         internal DevComponents.DotNetBar.Controls.CircularProgress ClientsRefreshProgress;

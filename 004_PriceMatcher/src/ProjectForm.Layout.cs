@@ -185,6 +185,7 @@ namespace PriceMatcher
             this.NewClientOrderButton = new DevComponents.DotNetBar.ButtonX();
             this.ShowClientOrderContentButton = new DevComponents.DotNetBar.ButtonX();
             this.DeleteClientOrderButton = new DevComponents.DotNetBar.ButtonX();
+            this.FindClientOrdersButton = new DevComponents.DotNetBar.ButtonX();
             this.ClientOrderStatusHistoryButton = new DevComponents.DotNetBar.ButtonX();
             this.ClientOrderStatusSetButton = new DevComponents.DotNetBar.ButtonX();
             this.LogisticsOKButton = new DevComponents.DotNetBar.ButtonX();
@@ -284,6 +285,7 @@ namespace PriceMatcher
             this.ClientCommentColumn = new System.Windows.Forms.ColumnHeader();
             this.ClientsActionsGroup = new DevComponents.DotNetBar.Controls.GroupPanel();
             this.EditClientButton = new DevComponents.DotNetBar.ButtonX();
+            this.NewClientButton = new DevComponents.DotNetBar.ButtonX();
             this.RefreshClientsButton = new DevComponents.DotNetBar.ButtonX();
             this.ClientsRefreshStopButton = new DevComponents.DotNetBar.ButtonX();
             this.ClientsRefreshProgress = new DevComponents.DotNetBar.Controls.CircularProgress();

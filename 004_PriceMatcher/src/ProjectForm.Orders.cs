@@ -582,7 +582,9 @@ namespace PriceMatcher
 
         /// <summary>
         /// Sets the status chosen in the ribbon on every selected order; several orders are confirmed
-        /// first. «Без письма» keeps the web shop from writing to the client.
+        /// first. «Без письма» keeps the web shop from writing to the client; otherwise each order's letter,
+        /// the web shop's template for the status, is shown for editing, and an order whose letter is not
+        /// sent keeps its status.
         /// </summary>
         private void SetSelectedClientOrdersStatus()
         {
@@ -606,7 +608,12 @@ namespace PriceMatcher
                 {
                     try
                     {
-                        _project.SetClientOrderStatus(order, status, NoClientOrderLetterCheck.Checked, String.Empty, pointsOfSales);
+                        string letterText = String.Empty;
+                        if (!NoClientOrderLetterCheck.Checked && !EditClientOrderStatusLetter(order, status, out letterText))
+                        {
+                            continue;
+                        }
+                        _project.SetClientOrderStatus(order, status, NoClientOrderLetterCheck.Checked, letterText, pointsOfSales);
                     }
                     catch (FENVINEXException ex)
                     {
@@ -619,6 +626,22 @@ namespace PriceMatcher
                 Cursor = Cursors.Default;
             }
             ClientsOrdersBox.RefreshClientOrders(orders[0].Id);
+        }
+
+        /// <summary>
+        /// Shows the order's letter for the status (the web shop's template) for editing; false when it is not sent.
+        /// </summary>
+        private bool EditClientOrderStatusLetter(ClientOrder order, ClientOrderStatus status, out string letterText)
+        {
+            using (HTMLEditorDialog dialog = new HTMLEditorDialog(_project.ReadShowcaseClientOrderStatusTemplate(order, status), String.Empty))
+            {
+                dialog.CanSend = true;
+                Cursor = Cursors.Default;
+                bool send = dialog.ShowDialog(this) == DialogResult.OK;
+                Cursor = Cursors.WaitCursor;
+                letterText = send ? dialog.HtmlText : String.Empty;
+                return send;
+            }
         }
 
         private void SetSelectedClientOrderLogistics()
@@ -675,6 +698,23 @@ namespace PriceMatcher
                 order.GetNumberAsString(_project.GetAllPointsOfSales(false)), Project.GetClientOrderStatusAsString(newStatus)), MessageBoxButtons.YesNo) == DialogResult.Yes;
         }
 
+        /// <summary>
+        /// Search of clients and their orders, where orders are also opened, changed and deleted; the order
+        /// list is then reloaded as it was.
+        /// </summary>
+        private void FindClientOrders()
+        {
+            if (!_ordersInitialized)
+            {
+                return;
+            }
+            using (ClientOrderFindClientDialog dialog = new ClientOrderFindClientDialog(_project, false))
+            {
+                dialog.ShowDialog(this);
+            }
+            ClientsOrdersBox.RefreshClientOrders(SelectedClientOrder == null ? Guid.Empty : SelectedClientOrder.Id);
+        }
+
         private void PrintSelectedClientOrder(ClientOrderPrintForms form)
         {
             if (ClientsOrdersBox.SelectedItems.Count == 1)
@@ -729,6 +769,17 @@ namespace PriceMatcher
             });
             item.Tag = client;
             return item;
+        }
+
+        private void CreateClient()
+        {
+            using (ClientInfoDialog dialog = new ClientInfoDialog(_project))
+            {
+                if (dialog.ShowDialog(this) == DialogResult.OK)
+                {
+                    RefreshClients();
+                }
+            }
         }
 
         private void EditSelectedClient()
@@ -1338,6 +1389,11 @@ namespace PriceMatcher
             ClientsOrdersBox.ShowClientHistoryDialog();
         }
 
+        private void FindClientOrdersButton_Click(object sender, EventArgs e)
+        {
+            FindClientOrders();
+        }
+
         private void ClientOrderStatusSetButton_Click(object sender, EventArgs e)
         {
             SetSelectedClientOrdersStatus();
@@ -1453,6 +1509,11 @@ namespace PriceMatcher
         private void EditClientButton_Click(object sender, EventArgs e)
         {
             EditSelectedClient();
+        }
+
+        private void NewClientButton_Click(object sender, EventArgs e)
+        {
+            CreateClient();
         }
 
         #endregion

@@ -22,6 +22,7 @@ namespace PriceMatcher.Controls
 			this.CommentLabel = new System.Windows.Forms.Label();
 			this.CommentBox = new System.Windows.Forms.TextBox();
 			this.CloseDialogButton = new System.Windows.Forms.Button();
+			this.SendButton = new System.Windows.Forms.Button();
 			this.SuspendLayout();
 			// 
 			// HtmlLabel
@@ -76,12 +77,25 @@ namespace PriceMatcher.Controls
 			this.CloseDialogButton.UseVisualStyleBackColor = true;
 			this.CloseDialogButton.Click += new System.EventHandler(this.CloseDialogButton_Click);
 			// 
+			// SendButton
+			// 
+			this.SendButton.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
+			this.SendButton.DialogResult = System.Windows.Forms.DialogResult.OK;
+			this.SendButton.Location = new System.Drawing.Point(416, 410);
+			this.SendButton.Name = "SendButton";
+			this.SendButton.Size = new System.Drawing.Size(75, 23);
+			this.SendButton.TabIndex = 5;
+			this.SendButton.Text = "Отправить";
+			this.SendButton.UseVisualStyleBackColor = true;
+			this.SendButton.Visible = false;
+			// 
 			// HTMLEditorDialog
 			// 
 			this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
 			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
 			this.CancelButton = this.CloseDialogButton;
 			this.ClientSize = new System.Drawing.Size(584, 445);
+			this.Controls.Add(this.SendButton);
 			this.Controls.Add(this.CloseDialogButton);
 			this.Controls.Add(this.CommentBox);
 			this.Controls.Add(this.CommentLabel);
@@ -105,5 +119,6 @@ namespace PriceMatcher.Controls
 		private System.Windows.Forms.Label CommentLabel;
 		private System.Windows.Forms.TextBox CommentBox;
 		private System.Windows.Forms.Button CloseDialogButton;
+		private System.Windows.Forms.Button SendButton;
 	}
 }

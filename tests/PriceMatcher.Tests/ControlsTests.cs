@@ -255,7 +255,7 @@ namespace PriceMatcher.Tests
                 "ivan@example.com", "Петров", "", "", "Россия", "101000", "Москва", "", false, false, false, pointsOfSales);
         }
 
-        private static T Find<T>(Control parent, string name) where T : Control
+        internal static T Find<T>(Control parent, string name) where T : Control
         {
             return (T)parent.Controls.Find(name, true).Single();
         }
@@ -263,7 +263,7 @@ namespace PriceMatcher.Tests
         /// <summary>
         /// Answers the forms a call opens modally, one step per form in turn (the newest open form).
         /// </summary>
-        private static class Modal
+        internal static class Modal
         {
             public static void Run(Action call, params Action<Form>[] steps)
             {

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.Linq;
+using System.Windows.Forms;
 using FENVINEX.Basement;
 using FENVINEX.ExternalData;
 using PriceMatcher.Core;
@@ -158,7 +159,7 @@ namespace PriceMatcher.Tests
         }
 
         [Fact]
-        public void O4_StatusChangeWithLetterIsKeptInTheShopStory()
+        public void O4_StatusLetterIsTheShopTemplateAndArrivesInTheStatusHistory()
         {
             NamedList statuses = new NamedList();
             foreach (ClientOrderStatus status in new[] { ClientOrderStatus.Created, ClientOrderStatus.Confirmed, ClientOrderStatus.Payed })
@@ -168,22 +169,34 @@ namespace PriceMatcher.Tests
                 statuses.AddValue("id" + statuses.Count, title);
             }
             Shop(RequestKind.Post, "shopinfo", "order_statuses", statuses);
-
+            const string template = "<p>Оплата получена, спасибо!</p>";
+            Shop(RequestKind.Update, "orders/status", "status_id", 3, "story", template);
             Project p = _fx.Open(_db);
+            ClientOrder order = NewOrder(p);
+            p.CloseProject();
+
+            ProjectForm form = MainWindow.Open(_fx, _db);
             try
             {
-                INamedHierarchy<PointOfSale> points = p.GetAllPointsOfSales(false);
-                ClientOrder order = NewOrder(p);
-                Assert.Equal("1", Shop(RequestKind.Get, "orders", "ids", order.ShowcaseInternalNumber).Single().GetValue("status"));
-
-                p.SetClientOrderStatus(order, ClientOrderStatus.Payed, false, "Оплата получена, спасибо!", points);
+                MainWindow.SelectTab(form, "OrdersTabItem");
+                ListView orders = MainWindow.Get<ListView>(form, "ClientsOrdersBox");
+                MainWindow.Pump(() => orders.Items.Count == 1);
+                orders.Items[0].Selected = true;
+                MainWindow.Get<ComboBox>(form, "ClientOrderStatusBox").SelectedIndex = (int)ClientOrderStatus.Payed - 1;
+                string shown = null;
+                ControlsTests.Modal.Run(() => MainWindow.Get<Button>(form, "ClientOrderStatusSetButton").PerformClick(), letter =>
+                {
+                    shown = ControlsTests.Find<TextBox>(letter, "HtmlBox").Text;
+                    ControlsTests.Find<Button>(letter, "SendButton").PerformClick();
+                });
+                Assert.Equal(template, shown);
                 INamedList story = ((List<INamedList>)Shop(RequestKind.Get, "orders", "ids", order.ShowcaseInternalNumber, "items", 1).Single().GetValue("History")).Last();
-                Assert.Equal("3", story.GetValue("status_id"));
-                Assert.Equal("Оплата получена, спасибо!", story.GetValue("story"));
+                Assert.Equal(new object[] { "3", template }, new[] { story.GetValue("status_id"), story.GetValue("story") });
+                Assert.Equal(template, MainWindow.Get<Project>(form, "_project").GetClientOrderStatusHistory(order).Single(h => h.Status == ClientOrderStatus.Payed).LetterText);
             }
             finally
             {
-                p.CloseProject();
+                MainWindow.Close(form);
             }
         }
 
