@@ -255,7 +255,7 @@ namespace PriceMatcher.Tests
                 "ivan@example.com", "Петров", "", "", "Россия", "101000", "Москва", "", false, false, false, pointsOfSales);
         }
 
-        private static T Find<T>(Control parent, string name) where T : Control
+        internal static T Find<T>(Control parent, string name) where T : Control
         {
             return (T)parent.Controls.Find(name, true).Single();
         }
