@@ -991,8 +991,8 @@ namespace PriceMatcher
         }
 
         /// <summary>
-        /// Supplier order: its card, then approval (or its withdrawal) on confirmation. Supplier: its card.
-        /// Journal entry: its sum.
+        /// Supplier order: its content window, then approval (or its withdrawal) on confirmation. Supplier:
+        /// its card. Journal entry: its sum.
         /// </summary>
         private void OpenDealersListItem()
         {
@@ -1000,20 +1000,21 @@ namespace PriceMatcher
             if (selected is DistributorOrder)
             {
                 DistributorOrder order = (DistributorOrder)selected;
-                if (new DistributorOrderInfoDialog(_project, order).ShowDialog(this) != DialogResult.OK ||
-                    Dialogs.ShowWarning(this, String.Format(CultureInfo.CurrentCulture, order.Approved ? "Снять утверждение заявки {0}?" : "Утвердить заявку {0}?",
-                        order.CodeAsTextWithShortDate), MessageBoxButtons.YesNo) != DialogResult.Yes)
+                if (new DistributorOrderContentDialog(_project, order).ShowDialog(this) != DialogResult.OK)
                 {
                     return;
                 }
-                try
+                if (Dialogs.ShowWarning(this, String.Format(CultureInfo.CurrentCulture, order.Approved ? "Снять утверждение заявки {0}?" : "Утвердить заявку {0}?",
+                    order.CodeAsTextWithShortDate), MessageBoxButtons.YesNo) == DialogResult.Yes)
                 {
-                    _project.SetDistributorOrderApprove(ref order, !order.Approved);
-                }
-                catch (FENVINEXException ex)
-                {
-                    Dialogs.ShowError(this, ex.Message);
-                    return;
+                    try
+                    {
+                        _project.SetDistributorOrderApprove(ref order, !order.Approved);
+                    }
+                    catch (FENVINEXException ex)
+                    {
+                        Dialogs.ShowError(this, ex.Message);
+                    }
                 }
             }
             else if (selected is Dealer)
@@ -1142,9 +1143,7 @@ namespace PriceMatcher
         }
 
         /// <summary>
-        /// There is no mail sender: the selected supplier order is exported to Excel and a new letter is
-        /// opened in the mail program for the suppliers that take orders by e-mail; the sheet goes as its
-        /// attachment.
+        /// There is no mail sender: one new letter a supplier is opened in the system's mail program.
         /// </summary>
         private void SendDistributorOrderMail()
         {
@@ -1153,37 +1152,54 @@ namespace PriceMatcher
             {
                 return;
             }
-            List<string> addresses = new List<string>();
-            foreach (Dealer dealer in _project.GetAllDealers(true))
+            List<string> letters = GetDistributorOrderLetters(order);
+            if (letters.Count == 0)
             {
-                if (dealer.SendMail && !String.IsNullOrEmpty(dealer.EMail))
-                {
-                    addresses.Add(dealer.EMail.Trim());
-                }
-            }
-            if (addresses.Count == 0)
-            {
-                Dialogs.ShowInformation(this, "Нет поставщиков, которым заявки отправляются по e-mail.");
+                Dialogs.ShowInformation(this, "В заявке нет строк поставщиков, которым заявки отправляются по e-mail.");
                 return;
             }
-            string xlsFileName = Path.Combine(Path.GetTempPath(), String.Format(CultureInfo.InvariantCulture, "pm{0}.xls", DateTime.Now.Ticks));
             try
             {
-                new OrdersExport(_project).ExportDistributorOrder(order, xlsFileName, false, true);
-                WinApi.ShellExecute(String.Format(CultureInfo.InvariantCulture, "mailto:{0}?subject={1}", String.Join(";", addresses.ToArray()),
-                    Uri.EscapeDataString("Заявка " + order.CodeAsTextWithShortDate)), false);
-            }
-            catch (FENVINEXException ex)
-            {
-                Dialogs.ShowError(this, ex.Message);
-                return;
+                foreach (string letter in letters)
+                {
+                    WinApi.ShellExecute(letter, false);
+                }
             }
             catch (System.ComponentModel.Win32Exception ex)
             {
                 Dialogs.ShowError(this, ex.Message);
-                return;
             }
-            Dialogs.ShowInformation(this, String.Format(CultureInfo.CurrentCulture, "Заявка сохранена в файл {0}; приложите его к письму.", xlsFileName));
+        }
+
+        /// <summary>
+        /// mailto: letters, one a supplier with «Отправлять письма» on, an e-mail and rows in the order:
+        /// the order in the subject, the supplier's rows in the body.
+        /// </summary>
+        private List<string> GetDistributorOrderLetters(DistributorOrder order)
+        {
+            List<string> letters = new List<string>();
+            Dictionary<string, List<DistributorOrderRow>> content = _project.LoadDistributorOrderContent(order, false, true);
+            foreach (Dealer dealer in _project.GetAllDealers(true))
+            {
+                System.Text.StringBuilder body = new System.Text.StringBuilder();
+                foreach (List<DistributorOrderRow> rows in content.Values)
+                {
+                    foreach (DistributorOrderRow row in rows)
+                    {
+                        if (row.Distributor_id == dealer.Id)
+                        {
+                            body.AppendFormat(CultureInfo.CurrentCulture, "{0} - {1} шт. (заказ {2})\r\n",
+                                row.Name.Replace(StringsProcessing.NewLineSymbol, " "), row.Stock, row.ClientOrderNumber);
+                        }
+                    }
+                }
+                if (dealer.SendMail && !String.IsNullOrEmpty(dealer.EMail) && body.Length > 0)
+                {
+                    letters.Add(String.Format(CultureInfo.InvariantCulture, "mailto:{0}?subject={1}&body={2}", dealer.EMail.Trim(),
+                        Uri.EscapeDataString("Заявка " + order.CodeAsTextWithShortDate), Uri.EscapeDataString(body.ToString())));
+                }
+            }
+            return letters;
         }
 
         #endregion
