@@ -26,8 +26,6 @@ namespace PriceMatcher
                 this.ShowError(Resources.PM_DISTRIBUTORS_RENAME_NULL);
                 NameBox.Focus();
                 NameBox.SelectAll();
-                // OKButton carries DialogResult.OK from the designer, so resetting to None keeps
-                // the dialog open after a rejected name.
                 this.DialogResult = DialogResult.None;
                 return;
             }

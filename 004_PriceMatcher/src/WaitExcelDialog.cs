@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.Windows.Forms;
+using FENVINEX.Basement;
 
 namespace PriceMatcher
 {
@@ -50,10 +51,8 @@ namespace PriceMatcher
         {
             // The file name is passed as the command, so the shell opens it with the application
             // registered for its extension.
-            ProcessStartInfo processInfo = new ProcessStartInfo(
-                                            this._xlsFileName);
             //Запуск ms excel и открытие файла.
-            this._process = Process.Start(processInfo);
+            this._process = WinApi.Open(this._xlsFileName);
 
             //Включить таймер.
             this.CheckTimer.Enabled = true;
