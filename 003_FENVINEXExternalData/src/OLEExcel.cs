@@ -1820,9 +1820,9 @@ namespace FENVINEX.ExternalData
             SetNeedCulture();
             try
             {
-                // A new sheet is added with no position arguments. AddWorksheet(string) assumes it
-                // ends up last, but the application's default placement decides where it goes.
-                _workSheetsCOM.GetType().InvokeMember(
+                // A new sheet is added with no position arguments, before the active one, and
+                // becomes the current sheet.
+                _workSheetCOM = _workSheetsCOM.GetType().InvokeMember(
                     "Add",
                     BindingFlags.GetProperty,
                     null,
@@ -1853,9 +1853,6 @@ namespace FENVINEX.ExternalData
         public void AddWorksheet(string sheetName)
         {
             AddWorksheet();
-            // The new sheet is assumed to be the last one, at Count - 1. If the application
-            // inserts the new sheet elsewhere, this renames a different sheet.
-            SetCurrentWorksheetByIndex(GetWorksheetsCount() - 1);
             SetCurrentWorksheetName(sheetName);
         }
 

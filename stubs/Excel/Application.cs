@@ -121,6 +121,7 @@ namespace Excel
         internal readonly IWorkbook Book;
         private readonly Dictionary<string, ICellStyle> _styles = new Dictionary<string, ICellStyle>();
         private string _path;
+        private bool _xlsx;
 
         internal Workbook(Application application, IWorkbook book, string path)
         {
@@ -159,14 +160,16 @@ namespace Excel
 
         /// <summary>
         /// Excel 5.0/95, 97-2003 and normal workbook formats write .xls (BIFF8), OpenXML writes
-        /// .xlsx; the workbook keeps the format it was made or opened in.
+        /// .xlsx: an .xls workbook (a new one is .xls) is then written as an .xlsx copy, from then
+        /// on also by Save. An .xlsx workbook is not saved as .xls.
         /// </summary>
         public void SaveAs(object fileName, object fileFormat)
         {
             int format = Convert.ToInt32(fileFormat);
             bool xls = format == 39 || format == 43 || format == 56 || format == -4143;
-            if (!(xls && Book is HSSFWorkbook) && !(format == 51 && Book is XSSFWorkbook))
+            if (!(xls && Book is HSSFWorkbook) && format != 51)
                 throw new NotSupportedException("File format " + format + " is not supported for this workbook.");
+            _xlsx = format == 51;
             Write((string)fileName);
             _path = (string)fileName;
         }
@@ -174,7 +177,67 @@ namespace Excel
         private void Write(string path)
         {
             using (var stream = new FileStream(path, FileMode.Create, FileAccess.Write))
-                Book.Write(stream);
+                (_xlsx && Book is HSSFWorkbook ? ToXlsx() : Book).Write(stream);
+        }
+
+        /// <summary>
+        /// The .xls workbook copied into a new .xlsx one: sheets, the active sheet, values and
+        /// formulas, merged cells, column widths, row heights and cell styles.
+        /// </summary>
+        private IWorkbook ToXlsx()
+        {
+            var xlsx = new XSSFWorkbook();
+            var styles = new Dictionary<short, ICellStyle>();
+            for (int i = 0; i < Book.NumberOfSheets; i++)
+            {
+                ISheet from = Book.GetSheetAt(i), to = xlsx.CreateSheet(from.SheetName);
+                int columns = 0;
+                foreach (IRow row in from)
+                {
+                    IRow copy = to.CreateRow(row.RowNum);
+                    copy.Height = row.Height;
+                    columns = Math.Max(columns, row.LastCellNum);
+                    foreach (ICell cell in row)
+                    {
+                        ICell target = copy.CreateCell(cell.ColumnIndex);
+                        if (cell.CellType == CellType.Numeric)
+                            target.SetCellValue(cell.NumericCellValue);
+                        else if (cell.CellType == CellType.String)
+                            target.SetCellValue(cell.StringCellValue);
+                        else if (cell.CellType == CellType.Boolean)
+                            target.SetCellValue(cell.BooleanCellValue);
+                        else if (cell.CellType == CellType.Formula)
+                            target.SetCellFormula(cell.CellFormula);
+                        target.CellStyle = XlsxStyle(xlsx, styles, cell.CellStyle);
+                    }
+                }
+                for (int column = 0; column < columns; column++)
+                    to.SetColumnWidth(column, from.GetColumnWidth(column));
+                foreach (var region in from.MergedRegions)
+                    to.AddMergedRegion(region);
+            }
+            xlsx.SetActiveSheet(Book.ActiveSheetIndex);
+            return xlsx;
+        }
+
+        private ICellStyle XlsxStyle(IWorkbook xlsx, Dictionary<short, ICellStyle> styles, ICellStyle from)
+        {
+            ICellStyle style;
+            if (styles.TryGetValue(from.Index, out style))
+                return style;
+            style = styles[from.Index] = xlsx.CreateCellStyle();
+            style.Alignment = from.Alignment;
+            style.VerticalAlignment = from.VerticalAlignment;
+            style.WrapText = from.WrapText;
+            style.BorderTop = from.BorderTop;
+            style.BorderBottom = from.BorderBottom;
+            style.BorderLeft = from.BorderLeft;
+            style.BorderRight = from.BorderRight;
+            style.FillPattern = from.FillPattern;
+            style.FillForegroundColor = from.FillForegroundColor;
+            style.DataFormat = xlsx.CreateDataFormat().GetFormat(from.GetDataFormatString());
+            style.SetFont(CopyFont(xlsx, from.GetFont(Book), font => { }));
+            return style;
         }
 
         /// <summary>
@@ -203,7 +266,12 @@ namespace Excel
         /// </summary>
         internal IFont Font(IFont from, Action<IFont> change)
         {
-            IFont font = Book.CreateFont();
+            return CopyFont(Book, from, change);
+        }
+
+        private static IFont CopyFont(IWorkbook book, IFont from, Action<IFont> change)
+        {
+            IFont font = book.CreateFont();
             font.FontName = from.FontName;
             font.FontHeightInPoints = from.FontHeightInPoints;
             font.IsBold = from.IsBold;

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.Drawing;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
@@ -97,6 +98,24 @@ namespace PriceMatcher.Tests
             Assert.True(title.GetFont(book).IsBold);
             Assert.Equal(BorderStyle.Medium, sheet.GetRow(2).GetCell(1).CellStyle.BorderBottom);
             Assert.Equal("A5:B5", sheet.GetMergedRegion(0).FormatAsString());
+        }
+
+        [Fact]
+        public void L4_AddsNamedWorksheetAndSavesXlsx()
+        {
+            string path = TempFile(".xlsx");
+            using (var excel = new OLEExcel())
+            {
+                excel.CreateDocument();
+                excel.SetCurrentWorksheetName("Заказ");
+                excel.SetRangeValue("A1", "Товар");
+                excel.AddWorksheet("Итог");
+                excel.SetRangeValue("A1", "Сумма");
+                excel.SaveDocumentAs(path, false, OLEExcel.ExcelFileFormat.OpenXmlWorkbook);
+            }
+            IWorkbook book = WorkbookFactory.Create(path);
+            Assert.IsType<NPOI.XSSF.UserModel.XSSFWorkbook>(book);
+            Assert.Equal(new[] { "Товар", "Сумма" }, new[] { "Заказ", "Итог" }.Select(name => book.GetSheet(name).GetRow(0).GetCell(0).StringCellValue));
         }
 
         [Fact]
