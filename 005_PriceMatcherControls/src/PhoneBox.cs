@@ -12,6 +12,10 @@ namespace PriceMatcher.Controls
 		public PhoneBox()
 		{
 			InitializeComponent();
+			// The focus is always in one of the three fields, so their keys (Enter for a search) are
+			// raised as PreviewKeyDown of the box itself, where the forms that use it listen.
+			foreach (Control box in new Control[] { CountryCodeBox, CityCodeBox, NumberBox })
+				box.PreviewKeyDown += (sender, e) => OnPreviewKeyDown(e);
 		}
 
 		#region Спрятанные методы
