@@ -1232,6 +1232,10 @@ namespace PriceMatcher
             Dictionary<string, List<DistributorOrderRow>> content = _project.LoadDistributorOrderContent(order, false, true);
             foreach (Dealer dealer in _project.GetAllDealers(true))
             {
+                if (!dealer.SendMail || String.IsNullOrEmpty(dealer.EMail))
+                {
+                    continue;
+                }
                 System.Text.StringBuilder body = new System.Text.StringBuilder();
                 foreach (List<DistributorOrderRow> rows in content.Values)
                 {
@@ -1244,7 +1248,7 @@ namespace PriceMatcher
                         }
                     }
                 }
-                if (dealer.SendMail && !String.IsNullOrEmpty(dealer.EMail) && body.Length > 0)
+                if (body.Length > 0)
                 {
                     letters.Add(String.Format(CultureInfo.InvariantCulture, "mailto:{0}?subject={1}&body={2}", dealer.EMail.Trim(),
                         Uri.EscapeDataString("Заявка " + order.CodeAsTextWithShortDate), Uri.EscapeDataString(body.ToString())));

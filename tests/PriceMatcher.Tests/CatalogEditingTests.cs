@@ -28,7 +28,7 @@ namespace PriceMatcher.Tests
             ProjectForm form = OpenForm(project);
             try
             {
-                CatalogProductsBox grid = Get<CatalogProductsBox>(form, "ProductsBox");
+                CatalogProductsBox grid = ProgramTests.Get<CatalogProductsBox>(form, "ProductsBox");
                 grid.Rows[0].Selected = true;
                 grid.RenameSelectedProduct();
                 grid.EditingControl.Text = "Coco Mademoiselle";
@@ -36,11 +36,11 @@ namespace PriceMatcher.Tests
                 Assert.Equal("Coco Mademoiselle", project.GetCatalogProduct(product.Id).Name);
                 Assert.True(grid.Columns["NameColumn"].ReadOnly);
 
-                ToolStripButton undo = Get<ToolStripButton>(form, "UndoButton");
-                Call(form, "UndoTimer_Tick", null, EventArgs.Empty);
+                ToolStripButton undo = ProgramTests.Get<ToolStripButton>(form, "UndoButton");
+                ProgramTests.Call(form, "UndoTimer_Tick", null, EventArgs.Empty);
                 Assert.True(undo.Enabled);
                 undo.PerformClick();
-                Call(form, "UndoTimer_Tick", null, EventArgs.Empty);
+                ProgramTests.Call(form, "UndoTimer_Tick", null, EventArgs.Empty);
                 Assert.Equal("Coco 100 ml", project.GetCatalogProduct(product.Id).Name);
                 Assert.False(undo.Enabled);
             }
@@ -61,7 +61,7 @@ namespace PriceMatcher.Tests
             ProjectForm form = OpenForm(project);
             try
             {
-                ComboBox brends = Get<ComboBox>(form, "BrendsBox");
+                ComboBox brends = ProgramTests.Get<ComboBox>(form, "BrendsBox");
                 string refusal = null;
                 brends.SelectedItem = "Chanel";
                 ControlsTests.Modal.Run(() => brends.ContextMenuStrip.Items[0].PerformClick(),
@@ -92,24 +92,14 @@ namespace PriceMatcher.Tests
         {
             ProjectForm form = new ProjectForm();
             typeof(ProjectForm).GetField("_project", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(form, project);
-            Call(form, "OnProjectOpened");
+            ProgramTests.Call(form, "OnProjectOpened");
             return form;
         }
 
         private static void Close(ProjectForm form)
         {
-            Call(form, "Disconnect");
+            ProgramTests.Call(form, "Disconnect");
             form.Dispose();
-        }
-
-        private static void Call(ProjectForm form, string method, params object[] args)
-        {
-            typeof(ProjectForm).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, args.Length == 0 ? null : args);
-        }
-
-        private static T Get<T>(ProjectForm form, string field)
-        {
-            return (T)typeof(ProjectForm).GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
         }
     }
 }

@@ -1,5 +1,5 @@
-// The «Заказы» and «Клиенты» ribbons of the main window, driven through the window's own handlers after the
-// program's login (run under Xvfb).
+// The «Заказы» and «Клиенты» ribbons of the main window and the order search window it opens, driven through the
+// window's own handlers after the program's login (run under Xvfb).
 using System;
 using System.Data.SqlClient;
 using System.Linq;
@@ -7,6 +7,8 @@ using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using DevComponents.DotNetBar;
+using FENVINEX.Basement;
+using PriceMatcher.Controls;
 using PriceMatcher.Core;
 using Xunit;
 using static PriceMatcher.Tests.ControlsTests;
@@ -31,7 +33,7 @@ namespace PriceMatcher.Tests
             try
             {
                 MainWindow.SelectTab(form, "ClientsTabItem");
-                Modal.Run(() => MainWindow.Get<ButtonX>(form, "NewClientButton").PerformClick(), dialog =>
+                Modal.Run(() => ProgramTests.Get<ButtonX>(form, "NewClientButton").PerformClick(), dialog =>
                 {
                     Find<Control>(dialog, "LastNameBox").Text = "Смирнова";
                     Find<Control>(dialog, "FirstNameBox").Text = "Анна";
@@ -40,8 +42,50 @@ namespace PriceMatcher.Tests
                     Find<RadioButton>(dialog, "City1Radio").Checked = true;
                     Find<Button>(dialog, "OKButton").PerformClick();
                 });
-                ListView clients = MainWindow.Get<ListView>(form, "ClientsBox");
+                ListView clients = ProgramTests.Get<ListView>(form, "ClientsBox");
                 MainWindow.Pump(() => clients.Items.Cast<ListViewItem>().Any(i => i.SubItems[1].Text == "Смирнова" && i.SubItems[6].Text == "Москва"));
+            }
+            finally
+            {
+                MainWindow.Close(form);
+            }
+        }
+
+        [Fact]
+        public void O3_FindClientDialogFindsOrderByPhoneOnEnter()
+        {
+            string db = _fx.CreateProject();
+            Project p = _fx.Open(db);
+            ClientOrder order;
+            try
+            {
+                INamedHierarchy<PointOfSale> points = p.GetAllPointsOfSales(false);
+                Client client = p.CreateClient(-1, "", "", null, "Пётр", "Москва", "Тверская, 1", "8(495)123-45-67", 0, "", "petr@example.ru",
+                    "Иванов", "", "", "Россия", "", "Москва", "", false, false, false, points);
+                order = p.CreateClientOrder(p.GetPointOfSale(Guid.Empty).Id, "", 0, 0, 0, 0, client, false, points);
+            }
+            finally
+            {
+                p.CloseProject();
+            }
+
+            ProjectForm form = MainWindow.Open(_fx, db);
+            try
+            {
+                MainWindow.SelectTab(form, "OrdersTabItem");
+                MainWindow.Pump(() => ProgramTests.Get<bool>(form, "_ordersInitialized"));
+                Guid[] found = null;
+                Modal.Run(() => ProgramTests.Get<ButtonX>(form, "FindClientOrdersButton").PerformClick(), dialog =>
+                {
+                    // The phone as a user types it, then Enter in its number field.
+                    PhoneBox phone = Find<PhoneBox>(dialog, "PhoneBox");
+                    phone.Text = "8(495)1234567";
+                    typeof(Control).GetMethod("OnPreviewKeyDown", BindingFlags.Instance | BindingFlags.NonPublic)
+                        .Invoke(Find<Control>(phone, "NumberBox"), new object[] { new PreviewKeyDownEventArgs(Keys.Return) });
+                    found = Find<ListView>(dialog, "ClientOrdersBox").Items.Cast<ListViewItem>().Select(i => ((ClientOrderContent)i.Tag).Order.Id).ToArray();
+                    dialog.Close();
+                });
+                Assert.Equal(new[] { order.Id }, found);
             }
             finally
             {
@@ -61,7 +105,7 @@ namespace PriceMatcher.Tests
             Modal.Run(() =>
             {
                 form.Show();
-                Pump(() => Get<Project>(form, "_project") != null);
+                Pump(() => ProgramTests.Get<Project>(form, "_project") != null);
             }, login =>
             {
                 LoginDialog dialog = (LoginDialog)login;
@@ -83,12 +127,7 @@ namespace PriceMatcher.Tests
 
         public static void SelectTab(ProjectForm form, string tab)
         {
-            Get<RibbonControl>(form, "MainRibbon").SelectedRibbonTabItem = Get<RibbonTabItem>(form, tab);
-        }
-
-        public static T Get<T>(ProjectForm form, string field)
-        {
-            return (T)typeof(ProjectForm).GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+            ProgramTests.Get<RibbonControl>(form, "MainRibbon").SelectedRibbonTabItem = ProgramTests.Get<RibbonTabItem>(form, tab);
         }
 
         /// <summary>

@@ -79,7 +79,7 @@ namespace PriceMatcher.Tests
             timer.Start();
             try
             {
-                Call(form, "Connect");
+                ProgramTests.Call(form, "Connect");
                 Project project = Field<Project>(form, "_project");
                 Guid dealer = Guid.NewGuid();
                 double changedDiscount = 0d;
@@ -97,14 +97,14 @@ namespace PriceMatcher.Tests
                     Click(dialog, "&Создать");
                 });
                 steps.Enqueue(dialog => dialog.Close());
-                Call(form, "PricesButton_Click", null, EventArgs.Empty);
+                ProgramTests.Call(form, "PricesButton_Click", null, EventArgs.Empty);
 
                 Price price = project.GetAllPrices(new[] { dealer }).Single();
                 Assert.Equal(Path.GetFileNameWithoutExtension(xls), price.Name);
                 Assert.Equal(xls, project.GetPriceFile(price.Id).Name);
                 Assert.Equal(new[] { 950.0, 1900.0 }, project.GetPriceRecords(price.Id).Select(r => r.Values[0].Price).OrderBy(p => p));
 
-                Call(form, "ImportPricesButton_Click", null, EventArgs.Empty);
+                ProgramTests.Call(form, "ImportPricesButton_Click", null, EventArgs.Empty);
                 Assert.Equal(2, project.GetRevisionsCount(price.Id));
                 Assert.Equal(price.AccumulateBrendsMaxDeep, project.GetPrice(price.Id).AccumulateBrendsMaxDeep);
 
@@ -117,7 +117,7 @@ namespace PriceMatcher.Tests
                     Click(dialog, "&Удалить");
                 });
                 steps.Enqueue(dialog => dialog.Close());
-                Call(form, "PricesButton_Click", null, EventArgs.Empty);
+                ProgramTests.Call(form, "PricesButton_Click", null, EventArgs.Empty);
                 Assert.Equal(0.1, changedDiscount, 6);
                 Assert.Empty(project.GetAllPrices(null));
                 Assert.Equal(0, project.GetPriceRecords(price.Id).ItemsCount);
@@ -134,11 +134,6 @@ namespace PriceMatcher.Tests
         private static void Click(Form dialog, string caption)
         {
             dialog.Controls.OfType<Button>().Single(b => b.Text == caption).PerformClick();
-        }
-
-        private static void Call(ProjectForm form, string method, params object[] args)
-        {
-            typeof(ProjectForm).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, args.Length == 0 ? null : args);
         }
 
         private static T Field<T>(object owner, string field)

@@ -179,12 +179,12 @@ namespace PriceMatcher.Tests
             try
             {
                 MainWindow.SelectTab(form, "OrdersTabItem");
-                ListView orders = MainWindow.Get<ListView>(form, "ClientsOrdersBox");
+                ListView orders = ProgramTests.Get<ListView>(form, "ClientsOrdersBox");
                 MainWindow.Pump(() => orders.Items.Count == 1);
                 orders.Items[0].Selected = true;
-                MainWindow.Get<ComboBox>(form, "ClientOrderStatusBox").SelectedIndex = (int)ClientOrderStatus.Payed - 1;
+                ProgramTests.Get<ComboBox>(form, "ClientOrderStatusBox").SelectedIndex = (int)ClientOrderStatus.Payed - 1;
                 string shown = null;
-                ControlsTests.Modal.Run(() => MainWindow.Get<Button>(form, "ClientOrderStatusSetButton").PerformClick(), letter =>
+                ControlsTests.Modal.Run(() => ProgramTests.Get<Button>(form, "ClientOrderStatusSetButton").PerformClick(), letter =>
                 {
                     shown = ControlsTests.Find<TextBox>(letter, "HtmlBox").Text;
                     ControlsTests.Find<Button>(letter, "SendButton").PerformClick();
@@ -192,7 +192,7 @@ namespace PriceMatcher.Tests
                 Assert.Equal(template, shown);
                 INamedList story = ((List<INamedList>)Shop(RequestKind.Get, "orders", "ids", order.ShowcaseInternalNumber, "items", 1).Single().GetValue("History")).Last();
                 Assert.Equal(new object[] { "3", template }, new[] { story.GetValue("status_id"), story.GetValue("story") });
-                Assert.Equal(template, MainWindow.Get<Project>(form, "_project").GetClientOrderStatusHistory(order).Single(h => h.Status == ClientOrderStatus.Payed).LetterText);
+                Assert.Equal(template, ProgramTests.Get<Project>(form, "_project").GetClientOrderStatusHistory(order).Single(h => h.Status == ClientOrderStatus.Payed).LetterText);
             }
             finally
             {
