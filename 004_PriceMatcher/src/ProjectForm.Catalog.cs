@@ -757,10 +757,7 @@ namespace PriceMatcher
             }
 
             using (AutoupdateByPricesDialog dialog = new AutoupdateByPricesDialog(_project, products))
-            {
-                if (dialog.ShowDialog(this) == DialogResult.OK && dialog.HasShelved)
-                    Dialogs.ShowInformation(this, Resources.PM_CATALOG_AUTOUPDATE_FINISHED);
-            }
+                dialog.ShowDialog(this);
 
             RefreshCatalog();
         }

@@ -223,7 +223,7 @@ namespace PriceMatcher.Core
             {
                 String stops = ostops as String;
                 String ssep = ((Char)RevisionsCount).ToString() + ((Char)13).ToString();
-                result.AddRange(stops.Split(new List<String> { ssep }.ToArray(), StringSplitOptions.RemoveEmptyEntries));
+                result.AddRange(stops.Split(new List<String> { ssep }.ToArray(), StringSplitOptions.None));
             }
 
             return result;

@@ -592,9 +592,10 @@ namespace PriceMatcher.Core
         }
 
         /// <summary>
-        /// Recomputes catalog price and state for the one product passed in. Only runs if that
-        /// product has a base price. A negative BasePrice means "no base price", which is why the
-        /// filter keeps values of zero and above.
+        /// Recomputes catalog price and state for the product passed in and its variants (the
+        /// products whose parent article is its article), those of them that have a base price. A
+        /// negative BasePrice means "no base price", which is why the filter keeps values of zero
+        /// and above.
         /// </summary>
         public void RecalculateCatalogPricesFromBasePrices(CatalogProduct catalogProduct, Dictionary<int, bool> disabledDealersAndCompetitorsPriceRecordsIndexes, 
                                                                                           Dictionary<int, bool> disabledDealersAndDistributorsPriceRecordsIndexes)
@@ -610,6 +611,7 @@ namespace PriceMatcher.Core
             IList<CatalogProduct> allProductsWithBasePrice = (from product in WalkCatalogProducts(CatalogProductVisibleProperties.None, string.Empty, catalogProduct)
                                                               where product.BasePrice >= 0.0
                                                               select product).ToList<CatalogProduct>();
+            productsWithBasePrice = productsWithBasePrice.Concat(allProductsWithBasePrice).ToList<CatalogProduct>();
 
             // Guid.Empty selects the default point of sale. It is used as the warehouse for dealer
             // statistics and handed on to the showcase commit.
@@ -652,7 +654,7 @@ namespace PriceMatcher.Core
         }
 
         /// <summary>
-        /// Same profitability rule as the single-product overload, applied to every product the
+        /// Same profitability rule as the CatalogProduct overload, applied to every product the
         /// walk returns for this brand id. Products with a negative base price are skipped and keep
         /// their stored prices.
         /// </summary>

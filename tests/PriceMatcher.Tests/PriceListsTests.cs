@@ -28,7 +28,8 @@ namespace PriceMatcher.Tests
 
         /// <summary>
         /// A price list defined in the window on an .xls (its first import creates it), imported again by the
-        /// program's import with its brand depth kept, its discount changed, and deleted after the prompt.
+        /// program's import with its brand depth kept and its stop symbol removed by an empty replacement, its
+        /// discount changed, and deleted after the prompt.
         /// </summary>
         [Fact]
         public void C4_DefinesImportsChangesAndDeletesPriceList()
@@ -37,7 +38,7 @@ namespace PriceMatcher.Tests
             HSSFWorkbook workbook = new HSSFWorkbook();
             ISheet sheet = workbook.CreateSheet("Прайс");
             sheet.CreateRow(0).CreateCell(0).SetCellValue("Наименование");
-            string[] names = { "Nokia 3310", "Samsung A5", "LG G3" };
+            string[] names = { "Nokia* 3310", "Samsung A5", "LG G3" };
             for (int i = 0; i < names.Length; i++)
             {
                 IRow row = sheet.CreateRow(i + 1);
@@ -94,6 +95,7 @@ namespace PriceMatcher.Tests
                     Field<NumericUpDown>(dialog, "_firstRowBox").Value = 2;
                     Field<NumericUpDown>(dialog, "_discountBox").Value = 5;
                     Field<TextBox>(dialog, "_stopWordsBox").Text = "lg";
+                    Field<DataGridView>(dialog, "_stopSymbolsGrid").Rows.Add("*", "");
                     Click(dialog, "&Создать");
                 });
                 steps.Enqueue(dialog => dialog.Close());
@@ -106,6 +108,7 @@ namespace PriceMatcher.Tests
 
                 ProgramTests.Call(form, "ImportPricesButton_Click", null, EventArgs.Empty);
                 Assert.Equal(2, project.GetRevisionsCount(price.Id));
+                Assert.Equal(new[] { "Nokia 3310", "Samsung A5" }, project.GetPriceRecords(price.Id).Select(r => r.Name).OrderBy(n => n));
                 Assert.Equal(price.AccumulateBrendsMaxDeep, project.GetPrice(price.Id).AccumulateBrendsMaxDeep);
 
                 steps.Enqueue(dialog =>

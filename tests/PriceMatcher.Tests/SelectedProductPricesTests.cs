@@ -2,6 +2,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data.SqlClient;
+using System.Drawing.Imaging;
 using System.Linq;
 using System.Windows.Forms;
 using PriceMatcher.Core;
@@ -21,7 +22,8 @@ namespace PriceMatcher.Tests
 
         /// <summary>
         /// A new project counts in dollars: a linked ruble record of 700 at the rate 70 is a minimum of 10, «Сделать
-        /// текущей ценой» makes it the base price, and an own markup of 20 % gives a catalog price of 12.
+        /// текущей ценой» makes it the base price, and an own markup of 20 % gives a catalog price of 12 and its variants
+        /// with base prices 56 and 79 catalog prices of 68 and 95.
         /// </summary>
         [Fact]
         public void C8_SelectedProductMinimumBecomesBaseAndOwnMarkupRaisesCatalogPrice()
@@ -38,6 +40,9 @@ namespace PriceMatcher.Tests
                 project.AddPriceRecord(project.GetRevisionsCount(price.Id) - 1, price, "Chance 50 ml", 700, Currency.Ruble, 1, false);
                 project.AddLink(project.GetCatalogProducts(CatalogProductVisibleProperties.None, string.Empty, Guid.Empty, Project.CatalogProductsWalkOptions.None)[0].Id,
                     project.GetPriceRecords(price.Id).Single().Index, new Dictionary<int, bool>(), new Dictionary<int, bool>(), project.GetPointOfSale(Guid.Empty));
+                foreach (int basePrice in new[] { 56, 79 })
+                    project.AddCatalogProduct(new CatalogProduct(Guid.NewGuid(), project.GetUndefinedBrend().Id, "Chance " + basePrice, basePrice, basePrice, null, 1, null, null,
+                        ImageFormat.Jpeg, false, "CHANCE-" + basePrice, "CHANCE", Guid.Empty, "", "", "", "", CatalogProductState.None, false, false, 0, false, true), false);
             }
             finally
             {
@@ -58,6 +63,8 @@ namespace PriceMatcher.Tests
                 ProgramTests.Get<NumericUpDown>(form, "ExtraBox").Value = 20;
                 Assert.Equal(12d, ProgramTests.Get<CatalogProduct>(form, "_selectedProduct").Price);
                 Assert.Equal(12d.ToString("0.00"), ProgramTests.Get<TextBox>(form, "CatalogPriceBox").Text);
+                Assert.Equal(new[] { 68d, 95d }, ProgramTests.Get<Project>(form, "_project").GetCatalogProducts(CatalogProductVisibleProperties.None, string.Empty,
+                    Guid.Empty, Project.CatalogProductsWalkOptions.ChildsOnly).Select(p => p.Price).OrderBy(p => p));
                 ProgramTests.Call(form, "Disconnect");
             }
             finally
