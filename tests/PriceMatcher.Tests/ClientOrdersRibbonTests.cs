@@ -10,6 +10,7 @@ using DevComponents.DotNetBar;
 using FENVINEX.Basement;
 using PriceMatcher.Controls;
 using PriceMatcher.Core;
+using ShowcaseStub;
 using Xunit;
 using static PriceMatcher.Tests.ControlsTests;
 using Assert = Xunit.Assert;
@@ -29,25 +30,55 @@ namespace PriceMatcher.Tests
         [Fact]
         public void K1_NewClientButtonAddsTheClientToTheList()
         {
-            ProjectForm form = MainWindow.Open(_fx, _fx.CreateProject());
-            try
+            // The project publishes clients to the web shop stand-in, which refuses a second client with the same e-mail.
+            using (ShowcaseServer shop = new ShowcaseServer("pm-key", null))
             {
-                MainWindow.SelectTab(form, "ClientsTabItem");
-                Modal.Run(() => ProgramTests.Get<ButtonX>(form, "NewClientButton").PerformClick(), dialog =>
+                shop.Start();
+                string db = _fx.CreateProject();
+                _fx.Sql(db, "update ProjectParams set ProjectParams_Fields_SiteAPIHost='" + shop.Host + "', ProjectParams_Fields_SiteAPIScriptFile='"
+                            + shop.ScriptFile + "', ProjectParams_Fields_SiteAPIKey=N'pm-key'");
+                Func<string, string, Action<Form>> fill = (lastName, mail) => dialog =>
                 {
-                    Find<Control>(dialog, "LastNameBox").Text = "Смирнова";
+                    Find<Control>(dialog, "LastNameBox").Text = lastName;
                     Find<Control>(dialog, "FirstNameBox").Text = "Анна";
                     Find<Control>(dialog, "PhoneBox").Text = "8(495)1234567";
                     Find<Control>(dialog, "AddressBox").Text = "ул. Ленина, 5";
+                    Find<Control>(dialog, "EMailBox").Text = mail;
                     Find<RadioButton>(dialog, "City1Radio").Checked = true;
                     Find<Button>(dialog, "OKButton").PerformClick();
-                });
-                ListView clients = ProgramTests.Get<ListView>(form, "ClientsBox");
-                MainWindow.Pump(() => clients.Items.Cast<ListViewItem>().Any(i => i.SubItems[1].Text == "Смирнова" && i.SubItems[6].Text == "Москва"));
-            }
-            finally
-            {
-                MainWindow.Close(form);
+                };
+                Func<ProjectForm, string[]> names = f => ProgramTests.Get<ListView>(f, "ClientsBox").Items.Cast<ListViewItem>().Select(i => i.SubItems[1].Text).ToArray();
+                string refusal = null;
+                ProjectForm form = MainWindow.Open(_fx, db);
+                try
+                {
+                    MainWindow.SelectTab(form, "ClientsTabItem");
+                    Modal.Run(() => ProgramTests.Get<ButtonX>(form, "NewClientButton").PerformClick(), fill("Смирнова", "anna@example.ru"));
+                    ListView clients = ProgramTests.Get<ListView>(form, "ClientsBox");
+                    MainWindow.Pump(() => clients.Items.Cast<ListViewItem>().Any(i => i.SubItems[1].Text == "Смирнова" && i.SubItems[6].Text == "Москва"));
+                    Modal.Run(() => ProgramTests.Get<ButtonX>(form, "NewClientButton").PerformClick(), fill("Петрова", "anna@example.ru"),
+                        box => { refusal = (string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box); box.DialogResult = DialogResult.OK; },
+                        dialog => dialog.DialogResult = DialogResult.Cancel);
+                    Modal.Run(() => ProgramTests.Get<ButtonX>(form, "NewClientButton").PerformClick(), fill("Кузнецова", ""));
+                    MainWindow.Pump(() => names(form).Contains("Кузнецова"));
+                    Assert.Equal("Клиент с таким адресом электронной почты уже зарегистрирован на сайте.", refusal);
+                    Assert.DoesNotContain("Петрова", names(form));
+                }
+                finally
+                {
+                    MainWindow.Close(form);
+                }
+                form = MainWindow.Open(_fx, db);
+                try
+                {
+                    MainWindow.SelectTab(form, "ClientsTabItem");
+                    MainWindow.Pump(() => names(form).Contains("Смирнова"));
+                    Assert.Equal(new[] { "Кузнецова", "Смирнова" }, names(form).OrderBy(n => n));
+                }
+                finally
+                {
+                    MainWindow.Close(form);
+                }
             }
         }
 

@@ -331,7 +331,8 @@ namespace FENVINEX.ExternalData.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Error in request..
+        ///   Looks up a localized string similar to Error in request.
+        ///{0}.
         /// </summary>
         internal static string EXTERNALDATA_EXCEPTION_WEBRESPONSE_WRONGREQUEST {
             get {
