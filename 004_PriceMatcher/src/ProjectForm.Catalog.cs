@@ -424,8 +424,10 @@ namespace PriceMatcher
             Cursor = Cursors.WaitCursor;
             try
             {
+                // A variant whose parent is also selected is deleted with its parent.
                 foreach (CatalogProduct product in products)
-                    _project.DeleteCatalogProduct(product.Id, true);
+                    if (!products.Any(parent => parent.Article == product.ParentArticle))
+                        _project.DeleteCatalogProduct(product.Id, true);
             }
             catch (FENVINEXException ex)
             {

@@ -198,6 +198,7 @@ namespace PriceMatcher
             }
             catch (Exception exception)
             {
+                project.CloseProject();
                 Dialogs.ShowError(this, LoginErrorText(exception, database, create));
                 return null;
             }

@@ -401,7 +401,7 @@ namespace PriceMatcher.Core
             else
                 values.AddValue(Resources.PM_PRODUCTS_FIELDS_PICTURE, new ConditionRightPartValue(CompareType.EqualWithoutCase, true, sample.Picture));
 
-            Object resampledPhoto = sample.Photo;
+            Object resampledPhoto = _imagesProcessing.GetPictureBytes(new ImageContainer(sample.Photo, sample.PhotoFormat));
             if(resampledPhoto == null)
                 values.AddValue(Resources.PM_PRODUCTS_FIELDS_PHOTO, System.DBNull.Value);
             else

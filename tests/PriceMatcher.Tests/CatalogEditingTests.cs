@@ -1,5 +1,7 @@
-// Catalog editing on the catalog screen of the main window: rename in the grid and undo (C2), brand rename and delete (C3).
+// Catalog editing on the catalog screen of the main window: rename and delete in the grid and undo (C2), brand rename and delete (C3).
 using System;
+using System.Drawing;
+using System.Drawing.Imaging;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -20,7 +22,7 @@ namespace PriceMatcher.Tests
         }
 
         [Fact]
-        public void C2_RenamesProductInGridAndUndoesRename()
+        public void C2_RenamesAndDeletesProductsInGridAndUndoes()
         {
             Project project = _fx.Open(_fx.CreateProject());
             CatalogProduct product = ControlsTests.NewProduct(project.GetUndefinedBrend().Id, "Coco 100 ml", "CO-100", 100, 1);
@@ -43,6 +45,21 @@ namespace PriceMatcher.Tests
                 ProgramTests.Call(form, "UndoTimer_Tick", null, EventArgs.Empty);
                 Assert.Equal("Coco 100 ml", project.GetCatalogProduct(product.Id).Name);
                 Assert.False(undo.Enabled);
+
+                // The product with a photo and its variant deleted together, then undone: both come back, the photo too.
+                CatalogProduct variant = ControlsTests.NewProduct(product.BrendId, "Coco 50 ml", "CO-50", 60, 1);
+                variant.ParentArticle = product.Article;
+                project.AddCatalogProduct(variant, false);
+                project.SetCatalogProductPhoto(product, new FENVINEX.Basement.ImageContainer(new Bitmap(120, 80), ImageFormat.Png));
+                ProgramTests.Call(form, "RefreshCatalog");
+                grid.SelectAll();
+                ControlsTests.Modal.Run(() => ProgramTests.Call(form, "DeleteProductButton_Click", null, EventArgs.Empty), f => f.DialogResult = DialogResult.Yes);
+                Assert.Equal(0, grid.Rows.Count);
+                ProgramTests.Call(form, "UndoTimer_Tick", null, EventArgs.Empty);
+                undo.PerformClick();
+                Assert.Equal(2, grid.Rows.Count);
+                Assert.NotNull(project.GetCatalogProduct(variant.Id));
+                Assert.Equal(new Size(120, 80), project.GetCatalogProduct(product.Id).Photo?.Size);
             }
             finally
             {

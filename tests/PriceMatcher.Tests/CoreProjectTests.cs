@@ -2,6 +2,7 @@ using System;
 using System.Data.SqlClient;
 using System.Drawing.Imaging;
 using System.Linq;
+using System.Windows.Forms;
 using FENVINEX.Basement;
 using PriceMatcher.Core;
 using Xunit;
@@ -47,6 +48,36 @@ namespace PriceMatcher.Tests
             finally
             {
                 project.CloseProject();
+            }
+
+            // In the program's login dialog «Создать проект» is refused for this name; the project then created keeps what it saves.
+            string created = "pm" + Guid.NewGuid().ToString("N").Substring(0, 12);
+            LoginDialog dialog = null;
+            Action<Form, string> create = (f, database) =>
+            {
+                dialog = (LoginDialog)f;
+                dialog.Server = _fx.Server;
+                dialog.Login = _fx.Login;
+                dialog.Database = database;
+                dialog.Controls.OfType<TextBox>().Single(b => b.UseSystemPasswordChar).Text = _fx.Password;
+                dialog.Controls.OfType<Button>().First(b => b.Text == "Создать проект").PerformClick();
+            };
+            ProjectForm form = new ProjectForm();
+            try
+            {
+                // Mono shows the dialog again with the DialogResult it closed with: it is cleared once the refusal is read.
+                ControlsTests.Modal.Run(() => ProgramTests.Call(form, "Connect"), f => create(f, db),
+                    f => { f.Close(); dialog.DialogResult = DialogResult.None; }, f => create(f, created));
+                GC.Collect();
+                GC.WaitForPendingFinalizers();
+                project = ProgramTests.Get<Project>(form, "_project");
+                project.AddCatalogProduct(ControlsTests.NewProduct(project.GetUndefinedBrend().Id, "Chance", "CH-1", 100, 1), false);
+                Assert.Equal(1, Convert.ToInt32(_fx.Sql(created, "select count(*) from Products")));
+                ProgramTests.Call(form, "Disconnect");
+            }
+            finally
+            {
+                form.Dispose();
             }
         }
 
