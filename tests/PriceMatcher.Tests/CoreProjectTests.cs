@@ -68,7 +68,8 @@ namespace PriceMatcher.Tests
                 // Mono shows the dialog again with the DialogResult it closed with: it is cleared once the refusal is read.
                 ControlsTests.Modal.Run(() => ProgramTests.Call(form, "Connect"), f => create(f, db),
                     f => { f.Close(); dialog.DialogResult = DialogResult.None; }, f => create(f, created));
-                GC.Collect();
+                // A nursery collection finalizes the refused project if it was left open; a full one has crashed Mono's test host.
+                GC.Collect(0);
                 GC.WaitForPendingFinalizers();
                 project = ProgramTests.Get<Project>(form, "_project");
                 project.AddCatalogProduct(ControlsTests.NewProduct(project.GetUndefinedBrend().Id, "Chance", "CH-1", 100, 1), false);
