@@ -421,23 +421,13 @@ namespace PriceMatcher
             if (products.Count == 0) return;
             if (Dialogs.ShowWarning(this, Resources.PM_CATALOG_RECORD_DELETE_PROMPT, MessageBoxButtons.YesNo) != DialogResult.Yes) return;
 
-            Cursor = Cursors.WaitCursor;
-            try
+            // A variant whose parent is also selected is deleted with its parent.
+            RunCatalogChange(() =>
             {
-                // A variant whose parent is also selected is deleted with its parent.
                 foreach (CatalogProduct product in products)
                     if (!products.Any(parent => parent.Article == product.ParentArticle))
                         _project.DeleteCatalogProduct(product.Id, true);
-            }
-            catch (FENVINEXException ex)
-            {
-                Dialogs.ShowError(this, ex.Message);
-            }
-            finally
-            {
-                Cursor = Cursors.Default;
-            }
-            RefreshCatalog();
+            });
         }
 
         /// <summary>
