@@ -83,7 +83,7 @@ namespace PriceMatcher.Tests
                 brends.SelectedItem = "Chanel";
                 ControlsTests.Modal.Run(() => brends.ContextMenuStrip.Items[0].PerformClick(),
                     f => { f.Controls.OfType<TextBox>().Single().Text = " "; f.AcceptButton.PerformClick(); },
-                    f => { refusal = (string)f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f); f.DialogResult = DialogResult.OK; });
+                    f => { refusal = ControlsTests.Modal.MessageText(f); f.DialogResult = DialogResult.OK; });
                 Assert.Equal("Название бренда не может быть пустым.", refusal);
                 ControlsTests.Modal.Run(() => brends.ContextMenuStrip.Items[0].PerformClick(),
                     f => { f.Controls.OfType<TextBox>().Single().Text = "Chanel Paris"; f.AcceptButton.PerformClick(); });

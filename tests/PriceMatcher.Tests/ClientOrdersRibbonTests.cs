@@ -35,8 +35,7 @@ namespace PriceMatcher.Tests
             {
                 shop.Start();
                 string db = _fx.CreateProject();
-                _fx.Sql(db, "update ProjectParams set ProjectParams_Fields_SiteAPIHost='" + shop.Host + "', ProjectParams_Fields_SiteAPIScriptFile='"
-                            + shop.ScriptFile + "', ProjectParams_Fields_SiteAPIKey=N'pm-key'");
+                ShowcaseTests.PointAtShop(_fx, db, shop, "pm-key");
                 Func<string, string, Action<Form>> fill = (lastName, mail) => dialog =>
                 {
                     Find<Control>(dialog, "LastNameBox").Text = lastName;
@@ -57,7 +56,7 @@ namespace PriceMatcher.Tests
                     ListView clients = ProgramTests.Get<ListView>(form, "ClientsBox");
                     MainWindow.Pump(() => clients.Items.Cast<ListViewItem>().Any(i => i.SubItems[1].Text == "Смирнова" && i.SubItems[6].Text == "Москва"));
                     Modal.Run(() => ProgramTests.Get<ButtonX>(form, "NewClientButton").PerformClick(), fill("Петрова", "anna@example.ru"),
-                        box => { refusal = (string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box); box.DialogResult = DialogResult.OK; },
+                        box => { refusal = Modal.MessageText(box); box.DialogResult = DialogResult.OK; },
                         dialog => dialog.DialogResult = DialogResult.Cancel);
                     Modal.Run(() => ProgramTests.Get<ButtonX>(form, "NewClientButton").PerformClick(), fill("Кузнецова", ""));
                     MainWindow.Pump(() => names(form).Contains("Кузнецова"));

@@ -4,6 +4,7 @@ using System;
 using System.Collections.Generic;
 using System.Drawing.Imaging;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using PriceMatcher.Controls;
 using PriceMatcher.Core;
@@ -265,6 +266,12 @@ namespace PriceMatcher.Tests
         /// </summary>
         internal static class Modal
         {
+            /// <summary>The text of a message box that Mono's MessageBox shows.</summary>
+            public static string MessageText(Form box)
+            {
+                return (string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box);
+            }
+
             public static void Run(Action call, params Action<Form>[] steps)
             {
                 int next = 0, ticks = 0;

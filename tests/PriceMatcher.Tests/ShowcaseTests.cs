@@ -29,8 +29,14 @@ namespace PriceMatcher.Tests
             _fx = fixture;
             _shop.Start();
             _db = _fx.CreateProject();
-            _fx.Sql(_db, "update ProjectParams set ProjectParams_Fields_SiteAPIHost='" + _shop.Host + "', ProjectParams_Fields_SiteAPIScriptFile='"
-                         + _shop.ScriptFile + "', ProjectParams_Fields_SiteAPIKey=N'" + Key + "'");
+            PointAtShop(_fx, _db, _shop, Key);
+        }
+
+        /// <summary>Points the project at the web shop stand-in through its parameters, as README tells.</summary>
+        internal static void PointAtShop(CoreFixture fx, string db, ShowcaseServer shop, string key)
+        {
+            fx.Sql(db, "update ProjectParams set ProjectParams_Fields_SiteAPIHost='" + shop.Host + "', ProjectParams_Fields_SiteAPIScriptFile='"
+                       + shop.ScriptFile + "', ProjectParams_Fields_SiteAPIKey=N'" + key + "'");
         }
 
         public void Dispose()
