@@ -551,11 +551,9 @@ namespace PriceMatcher.Core
                                 }
                                 else
                                 {
-                                    // For both branches the row cost uses the base price, while a
-                                    // purchase adds purchasePrice * stock to the running total.
-                                    // With a base price of 40, a purchase price of 45 and a stock
-                                    // of 2, the row shows 80 but the total grows by 90.
-                                    rowCost = (baseValue * stock);
+                                    // A purchase costs its purchase price times its count, the
+                                    // amount it adds to the running total; a refund keeps its base price.
+                                    rowCost = ((returnGoodsValue ? baseValue : purchasePrice) * stock);
                                     // as NEW BUY - add
                                     basement += purchasePrice * stock;
                                 }

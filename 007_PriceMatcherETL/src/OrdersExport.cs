@@ -454,12 +454,11 @@ namespace PriceMatcher.ETL
                             vXLS.SetHorizontalAlignment("H" + vRowNumber.ToString(CultureInfo.InvariantCulture), OLEExcel.AlignHorizontal.Center);
                         }
 
-                        // Rows with Count 0 show the running debt minus the amount once more. For
-                        // example, running 500 and amount 200 gives 300 in column I. A result of
-                        // zero or below goes to column J with its sign kept.
+                        // Rows with Count 0 show the running debt, which already holds their amount.
+                        // A debt of zero or below goes to column J with its sign kept.
                         if (sr.Count == 0)
                         {
-                            Double V = vStartDebt - sr.Purchase;
+                            Double V = vStartDebt;
                             if ( V > 0 )
                             {
                                 vOurDebt += V;

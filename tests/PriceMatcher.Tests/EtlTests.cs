@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Text;
@@ -294,14 +295,21 @@ namespace PriceMatcher.Tests
                 Dealer dealer = project.GetDealer(AddDealer(project));
                 var export = new OrdersExport(project);
                 Assert.Throws<PMETLStatmentsExportNotExistsException>(() => export.ExportDistributorStatment(dealer, xls, DateTime.Today, DateTime.Today.AddDays(1)));
+                // A purchase at 6.2 of a product whose base price is 6.5, then two entries of the balance journal.
+                project.SaveDistributorOrderContent(project.CreateDistributorOrder("З1", ""), new Dictionary<string, List<DistributorOrderRow>> { { dealer.Name,
+                    new List<DistributorOrderRow> { new DistributorOrderRow("Товар", 6.5, Currency.Ruble, 8, Currency.Ruble, 1, "101", Guid.Empty, "", "",
+                        Constants.NullDate, new double[0], new string[0], false, true, 6.2, Currency.Ruble, dealer.Name, dealer.Id, Guid.NewGuid(), false,
+                        Constants.NullDate, false) } } }, new List<KeyValuePair<Guid, Guid>>());
                 project.AddBalance(Guid.NewGuid(), dealer.Id, 500);
                 project.AddBalance(Guid.NewGuid(), dealer.Id, 250);
                 export.ExportDistributorStatment(dealer, xls, DateTime.Today, DateTime.Today.AddDays(1));
                 ISheet sheet = ReadXls(xls);
                 Assert.Equal(EtlText("PM_ETL_STATMENT_TITLE"), sheet.SheetName);
                 Assert.Equal(new[] { string.Format(EtlText("PM_ETL_STATMENT_STATMENTDISTR"), dealer.Name, DateTime.Today, DateTime.Today.AddDays(1)),
-                    EtlText("PM_ETL_STATMENT_DATE"), "250 500", EtlText("PM_ETL_STATMENT_ITOGO"), "750" }, new[] { Cell(sheet, "A1"), Cell(sheet, "A3"),
-                    string.Join(" ", new[] { Cell(sheet, "H5"), Cell(sheet, "H6") }.OrderBy(v => v)), Cell(sheet, "A7"), Cell(sheet, "H7") });
+                    EtlText("PM_ETL_STATMENT_DATE"), "6.2", "250 500", EtlText("PM_ETL_STATMENT_ITOGO"), "750" }, new[] { Cell(sheet, "A1"), Cell(sheet, "A3"),
+                    Cell(sheet, "G5"), string.Join(" ", new[] { Cell(sheet, "H6"), Cell(sheet, "H7") }.OrderBy(v => v)), Cell(sheet, "A8"), Cell(sheet, "H8") });
+                // The last entry's row ends on the supplier's balance.
+                Assert.Equal(project.GetDealerBalance(dealer.Id), double.Parse(Cell(sheet, "J7"), CultureInfo.InvariantCulture), 6);
             }
             finally
             {
