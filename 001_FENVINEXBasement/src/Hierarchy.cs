@@ -38,6 +38,8 @@ namespace FENVINEX.Basement
     private System.Collections.Generic.List<System.Guid> _positions;
     private int _iterationItem;
     private bool _modifiedDuringIteration;
+    [System.NonSerialized]
+    private IHierarchy<T> _activeChild;
 
     /// <summary>
     /// Сбрасывает итератор
@@ -48,6 +50,7 @@ namespace FENVINEX.Basement
       // node itself, and then to 0 and on through the positions.
       _iterationItem = -2;
       _modifiedDuringIteration = false;
+      _activeChild = null;
     }
 
     /// <summary>
@@ -155,7 +158,8 @@ namespace FENVINEX.Basement
           while (valueEnumerator.MoveNext())
           {
             var hierarchy = valueEnumerator.Current as IHierarchy<T>;
-            if (hierarchy != null) ids.AddRange(hierarchy.Ids);
+            if (hierarchy != null) ids.AddRange(hierarchy.IdsIncludingHierarchy);
+            else ids.Add(valueEnumerator.Current.Id);
           }
         }
         return ids;
@@ -296,6 +300,17 @@ namespace FENVINEX.Basement
       get
       {
         if(_modifiedDuringIteration) throw new HierarchyModifiedException();
+        // While a nested node is being walked, the walk goes on inside it. When it finishes, it
+        // continues here and moves this level on.
+        if(_activeChild != null)
+        {
+          var child = _activeChild;
+          _activeChild = null;
+          var position = _iterationItem;
+          var next = child.NextItem;
+          if(_iterationItem == position && _activeChild == null) _activeChild = child;
+          return next;
+        }
         _iterationItem++;
         // A nested node yields itself first. The root has no hierarchy parent, so it skips itself
         // and goes straight to position 0.
@@ -317,7 +332,8 @@ namespace FENVINEX.Basement
         if(hierarchy == null) return item;
         // Restarts the child's walk so that it yields the child itself first.
         hierarchy.ResetIterator();
-        return hierarchy.NextItem;
+        _activeChild = hierarchy;
+        return NextItem;
       }
     }
 
@@ -348,7 +364,7 @@ namespace FENVINEX.Basement
     public int DeleteById(System.Guid needId)
     {
       if(IsBlocked) throw new HierarchyBlockedException();
-      var item = GetItemById(needId, true);
+      var item = GetItemById(needId);
       // When the id is not found, the count comes back unchanged.
       return item != null ? Delete(item) : ItemsCount;
     }
