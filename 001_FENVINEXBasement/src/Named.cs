@@ -104,6 +104,14 @@ namespace FENVINEX.Basement
                         curHierarchyItem.Sort(culture, options, true);
                 }
             }
+            if (!recursively)
+                return;
+            foreach (T item in this)
+            {
+                INamedHierarchy<T> childHierarchy = item as INamedHierarchy<T>;
+                if (childHierarchy != null)
+                    childHierarchy.Sort(culture, options, true);
+            }
         }
 
         public void QuickSort(bool recursively)
