@@ -49,12 +49,12 @@ namespace FENVINEX.Basement
 						// A string already wrapped in [ and ] is written as it is, so text can
 						// carry a ready-made JSON array.
 						if (string.IsNullOrEmpty(s) || s[0] != '[' || s[s.Length - 1] != ']')
-							val = "\"" + s.Replace("\\", @"\\").Replace("&", "%26").Replace("\"", @"\""").Replace(char.ConvertFromUtf32(13) + char.ConvertFromUtf32(10), @"\r\n") + "\"";
+							val = "\"" + s.Replace("\\", @"\\").Replace("&", "%26").Replace("\"", @"\""").Replace(char.ConvertFromUtf32(13) + char.ConvertFromUtf32(10), @"\r\n").Replace("\r", @"\r").Replace("\n", @"\n").Replace("\t", @"\t") + "\"";
 					}
 				}
 
 				ret +=
-					"\"" + name.Replace(@"\", @"\\").Replace("&", "%26").Replace("\"", @"\""").Replace(char.ConvertFromUtf32(13) + char.ConvertFromUtf32(10), @"\r\n") + "\":" +	val + ",";
+					"\"" + name.Replace(@"\", @"\\").Replace("&", "%26").Replace("\"", @"\""").Replace(char.ConvertFromUtf32(13) + char.ConvertFromUtf32(10), @"\r\n").Replace("\r", @"\r").Replace("\n", @"\n").Replace("\t", @"\t") + "\":" +	val + ",";
 			}
 
 			if (!string.IsNullOrEmpty(ret))
