@@ -67,13 +67,15 @@ namespace FENVINEX.Basement
 		public static void Save(Form form)
 		{
 			RegistryEx rx = new RegistryEx();
-			rx.SaveRegistryInt(@"WindowsStates\" + form.Name, "left", form.Left);
-			rx.SaveRegistryInt(@"WindowsStates\" + form.Name, "top", form.Top);
-			rx.SaveRegistryInt(@"WindowsStates\" + form.Name, "width", form.Width);
-			rx.SaveRegistryInt(@"WindowsStates\" + form.Name, "height", form.Height);
-			// The bounds are saved as they are in the current state, so a maximised window records
-			// its maximised size.
-			rx.SaveRegistryInt(@"WindowsStates\" + form.Name, "state", (int)form.WindowState);
+			System.Drawing.Rectangle bounds = form.WindowState == FormWindowState.Normal ? form.Bounds : form.RestoreBounds;
+			rx.SaveRegistryInt(@"WindowsStates\" + form.Name, "left", bounds.Left);
+			rx.SaveRegistryInt(@"WindowsStates\" + form.Name, "top", bounds.Top);
+			rx.SaveRegistryInt(@"WindowsStates\" + form.Name, "width", bounds.Width);
+			rx.SaveRegistryInt(@"WindowsStates\" + form.Name, "height", bounds.Height);
+			// The normal bounds are saved, so a maximised or minimised window records its restored size;
+			// a minimised window is stored as normal.
+			FormWindowState state = form.WindowState == FormWindowState.Minimized ? FormWindowState.Normal : form.WindowState;
+			rx.SaveRegistryInt(@"WindowsStates\" + form.Name, "state", (int)state);
 		}
 	}
 
