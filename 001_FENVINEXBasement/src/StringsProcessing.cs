@@ -193,7 +193,7 @@ namespace FENVINEX.Basement
                     if (phone.Length >= 14)
                     {
                         countryCode = phone.Substring(0, 2);
-                        cityCode = phone.Substring(2, phone.Length - 10);
+                        cityCode = phone.Substring(2, phone.Length - 9);
                     }
                 }
                 else
