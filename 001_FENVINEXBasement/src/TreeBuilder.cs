@@ -21,7 +21,8 @@ namespace FENVINEX.Basement
         public TValue BuildRoot()
         {
             var t = typeof(TValue);
-            t.Assembly.CreateInstance(t.FullName);
+            if (t.GetConstructor(System.Type.EmptyTypes) != null)
+                t.Assembly.CreateInstance(t.FullName);
 
             var usedAsChilds = new System.Collections.Generic.Dictionary<TKey, bool>();
 
