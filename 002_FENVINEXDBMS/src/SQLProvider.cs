@@ -1148,7 +1148,7 @@ namespace FENVINEX.DBMS
 
     protected bool IsTableExists(string tableName)
     {
-        return (int)QueryScalar(string.Format("SELECT COUNT(*) FROM msysobjects WHERE type = 1 AND name = '{0}'", EscapeLiteral(tableName))) > 0;
+        return (int)QueryScalar(string.Format("SELECT COUNT(*) FROM sys.objects WHERE type = 'U' AND name = '{0}'", EscapeLiteral(tableName))) > 0;
     }
 
     private IDbCommand QueryBase(string query, object[] paramsForQuery)
@@ -1206,9 +1206,9 @@ namespace FENVINEX.DBMS
                 isDead = TryReconnect(e);
                 if (!isDead) 
                   throw new Exception(string.Format("Incorrect DBMS Query: '{0}'. Exception raised: '{1}'", query, e), e);
-                // When the reconnection succeeds, -1 is returned and the statement is not sent on
-                // the new connection.
-                return -1;
+                // When the reconnection succeeds, the loop sends the statement again on the new
+                // connection.
+                continue;
               }
               finally
               {
@@ -1218,6 +1218,8 @@ namespace FENVINEX.DBMS
           }
           catch (ThreadAbortException)
           {
+            if (_connectionClosed)
+              Thread.ResetAbort();
             return -1;
           }
         }
@@ -1302,6 +1304,7 @@ namespace FENVINEX.DBMS
 
       var         restart = true;
       var         exit = false;
+      var         databaseToRestore = _database;
 
       while (restart)
       {
@@ -1320,9 +1323,10 @@ namespace FENVINEX.DBMS
           try
           {
             DBMSRelogin();
-            // _database has already been cleared by DBMSDisconnect, so this call receives an empty
-            // name. The next relogin or SQL failure brings the question back through restart.
-            DBMSConnectDatabase(_database);
+            // The name saved before DBMSDisconnect cleared _database is selected again. The next
+            // relogin or SQL failure brings the question back through restart.
+            if (!string.IsNullOrEmpty(databaseToRestore))
+              DBMSConnectDatabase(databaseToRestore);
           }
           catch (InvalidOperationException)
           {
@@ -1435,6 +1439,8 @@ namespace FENVINEX.DBMS
           }
           catch (ThreadAbortException)
           {
+            if (_connectionClosed)
+              Thread.ResetAbort();
             return null;
           }
         }
@@ -1572,13 +1578,13 @@ namespace FENVINEX.DBMS
 
       // Several constraints are added in one ALTER TABLE statement. The trailing ", " is cut
       // afterwards.
-      var         includeKeys = foreignKeys.Aggregate(string.Empty, (current, foreignKey) => current + string.Format("add {0}, ", foreignKey));
+      var         includeKeys = foreignKeys.Aggregate(string.Empty, (current, foreignKey) => current + string.Format("{0}, ", foreignKey));
       includeKeys = includeKeys.Substring(0, includeKeys.Length - 2);
 
       // "with nocheck" makes the server skip validating existing rows against the new constraint.
       // When checkExisting is true, the server default applies and existing rows are checked.
       var         exist = checkExisting? string.Empty: "with nocheck ";
-      QueryVoid(string.Format("alter table {0} {1}{2};", tableName, exist, includeKeys), null);
+      QueryVoid(string.Format("alter table {0} {1}add {2};", tableName, exist, includeKeys), null);
 
       DBMSAfterAddForeignKeys(tableName, foreignKeys, checkExisting);
     }
@@ -1603,7 +1609,7 @@ namespace FENVINEX.DBMS
       includeKeys = includeKeys.Substring(0, includeKeys.Length - 2);
 
       var         exist = checkExisting? string.Empty: "with nocheck ";
-      QueryVoid(string.Format("alter table {0} {1}{2};", tableName, exist, includeKeys), null);
+      QueryVoid(string.Format("alter table {0} {1};", tableName, includeKeys), null);
 
       DBMSAfterDeleteForeignKeys(tableName, foreignKeyName, checkExisting);
     }
@@ -1643,11 +1649,11 @@ namespace FENVINEX.DBMS
       if (!DBMSBeforeAddUniques(tableName, uniques, checkExisting))
         return;
 
-      var         includeKeys = uniques.Aggregate(string.Empty, (current, unique) => current + string.Format("add {0}, ", unique));
+      var         includeKeys = uniques.Aggregate(string.Empty, (current, unique) => current + string.Format("{0}, ", unique));
       includeKeys             = includeKeys.Substring(0, includeKeys.Length - 2);
 
       var         exist = checkExisting? string.Empty: "with nocheck ";
-      QueryVoid(string.Format("alter table {0} {1}{2};", tableName, exist, includeKeys), null);
+      QueryVoid(string.Format("alter table {0} {1}add {2};", tableName, exist, includeKeys), null);
 
       DBMSAfterAddUniques(tableName, uniques, checkExisting);
     }
@@ -2139,7 +2145,7 @@ namespace FENVINEX.DBMS
           value = string.Format("N{0}", value);
       }
       else 
-        value = string.Format("'{0}'", valueObj.ToString().Replace("'", "''"));
+        value = string.Format("'{0}'", Convert.ToString(valueObj, CultureInfo.InvariantCulture).Replace("'", "''"));
     }
 
     protected void DBMSAddRow(string tableName, IList<INamedList> newValues)
@@ -2398,6 +2404,7 @@ namespace FENVINEX.DBMS
         }
         catch (ThreadAbortException)
         {
+          Thread.ResetAbort();
         }
 
         yield break;
