@@ -198,7 +198,7 @@ namespace FENVINEX.ExternalData
 
             // The trustee, ACE and descriptor classes use the default local scope even when the
             // share itself is created remotely.
-            var trustee = new ManagementClass(new ManagementPath("Win32_Trustee"), null) { ["SID"] = new uint[] { 1, 1, 0, 0, 0, 0, 0, 1, 0, 0, 0, 0 }, ["Domain"] = domain, ["Name"] = "Administrators" };
+            var trustee = new ManagementClass(new ManagementPath("Win32_Trustee"), null) { ["SID"] = new uint[] { 1, 2, 0, 0, 0, 0, 0, 5, 32, 0, 0, 0, 32, 2, 0, 0 }, ["Domain"] = domain, ["Name"] = "Administrators" };
 
             // The ACE is an allow entry for the Administrators trustee. It is inherited by both
             // files and subfolders.
