@@ -128,6 +128,7 @@ namespace PriceMatcher
 				Dialogs.ShowWarning(this, string.Format(Properties.Resources.PM_ADD_CATALOGPRODUCT_ARTICLE_DOUBLE,
 					testedProductForChecking.Name));
 
+				this.DialogResult = DialogResult.None;
 				return;
 			}
 
