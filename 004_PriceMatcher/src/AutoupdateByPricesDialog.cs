@@ -295,7 +295,7 @@ namespace PriceMatcher
             List<RetailRange> ranges=_project.RetailRanges;
 
             // Process all points that have controls
-            for(int i=0;i<_pointsOfSales.ItemsCount && i<3;i++)
+            for(int i=0;_pointsOfSales!=null && i<_pointsOfSales.ItemsCount && i<3;i++)
             {
                 PointOfSale pointOfSale=_pointsOfSales.GetItemByPosition(i);
 
