@@ -268,9 +268,9 @@ namespace PriceMatcher
 			if (_programChange)
 				return;
 
-			RefreshGraph();
 			// The box shows no decimal places, so the cast drops nothing.
 			_project.SetMaxPricesAvgDifference((int)MaxAvgDifBox.Value);
+			RefreshGraph();
 		}
 		
 		/// <summary>
