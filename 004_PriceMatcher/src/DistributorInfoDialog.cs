@@ -90,7 +90,7 @@ namespace PriceMatcher
                             dealer.Id,
                             dealer.Name,
                             dealer.Active,
-                            dealer.Kind,
+                            _projectLink.GetDealer(_distributorId).Kind,
                             dealer.GoInPurchaseList,
                             dealer.FirstAlways,
                             dealer.Phone,
