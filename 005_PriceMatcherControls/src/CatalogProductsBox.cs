@@ -739,10 +739,10 @@ namespace PriceMatcher.Controls
 					string productArticle = selectedProduct.Article;
 					CatalogProduct catalogProduct = selectedProduct;
 					ProgramCatalogBuild = true;
-					// Rows after rowIndex are used, not the row of selectedProduct, so with
-					// several rows selected the spread always starts at the clicked row.
-					int ndx = rowIndex;
-					// The toggle spreads from the clicked row down through the rows that follow
+					// Rows after the row of selectedProduct are used, so with several rows
+					// selected each one spreads from its own row.
+					int ndx = selectedRow.Index;
+					// The toggle spreads from that row down through the rows that follow
 					// while they carry the same article or name it as parent. This relies on
 					// children being placed right after their parent. A child row changes only
 					// itself, because of the break below.
@@ -828,7 +828,7 @@ namespace PriceMatcher.Controls
 					string productArticle = selectedProduct.Article;
 					CatalogProduct catalogProduct = selectedProduct;
 					ProgramCatalogBuild = true;
-					int ndx = rowIndex;
+					int ndx = selectedRow.Index;
 					while ( catalogProduct != null && ( catalogProduct.Article == productArticle || catalogProduct.ParentArticle == productArticle ) )
 					{
 						catalogProduct.Autoupdate = autoupdate;
@@ -968,14 +968,17 @@ namespace PriceMatcher.Controls
 							ProductVisiblePropertyChangeFailed ( selectedProduct.Id, CatalogProductVisibleProperties.Category, newCategoryId );
 					}
 
+					if ( failed )
+						continue;
+
 					if ( ProductVisiblePropertyChanged != null )
 						ProductVisiblePropertyChanged ( selectedProduct.Id, CatalogProductVisibleProperties.Category, newCategoryId );
 
-					GetCell ( rowIndex, CatalogProductVisibleProperties.UserChanged, 1 ).Value = Properties.Resources.modified_16x16;
+					GetCell ( selectedRow.Index, CatalogProductVisibleProperties.UserChanged, 1 ).Value = Properties.Resources.modified_16x16;
 					selectedProduct.UserChanged = true;
 					selectedProduct.State = CatalogProductState.Undefined;
 					selectedProduct.CategoryId = newCategoryId;
-					GetCell ( rowIndex, CatalogProductVisibleProperties.Category, 1 ).Value = newCategoryName;
+					GetCell ( selectedRow.Index, CatalogProductVisibleProperties.Category, 1 ).Value = newCategoryName;
 
 					// Men, women and unisex exclude each other in the grid: checking one clears
 					// the other two cells. Clearing a flag leaves the others as they are.
@@ -1028,6 +1031,9 @@ namespace PriceMatcher.Controls
 							ProductVisiblePropertyChangeFailed ( selectedProduct.Id, CatalogProductVisibleProperties.PublishFlags, newProductPublish );
 					}
 
+					if ( failed )
+						continue;
+
 					if ( ProductVisiblePropertyChanged != null )
 						ProductVisiblePropertyChanged ( selectedProduct.Id, CatalogProductVisibleProperties.PublishFlags, newProductPublish );
 
@@ -1035,9 +1041,9 @@ namespace PriceMatcher.Controls
 					CatalogProduct catalogProduct = selectedProduct;
 					bool oldProgramCatalogBuild = ProgramCatalogBuild;
 					ProgramCatalogBuild = true;
-					// row.Index is the clicked row, the same start point as rowIndex in the other
-					// branches.
-					int ndx = row.Index;
+					// selectedRow.Index is the row of selectedProduct, the same start point as in
+					// the other branches.
+					int ndx = selectedRow.Index;
 					// Unlike the other toggles there is no break for child rows: the publish state
 					// spreads to every following row that shares the article or names it as
 					// parent.
