@@ -145,8 +145,8 @@ namespace PriceMatcher.Controls
 		private void ProcessClientChange()
 		{
 			// Both Validating and SelectedIndexChanged land here, so work is redone only when the
-			// selected index differs from the last one handled.
-			if (ClientBox.SelectedIndex == _beforeIndex)
+			// selected index differs from the last one handled, or no item is selected but text is typed.
+			if (ClientBox.SelectedIndex == _beforeIndex && (_beforeIndex >= 0 || string.IsNullOrEmpty(ClientBox.Text.Trim())))
 				return;
 
 			_beforeIndex = ClientBox.SelectedIndex;
