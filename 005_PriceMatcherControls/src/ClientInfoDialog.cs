@@ -126,6 +126,7 @@ namespace PriceMatcher.Controls
                 AddressBox.ReadOnly = !_changesAllowed;
                 MetroBox.ReadOnly = !_changesAllowed;
                 SubscribeBox.Enabled = _changesAllowed;
+                LoginBox.ReadOnly = !_changesAllowed;
                 PasswordBox.ReadOnly = !_changesAllowed;
                 DiscountBox.Enabled = _changesAllowed;
                 // ReadOnly follows Enabled, so the two states of the discount box always agree.
@@ -139,6 +140,9 @@ namespace PriceMatcher.Controls
                 rbCity.Initialize(_project, TerritoryKind.City, "", "", "");
                 rbRegion.Initialize(_project, TerritoryKind.Region, "", "", "");
                 rbCountry.Initialize(_project, TerritoryKind.Country, "", "", "");
+                rbRegion.SetHandler(rbCountry);
+                rbCity.SetHandler(rbRegion);
+                rbCity.SetHandler(rbCountry);
                 
                 // "8" is the default prefix. ApplyAndClose treats a phone equal to just "8" as
                 // empty.
@@ -207,12 +211,17 @@ namespace PriceMatcher.Controls
             {
                 this.Cursor = Cursors.WaitCursor;
 
+                string phone = PhoneBox.FullPhone;
+                // If the user typed nothing beyond the default prefix, no phone is sent.
+                if (phone == "8")
+                    phone = String.Empty;
+
                 try
                 {
                     // The first argument is true when either login or password is non-empty after
                     // trimming.
                     _project.ChangeClient(!String.IsNullOrEmpty(LoginBox.Text.Trim()) || !String.IsNullOrEmpty(PasswordBox.Text.Trim()), LoginBox.Text.Trim(), PasswordBox.Text.Trim(), _client.Id,
-                        FirstNameBox.Text, rbCity.GetSelectedItem(), AddressBox.Text, PhoneBox.FullPhone, (int)DiscountBox.Value, ClientCommentBox.Text,
+                        FirstNameBox.Text, rbCity.GetSelectedItem(), AddressBox.Text, phone, (int)DiscountBox.Value, ClientCommentBox.Text,
                         EMailBox.Text.Trim(), LastNameBox.Text.Trim(), FatherNameBox.Text.Trim(), MobilePhoneBox.FullPhone, rbCountry.GetSelectedItem(), zipText, rbRegion.GetSelectedItem(), MetroBox.Text.Trim(), subscribe, true,
                         _project.GetAllPointsOfSales(false), true);
                 }
