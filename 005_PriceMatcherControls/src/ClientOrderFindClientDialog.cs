@@ -197,6 +197,8 @@ namespace PriceMatcher.Controls
                 Guid catDetailBrendId = _project.GetUndefinedBrend().Id; 
 
                 var pointOfSales = _project.GetAllPointsOfSales(false);
+                try
+                {
                 var orders = _project.GetClientOrders(
                             null, ClientOrderStates.All ,Constants.NullDate,
                             Constants.NullDate, Guid.Empty, Guid.Empty,
@@ -205,8 +207,6 @@ namespace PriceMatcher.Controls
                                 ClientOrderSearchType.ClientPhoneNumber : //Поиск по телефону заказчика ("основному" в информации о клиенте, сейчас весьма ненадежно)
                                 ClientOrderSearchType.ClientOrderNumber, //Поиск по номеру товарного заказа
                                 -1, pointOfSales, false);
-                try
-                {
                     bool failed;
                     Dictionary<Guid, ClientOrderContent> contents = _project.GetClientOrderContents(orders, catDetailBrendId, out failed);
                     // A partial failure only warns; the rows are still built from whatever
@@ -224,7 +224,7 @@ namespace PriceMatcher.Controls
                         // blank for them.
                         var point = order.Kind == ClientOrderKind.Myself
                                         ? null
-                                        : _pointOfSales[order.PointOfSaleId];
+                                        : pointOfSales[order.PointOfSaleId];
                         // An empty creator id gives a blank cell; an id no longer among the users
                         // shows the "removed" text instead.
                         var creator = order.CreatorId == Guid.Empty
@@ -253,7 +253,7 @@ namespace PriceMatcher.Controls
                                                          ShortDatePattern.Replace("yyyy", "yy"),
                                                                          CultureInfo.CurrentUICulture),
                                                      order.Date.ToString("HH:mm:ss", CultureInfo.CurrentUICulture),
-                                                     order.GetNumberAsString(_pointOfSales),
+                                                     order.GetNumberAsString(pointOfSales),
                                                      phone,
                                                      sum.ToString(CultureInfo.CurrentUICulture),
                                                      order.Comment
