@@ -60,6 +60,8 @@ namespace PriceMatcher.Controls
             catch (WebResponseException ex)
             {
                 Dialogs.ShowError(this, ex.Message);
+                CancelAndClose();
+                return;
             }
             
             // Sites are added in hierarchy order, so a combo index equals a hierarchy position;
@@ -75,7 +77,7 @@ namespace PriceMatcher.Controls
                 }
                 SiteBox.Items.Add(pointOfSale.ToString());
             }
-            if (index >= 0)
+            if (index < SiteBox.Items.Count)
             {
                 SiteBox.SelectedIndex = index;
             }
