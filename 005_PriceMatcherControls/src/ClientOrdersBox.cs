@@ -747,8 +747,8 @@ namespace PriceMatcher.Controls
                     _clientOrderEndChecked = this._clientOrderDateFilterEndBox.LockUpdateChecked;
                 }
                 // With checkCheckChanged set, the refresh is skipped when neither date checkbox
-                // changed since the last run. The items list stays empty in that case, but the
-                // timer still replaces the list with it because Refreshed is not Abort.
+                // changed since the last run. The items list stays empty in that case, and the
+                // timer keeps the current list because the state is Refreshed.
                 if (checkCheckChanged && prevUseOrderStart == _clientOrderStartChecked && prevUseOrderEnd == _clientOrderEndChecked)
                 {
                     skip = true;
@@ -1033,7 +1033,7 @@ namespace PriceMatcher.Controls
                     return;
                 }
 
-                if (this._clientOrdersRefreshing != ListRefreshingStates.Abort)
+                if (this._clientOrdersRefreshing != ListRefreshingStates.Abort && this._clientOrdersRefreshing != ListRefreshingStates.Refreshed)
                 {
                     // The selection is kept by position, not by order. If the old index is now
                     // past the end, the last row is selected; with no old selection, the first row
