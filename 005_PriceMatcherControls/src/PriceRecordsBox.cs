@@ -454,13 +454,14 @@ namespace PriceMatcher.Controls
                                         // Walks revisions from newest to oldest: j = 0 reads
                                         // Values[rnum - 1]. With no previous-revision columns only
                                         // the newest revision is read, and with N such columns at
-                                        // most N are read, so the oldest ones drop out.
+                                        // most N, or N + 1 with a current-price column, are read,
+                                        // so the oldest ones drop out.
                                         for ( var j = 0; j < rnum; j++ )
                                             {
                                                 // The newest revision is always read, even when no
                                                 // previous-revision columns exist. This keeps the
                                                 // current-price and quantity cells filled.
-                                                if ( j > 0 && j >= _previousRevisionsColumns.Length )
+                                                if ( j > 0 && j >= quantities.Length )
                                                     { break; }
 
                                                 // Values is ordered oldest first, and a null entry
@@ -697,18 +698,18 @@ namespace PriceMatcher.Controls
                                                 item = new ListViewItem(quantities[quantities.Length - 1]);
                                                 item.Name = Resources.PM_CONTROLS_PRICERECORDSBOX_COLUMNS_QUANTITY_INTERNAL;
                                             }
-                                        else if ( revisions.Length > 0 )
+                                        else if ( _previousRevisionsColumns.Length > 0 )
                                             {
                                                 appendPrices = true;
                                                 item = new ListViewItem(minPriceString);
                                                 item.SubItems.Add(prevPricesAvg);
                                                 item.SubItems.Add(maxPriceString);
-                                                // Stops before the last slot. With previous
-                                                // revisions shown, only the current dollars, rubles
-                                                // or retail cells come after the statistics, so any
-                                                // of these that is shown gets added separately
-                                                // below.
-                                                for ( var j = 0; j < revisions.Length - 1; j++ )
+                                                // Covers only the previous-revision slots. With
+                                                // previous revisions shown, only the current
+                                                // dollars, rubles or retail cells come after them,
+                                                // so any of these that is shown gets added
+                                                // separately below.
+                                                for ( var j = 0; j < _previousRevisionsColumns.Length; j++ )
                                                     { item.SubItems.Add(revisions[j]).Name = String.Format(Resources.PM_CONTROLS_PRICERECORDSBOX_COLUMNS_COSTRUBLES_INTERNAL, j); }
                                             }
                                         else if ( _hasCostDollars )
@@ -755,7 +756,7 @@ namespace PriceMatcher.Controls
                                                 item.SubItems.Add(minPriceString);
                                                 item.SubItems.Add(prevPricesAvg);
                                                 item.SubItems.Add(maxPriceString);
-                                                for ( var j = 0; j < revisions.Length - 1; j++ )
+                                                for ( var j = 0; j < _previousRevisionsColumns.Length; j++ )
                                                     { item.SubItems.Add(revisions[j]).Name = String.Format(Resources.PM_CONTROLS_PRICERECORDSBOX_COLUMNS_COSTRUBLES_INTERNAL, j); }
                                             }
                                         if ( _hasCostDollars && ( columns & PriceRecordsDisplayedContents.PriceDollars ) != PriceRecordsDisplayedContents.PriceDollars )
