@@ -131,10 +131,12 @@ namespace PriceMatcher.Controls
             catch (WebResponseException wre)
             {
                 Dialogs.ShowError(this, wre.Message);
+                return;
             }
             catch (ExternalException ex)
             {
                 Dialogs.ShowError(this, ex.Message);
+                return;
             }
             finally
             {
@@ -159,6 +161,7 @@ namespace PriceMatcher.Controls
             catch (WebResponseException wre)
             {
                 Dialogs.ShowError(this, wre.Message);
+                return;
             }
 
             _product.Photo = null;
