@@ -210,23 +210,23 @@ namespace PriceMatcher.Controls
                         // В противном случае - список всех населенных пунктов
                         else
                         {
-                            var otherItems = new List<string>();
-                            foreach(var itm in _cities.Values)
+                            var otherItems = new List<KeyValuePair<int, KeyValuePair<string, string>>>();
+                            foreach(var itm in _cities)
                             {
-                                // путаница: itm.Key - имя насленного пункта
-                                otherItems.Add(itm.Key);
+                                // путаница: itm.Value.Key - имя насленного пункта
+                                otherItems.Add(itm);
                             }
-                            otherItems.Sort();
+                            otherItems.Sort((a, b) => String.Compare(a.Value.Key, b.Value.Key));
 
                             foreach (var itm in otherItems)
-                                if (!String.IsNullOrEmpty(itm))
+                                if (!String.IsNullOrEmpty(itm.Value.Key))
                                 {
                                     // The special territory is stored under id -1, so this check
                                     // keeps it out of the labelled list. It is appended as a plain
                                     // name after the loop instead.
                                     int idCont = -1;
                                     // id населенного пункта (локального или удаленного)
-                                    idCont = _cities.First(q => q.Value.Key == itm).Key;
+                                    idCont = itm.Key;
 
                                     // Only cities with a known region get a label, in the form
                                     // "name (country)". A city "A" in country "B" is listed as "A
@@ -302,7 +302,7 @@ namespace PriceMatcher.Controls
                         {
                             cbGeo.SelectedItem = _specialTerritory;
                         }
-                        else
+                        else if (_citiesRegions.ContainsKey(_selectedCity.Key))
                         {
                             string un = _cities[_selectedCity.Key].Key;
                             int ur = _citiesRegions[_selectedCity.Key];
@@ -516,12 +516,12 @@ namespace PriceMatcher.Controls
                         _selectedCountry = _countries.First(q => q.Value == changed);
 
                     if (_regions.Values.Contains(changed))
-                        _selectedRegion = _regions.First(z => z.Key == _regionsCountries.First(q => q.Value == _selectedCountry.Key).Key);
+                        _selectedRegion = _regions.First(q => q.Value == changed);
 
                     var reg = _cities.Values.FirstOrDefault(q => q.Key == changed);
 
                     if (!reg.Equals(new KeyValuePair<string,string>()))
-                        _selectedCity = _cities.First(z => z.Key == _citiesRegions.First(q => q.Value == _selectedRegion.Key).Key);
+                        _selectedCity = _cities.First(q => q.Value.Key == changed);
                     #endregion Регион
                     break;
                 }
