@@ -107,16 +107,19 @@ namespace PriceMatcher.Core
             }
             catch (WebResponseException we)
             {
-                // Only the duplicate e-mail/site response from the showcase cancels the
-                // CREATECLIENT transaction. Every WebResponseException is rethrown either way.
-                if (we.Message.Contains("An object with the same \\\\\\\"email_address, site\\\\\\\" already exist"))
-                {
-                    DBMSCancelAllTransactions("CREATECLIENT");
-                }
+                // Any response from the showcase, including the duplicate e-mail/site one, cancels
+                // the CREATECLIENT transaction. Every WebResponseException is rethrown either way.
+                DBMSCancelAllTransactions("CREATECLIENT");
                 throw we;
             }
             catch (PMClientOrderException e)
             {
+                DBMSCancelAllTransactions("CREATECLIENT");
+                throw e;
+            }
+            catch (Exception e)
+            {
+                DBMSCancelAllTransactions("CREATECLIENT");
                 throw e;
             }
         }
