@@ -163,11 +163,18 @@ namespace PriceMatcher.Core
                         commitOldVersionGoods = true;
                         
                     }
-                    // showcaseExceptions is overwritten by each call, so after the loops it holds
-                    // only the exceptions from the last batch that was sent.
+                    // The exceptions of each batch are collected, so after the loops showcaseExceptions
+                    // holds the exceptions from every batch that was sent.
+                    List<WebResponseException> batchExceptions;
                     CommitToShowcase(commitKind, toCommitExistances.ToArray(), null,
                                         false, toCommitIds.ToArray(), false, disabledCompetitorsDealersRecords,
-                                        disabledDistributorsDealersRecords, storage, out showcaseExceptions, true);
+                                        disabledDistributorsDealersRecords, storage, out batchExceptions, true);
+                    if ((batchExceptions != null) && (batchExceptions.Count > 0))
+                    {
+                        if (showcaseExceptions == null)
+                            showcaseExceptions = new List<WebResponseException>();
+                        showcaseExceptions.AddRange(batchExceptions);
+                    }
                     if (onProgress != null)
                         onProgress(this, new EventArgs());
                 } while (!(existanceIds.Count == 0 || commitOldVersionGoods));   
@@ -692,10 +699,12 @@ namespace PriceMatcher.Core
                 // be moved, with leading backslashes removed. The prefix check uses StartsWith
                 // with the current culture.
                 if ((fileFolder != null) && fileFolder.StartsWith(projectFolder) && fileName.Length > projectFolder.Length)
+                {
                     fileName = fileName.Substring(projectFolder.Length);
-                //фикс - прибираем следующие по порядку слеши
-                while (fileName.StartsWith("\\"))
-                    fileName = fileName.Length > 1 ? fileName.Substring(1) : string.Empty;
+                    //фикс - прибираем следующие по порядку слеши
+                    while (fileName.StartsWith("\\"))
+                        fileName = fileName.Length > 1 ? fileName.Substring(1) : string.Empty;
+                }
             }
             properties.AddValue(Resources.PM_PRICES_FIELDS_FILENAME, 
                                 new ConditionRightPartValue(CompareType.Equals, true, fileName));
