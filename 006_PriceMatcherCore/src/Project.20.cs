@@ -173,7 +173,7 @@ namespace PriceMatcher.Core
 						{
 							base.DBMSDeleteConstraint(Resources.PM_CLIENTORDERS, Resources.PM_CLIENTORDERS_UNIQUE_NUMBER);
 						}
-						if (num <= RevisionsCount)
+						if (num <= 10)
 						{
 							IList<Uniques> list2 = new List<Uniques>();
 							list2.Add(new Uniques(Resources.PM_CANCELLATIONS_UNIQUE_CLIENTORDER, new List<string>
