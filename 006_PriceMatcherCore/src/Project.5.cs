@@ -127,11 +127,11 @@ namespace PriceMatcher.Core
                         if (!ignoreVendorWords.Contains(brendWord))
                             ignoreVendorWords.Add(brendWord);
 
-                        // Each brand word missing from the name causes the whole brand name to be
-                        // prefixed again, so a two-word brand absent from the name is prepended
-                        // twice.
+                        // A brand word missing from the name causes the whole brand name, in lower
+                        // case, to be prefixed; after that every brand word is present, so it is
+                        // prepended only once.
                         if (!catalogName.Contains(brendWord))
-                            catalogName = string.Format("{0} {1}", brend, catalogName);
+                            catalogName = string.Format("{0} {1}", brend.ToLower(), catalogName);
                     }
 
                     List<string> vendorWords = new List<string>();
