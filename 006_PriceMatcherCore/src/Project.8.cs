@@ -577,7 +577,8 @@ namespace PriceMatcher.Core
                 if(hItem.DealerId == dlr.Id)
                 {
                     var paid = hItem.Fee;
-                    var balance = basement - paid;
+                    basement -= paid;
+                    var balance = basement;
                     result.Add(
                         new StatementRow(hItem.Date, Resources.PM_STATEMENT_OPLATA,
                             "231", string.Empty,
