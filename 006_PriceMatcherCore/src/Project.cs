@@ -104,8 +104,8 @@ namespace PriceMatcher.Core
                 // then returns false and the change marks are kept.
                 bool succeeded          = false;
                 Showcase showcase       = GetShowcase();
-                // When no store is configured, the switch is skipped, but the queue rows in
-                // shelveIdsToDelete are still removed below because no exceptions were collected.
+                // When no store is configured, the switch is skipped, and the queue rows in
+                // shelveIdsToDelete are kept because nothing succeeded.
                 if (showcase is Showcase)
                 {
                     switch (kind)
@@ -475,7 +475,7 @@ namespace PriceMatcher.Core
                             {
                                 foreach (CatalogProduct product in GetCatalogProducts(existancesIds).Values)
                                 {
-                                    ImageContainer image        = new ImageContainer(product.Photo, product.PhotoFormat);
+                                    ImageContainer image        = product.Photo == null ? null : new ImageContainer(product.Photo, product.PhotoFormat);
 
                                     // Photos are sent only for top-level products and are repeated
                                     // once for every point of sale, named by "site".
@@ -1222,10 +1222,9 @@ namespace PriceMatcher.Core
                     }
                 }
 
-                // Queue rows are removed only when the store reported no errors, so a failed
-                // replay stays in the queue for the next attempt. Removal happens before the
-                // success check.
-                if (shelveIdsToDelete != null && shelveIdsToDelete.Length > 0 && exceptions.Count == 0)
+                // Queue rows are removed only when the send succeeded and the store reported no
+                // errors, so a failed replay stays in the queue for the next attempt.
+                if (succeeded && shelveIdsToDelete != null && shelveIdsToDelete.Length > 0 && exceptions.Count == 0)
                 {
                     values = new NamedValuesArray();
                     values.AddValue(Resources.PM_FIELDS_ID, shelveIdsToDelete);
