@@ -849,10 +849,10 @@ namespace PriceMatcher.Core
             bool prevUserModified = false;
             try
             {
-                prevBasePrice = basePrice;
-                prevCatalogPrice = needCatalogPrice;
-                prevPriceState = productState;
-                prevUserModified = userModified;
+                prevBasePrice = catalogProduct.BasePrice;
+                prevCatalogPrice = catalogProduct.Price;
+                prevPriceState = catalogProduct.State;
+                prevUserModified = catalogProduct.UserChanged;
 
                 // The in-memory product is updated only after the database write succeeds. If the
                 // write fails, the caller's object keeps its old values.
@@ -891,7 +891,7 @@ namespace PriceMatcher.Core
                 keys.AddValue(Properties.Resources.PM_FIELDS_ID, catalogProduct.Id);
 
                 productValues = new NamedList();
-                productValues.AddValue(Properties.Resources.PM_PRODUCTS_FIELDS_BASEPRICE, prevBasePrice);
+                productValues.AddValue(Properties.Resources.PM_PRODUCTS_FIELDS_BASEPRICE, prevBasePrice >= 0.0 ? (object)prevBasePrice : System.DBNull.Value);
                 productValues.AddValue(Properties.Resources.PM_PRODUCTS_FIELDS_PRICE, prevCatalogPrice);
                 productValues.AddValue(Properties.Resources.PM_PRODUCTS_FIELDS_STATE, (Byte)prevPriceState);
                 productValues.AddValue(Properties.Resources.PM_PRODUCTS_FIELDS_USERCHANGED, prevUserModified);
