@@ -96,11 +96,7 @@ namespace PriceMatcher.Core
                     status = ClientOrderStatus.Ready | ClientOrderStatus.New | ClientOrderStatus.Deferred;
                 filter.AddValue(Properties.Resources.PM_CLIENTORDERS_FIELDS_STATUS, status.ToByte());
                 if (number > 0)
-                {
-                    filter.AddValue(Properties.Resources.PM_CLIENTORDERS_FIELDS_NUMBER, new ConditionRightPartValue(CompareType.Less, 90000000));
-                    int minNumber = 90000000 + System.Convert.ToInt32(number.ToString().Substring(0, 2) + "00000");
-                    filter.AddValue(Properties.Resources.PM_CLIENTORDERS_FIELDS_NUMBER, new ConditionRightPartValue(CompareType.GreaterOrEqual, minNumber));
-                }
+                    filter.AddValue(Properties.Resources.PM_CLIENTORDERS_FIELDS_NUMBER, number);
                 // An empty query adds no condition, and search types other than the two below are
                 // ignored.
                 if (!string.IsNullOrEmpty(filterQuery))
