@@ -206,7 +206,7 @@ namespace PriceMatcher.ETL
                         // The grand total is not derived from the cells above. It comes from the
                         // order content's rubles sum, so it can differ from sum minus discount
                         // plus delivery, and the currency symbol is only appended text.
-                        vXLS.SetRangeValue("C" + vRowIndex.ToString(CultureInfo.InvariantCulture), String.Format("{0}{1}", vOrderContent.GetSumInRubles(vAllPoints).ToString(CultureInfo.CurrentCulture), vCurrency));
+                        vXLS.SetRangeValue("C" + vRowIndex.ToString(CultureInfo.InvariantCulture), String.Format("{0}{1}", vOrderContent.GetSumInRubles(vAllPoints).ToString(CultureInfo.CurrentCulture), CultureInfo.GetCultureInfo(1049).NumberFormat.CurrencySymbol));
                         vXLS.SetRangeFont("A" + vRowIndex.ToString(CultureInfo.InvariantCulture) + ":Z" + vRowIndex.ToString(CultureInfo.InvariantCulture), new Font(FontFamily.GenericSansSerif, 12, FontStyle.Bold));
 
                         vRowIndex+=3;
@@ -682,14 +682,14 @@ namespace PriceMatcher.ETL
                                 }
                                 else
                                 {
-                                    // GetCatalogProduct is expected to find the parent here. The
-                                    // cache is keyed by the product's own Article, so a parent
-                                    // looked up under a different article string is fetched again
-                                    // and then fails on a duplicate key.
+                                    // The cache is keyed by the looked-up article string, so each
+                                    // parent is fetched once. A parent missing from the catalogue
+                                    // is cached as null and the product's own category is used.
                                     vParentProduct = _project.GetCatalogProduct(vParentArticle);
-                                    vArticleToProductIndex.Add(vParentProduct.Article, vParentProduct);
+                                    vArticleToProductIndex.Add(vParentArticle, vParentProduct);
                                 }
-                                vCategoryId = vParentProduct.CategoryId;
+                                vCategoryId = vParentProduct != null ? vParentProduct.CategoryId : vProduct.CategoryId;
+                                vHasParentRow = vParentProduct != null;
                             }
                             else
                             {
