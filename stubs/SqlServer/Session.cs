@@ -554,10 +554,16 @@ namespace SqlServer
 
             if (action == "add" && rest[0].Is("constraint"))
             {
-                if (rest[2].Is("unique") || rest[2].Is("primary"))
-                    Run(c, string.Format("create unique index {0} on {1} ({2})", rest[1], table, string.Join(", ", Names(rest, 2).Select(SqlText.Quote))));
-                else
-                    EditTable(c, table.T, items => items.Add(SqlText.Lex(Translate(rest, null))));
+                int end;
+                foreach (var item in SqlText.Items(SqlText.Lex("(" + SqlText.Join(rest) + ")"), 0, out end))
+                {
+                    if (!item[0].Is("constraint"))
+                        throw new SqlError(156, string.Format("Incorrect syntax near the keyword '{0}'.", item[0]));
+                    if (item[2].Is("unique") || item[2].Is("primary"))
+                        Run(c, string.Format("create unique index {0} on {1} ({2})", item[1], table, string.Join(", ", Names(item, 2).Select(SqlText.Quote))));
+                    else
+                        EditTable(c, table.T, items => items.Add(SqlText.Lex(Translate(item, null))));
+                }
             }
             else if (action == "add")
             {
