@@ -893,6 +893,7 @@ namespace FENVINEX.DBMS
       }
       catch (ThreadAbortException)
       {
+        Thread.ResetAbort();
         return;
       }
 
