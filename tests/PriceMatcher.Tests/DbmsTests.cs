@@ -222,6 +222,26 @@ namespace PriceMatcher.Tests
             {
                 DBMSRestore(file);
             }
+
+            /// <summary>
+            /// Links (to Brends and Items) gets its two foreign keys, and Codes its two uniques, each pair in one call
+            /// </summary>
+            public void AddKeysInOneCall()
+            {
+                DBMSCreateTable("Links", new List<Field> { new Field("BrendId", FieldType.UniqueIdentifier), new Field("ItemIndex", FieldType.Integer) }, null, null);
+                DBMSAddForeignKeys("Links", new List<ForeignKey>
+                    {
+                        new ForeignKey("Links_Foreign_Brend", new List<string> { "BrendId" }, "Brends", new List<string> { "ID" }, Action.Cascade, Action.Cascade),
+                        new ForeignKey("Links_Foreign_Item", new List<string> { "ItemIndex" }, "Items", new List<string> { "Items_Index" }, Action.Cascade, Action.Cascade)
+                    }, false);
+                DBMSCreateTable("Codes", new List<Field> { new Field("A", FieldType.NVarChar, 20), new Field("B", FieldType.NVarChar, 20) }, null, null);
+                DBMSAddUniques("Codes", new List<Uniques> { new Uniques("Codes_Unique_A", new List<string> { "A" }), new Uniques("Codes_Unique_B", new List<string> { "B" }) }, false);
+            }
+
+            public bool TableExists(string table)
+            {
+                return IsTableExists(table);
+            }
         }
 
         [Fact]
@@ -325,6 +345,56 @@ namespace PriceMatcher.Tests
             db.Restore(file);
             Assert.Equal("Backup", db.GetConnectedDatabase());
             Assert.Equal(id, db.Read("Brends").Single().GetValue("ID"));
+        }
+
+        [Fact]
+        public void Dbms_AddsTwoForeignKeysAndTwoUniquesInOneCall()
+        {
+            var db = Login();
+            db.CreateAndUse("Keys");
+            db.CreateCatalog();
+            Guid a = Guid.NewGuid(), b = Guid.NewGuid();
+            db.Insert("Brends", Caller.Row("ID", a, "Name", "Alpha", "Active", true, "Kind", (byte)1), Caller.Row("ID", b, "Name", "Beta", "Active", true, "Kind", (byte)1));
+            db.Insert("Items", Caller.Row("BrendId", a, "Article", "a1"), Caller.Row("BrendId", b, "Article", "b1"));
+            db.AddKeysInOneCall();
+
+            var items = db.Read("Items").ToDictionary(r => (Guid)r.GetValue("BrendId"), r => r.GetValue("Items_Index"));
+            db.Insert("Links", Caller.Row("BrendId", a, "ItemIndex", items[b]), Caller.Row("BrendId", b, "ItemIndex", items[a]));
+            db.Delete("Brends", Caller.Where("ID", a));
+            Assert.Empty(db.Read("Links"));
+
+            db.Insert("Codes", Caller.Row("A", "1", "B", "1"));
+            Assert.Contains("duplicate key", Assert.ThrowsAny<Exception>(() => db.Insert("Codes", Caller.Row("A", "2", "B", "1"))).Message);
+            Assert.Contains("duplicate key", Assert.ThrowsAny<Exception>(() => db.Insert("Codes", Caller.Row("A", "1", "B", "2"))).Message);
+        }
+
+        [Fact]
+        public void Dbms_TableExists()
+        {
+            var db = Login();
+            db.CreateAndUse("Exists");
+            db.CreateCatalog();
+            Assert.True(db.TableExists("Brends"));
+            Assert.False(db.TableExists("Absent"));
+        }
+
+        [Fact]
+        public void Dbms_CallsAfterDisconnectReturnToTheirThread()
+        {
+            var db = Login();
+            db.CreateAndUse("Closed");
+            db.CreateCatalog();
+            db.Disconnect();
+            int? changed = null, count = null;
+            var caller = new System.Threading.Thread(() =>
+            {
+                changed = db.Update("Brends", null, Caller.Row("Active", false));
+                count = db.Transaction(null);
+            });
+            caller.Start();
+            caller.Join();
+            Assert.Equal(-1, changed);
+            Assert.Equal(-1, count);
         }
     }
 }
