@@ -43,6 +43,14 @@ namespace PriceMatcher.Tests
             Assert.Equal(new[] { "1", "2" }, items.Select(i => (string)i.GetValue("id")));
         }
 
+        [Fact]
+        public void Json_LineBreaksAndTabsAreEscaped()
+        {
+            var request = new NamedList { { "comment", "line1\nline2\tend\r" } };
+
+            Assert.Equal("{\"comment\":\"line1\\nline2\\tend\\r\"}", request.BuildJSON());
+        }
+
         #endregion
 
         #region Registry (window states, export settings)
