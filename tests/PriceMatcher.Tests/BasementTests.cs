@@ -77,6 +77,25 @@ namespace PriceMatcher.Tests
             Assert.Equal("нет", reread.ReadRegistryString(path, "text", "нет"));
         }
 
+        [Fact]
+        public void Window_SavedMinimizedIsRestoredNormal()
+        {
+            string name = "Test" + Guid.NewGuid().ToString("N");
+            var bounds = new System.Drawing.Rectangle(50, 60, 400, 300);
+            using (var minimized = new Form { Name = name, StartPosition = FormStartPosition.Manual, Bounds = bounds, WindowState = FormWindowState.Minimized })
+            {
+                FormRestorer.Save(minimized);
+            }
+
+            using (var reopened = new Form { Name = name, StartPosition = FormStartPosition.Manual })
+            {
+                FormRestorer.Load(reopened);
+                Assert.Equal(FormWindowState.Normal, reopened.WindowState);
+                Assert.Equal(bounds, reopened.Bounds);
+            }
+            new RegistryEx().RemoveRegistry(@"WindowsStates\" + name);
+        }
+
         #endregion
 
         #region Hierarchies (catalog, brands, points of sale)
