@@ -151,6 +151,24 @@ namespace PriceMatcher.Tests
             Assert.Equal(3, root.ItemsCount);
         }
 
+        [Fact]
+        public void Hierarchy_WalkFromRootReachesNestedItems()
+        {
+            var root = new Item("root");
+            var brand = new Item("Brand");
+            root.Add(new Item("a"));
+            root.Add(brand);
+            brand.Add(new Item("b"));
+            root.Add(new Item("c"));
+
+            var walked = new List<string>();
+            root.ResetIterator();
+            for (Item item = root.NextItem; item != null; item = root.NextItem)
+                walked.Add(item.Name);
+
+            Assert.Equal(new[] { "a", "Brand", "b", "c" }, walked);
+        }
+
         #endregion
 
         #region Fuzzy similarity (automatic link proposal)
