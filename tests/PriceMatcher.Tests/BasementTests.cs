@@ -187,6 +187,16 @@ namespace PriceMatcher.Tests
 
         #endregion
 
+        #region Phones (clients, print forms)
+
+        [Fact]
+        public void Phone_FourteenDigitsKeepTheWholeCityCode()
+        {
+            Assert.Equal("+49(30901)820-12-34", StringsProcessing.ProcessPhone("+49 30901 820 12 34"));
+        }
+
+        #endregion
+
         #region Lists (price records, client orders, catalog)
 
         private sealed class TestListView : SortableListView
