@@ -793,7 +793,7 @@ namespace PriceMatcher.Controls
 						string productArticle = selectedProduct.Article;
 						CatalogProduct catalogProduct = selectedProduct;
 						ProgramCatalogBuild = true;
-						int ndx = rowIndex;
+						int ndx = selectedRow.Index;
 						while ( catalogProduct != null && ( catalogProduct.Article == productArticle || catalogProduct.ParentArticle == productArticle ) )
 						{
 							catalogProduct.Photo = dialog.Photo.Image;
@@ -864,7 +864,7 @@ namespace PriceMatcher.Controls
 					CatalogProduct catalogProduct = selectedProduct;
 					bool oldProgramCatalogBuild = ProgramCatalogBuild;
 					ProgramCatalogBuild = true;
-					int ndx = rowIndex;
+					int ndx = selectedRow.Index;
 					while ( catalogProduct != null && ( catalogProduct.Article == productArticle || catalogProduct.ParentArticle == productArticle ) )
 					{
 						catalogProduct.AutoupdateTests = autoupdateTests;
