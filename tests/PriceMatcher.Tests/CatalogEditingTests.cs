@@ -68,6 +68,30 @@ namespace PriceMatcher.Tests
         }
 
         [Fact]
+        public void C2_PublishClickOnOneOfSeveralSelectedRowsMarksEachOfThem()
+        {
+            Project project = _fx.Open(_fx.CreateProject());
+            foreach (string article in new[] { "CO-1", "CO-2", "CO-3" })
+                project.AddCatalogProduct(ControlsTests.NewProduct(project.GetUndefinedBrend().Id, "Coco " + article, article, 100, 1), false);
+            ProjectForm form = OpenForm(project);
+            try
+            {
+                CatalogProductsBox grid = ProgramTests.Get<CatalogProductsBox>(form, "ProductsBox");
+                int column = grid.Columns["PublishFlagColumn"].Index;
+                // The first and the last row selected, the first one's check box clicked: both rows show the new flag.
+                grid.Rows[0].Selected = true;
+                grid.Rows[2].Selected = true;
+                bool publish = !(bool)grid.Rows[0].Cells[column].Value;
+                grid.Rows[0].Cells[column].Value = publish;
+                Assert.Equal(new[] { publish, publish }, new[] { 0, 2 }.Select(row => (bool)grid.Rows[row].Cells[column].Value));
+            }
+            finally
+            {
+                Close(form);
+            }
+        }
+
+        [Fact]
         public void C3_RenamesAndDeletesBrandsChosenOnCatalogScreen()
         {
             Project project = _fx.Open(_fx.CreateProject());
