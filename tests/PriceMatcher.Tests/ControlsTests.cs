@@ -105,6 +105,39 @@ namespace PriceMatcher.Tests
         }
 
         [Fact]
+        public void C8_PriceRecordsBoxPutsEachRevisionUnderItsHistoryColumn()
+        {
+            Project project = _fx.Open(_fx.CreateProject());
+            try
+            {
+                Guid dealerId = Guid.NewGuid();
+                project.AddDealer(dealerId, "Поставщик", true, DealerKind.Distributor, true, false, "", "", "", "", false, 0, 0);
+                Price price = project.CreatePrice(dealerId, "Прайс", 0, Currency.Dollar, false, 0, "", "", "", "", 1, false, 0,
+                    false, "", false, "", 0, new List<string>(), new List<string>(), new List<string>(), 0);
+                // Four revisions, oldest first: the two history columns show 20 and 30, the current price 40.
+                INamedHierarchy<PriceRecord> records = new NamedHierarchy<PriceRecord>();
+                records.Add(new PriceRecord(price.Id, 0, "Chance 50 ml", new[] { 10d, 20, 30, 40 }.Select(p => new PriceRevision(p, Currency.Dollar, 1)).ToArray(),
+                    PriceRecordModificationState.None, true, 4, false));
+                INamedHierarchy<Price> prices = new NamedHierarchy<Price>();
+
+                using (PriceRecordsBox box = new PriceRecordsBox())
+                {
+                    box.Initialize(project, PriceRecordsDisplayedContents.FullWithoutDifference, 2);
+                    box.SetRecords(records, ref prices);
+                    ListViewItem item = box.Items[0];
+                    Func<string, string> cell = column => item.SubItems[box.Columns[column].Index].Text;
+                    Assert.Equal(box.Columns.Count, item.SubItems.Count);
+                    Assert.Equal(new[] { "20$", "30$", "40$", "20$" },
+                        new[] { cell("costDollars0Column"), cell("costDollars1Column"), cell("costDollars2Column"), cell("minColumn") });
+                }
+            }
+            finally
+            {
+                project.CloseProject();
+            }
+        }
+
+        [Fact]
         public void K1_ClientInfoDialogSavesChangedClientAndRefusesEmptyName()
         {
             Project project = _fx.Open(_fx.CreateProject());
