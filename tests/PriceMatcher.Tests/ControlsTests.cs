@@ -210,6 +210,44 @@ namespace PriceMatcher.Tests
         }
 
         [Fact]
+        public void O1_ClientOrdersBoxKeepsOrdersWhenDateChecksStayUnchanged()
+        {
+            Project project = _fx.Open(_fx.CreateProject());
+            try
+            {
+                INamedHierarchy<PointOfSale> pointsOfSales = project.GetAllPointsOfSales(false);
+                ClientOrder order = project.CreateClientOrder(pointsOfSales.GetItemByPosition(0).Id, "", 0, 0, 0, 0, NewClient(project, pointsOfSales), false, pointsOfSales, -1);
+
+                using (Form form = new Form())
+                {
+                    ClientOrdersBox box = new ClientOrdersBox { Name = "O1KeepBox" };
+                    DevComponents.Editors.DateTimeAdv.DateTimeInput start = new DevComponents.Editors.DateTimeAdv.DateTimeInput();
+                    DevComponents.Editors.DateTimeAdv.DateTimeInput end = new DevComponents.Editors.DateTimeAdv.DateTimeInput();
+                    form.Controls.AddRange(new Control[] { box, start, end });
+                    form.Show();
+                    start.LockUpdateChecked = end.LockUpdateChecked = true;
+                    start.Value = end.Value = DateTime.Today;
+                    int refreshed = 0;
+                    box.Initialize(project, null, null, (sum, sumWithoutDelivery) => refreshed++, null, null, new RegistryEx(), start, end);
+                    // A reload asked by a date check box that was not toggled since the last load keeps the listed orders.
+                    foreach (bool checkCheckChanged in new[] { false, true })
+                    {
+                        int before = refreshed;
+                        box.RefreshClientOrders(Guid.Empty, null, null, ClientOrderStatus.None, false, null, 100, checkCheckChanged);
+                        for (DateTime until = DateTime.Now.AddSeconds(30); refreshed == before && DateTime.Now < until; )
+                            Application.DoEvents();
+                        Assert.Equal(new[] { order.Id }, box.Items.Cast<ListViewItem>().Select(i => ((ClientOrderContent)i.Tag).Order.Id));
+                    }
+                    box.StopClientOrdersRefreshing();
+                }
+            }
+            finally
+            {
+                project.CloseProject();
+            }
+        }
+
+        [Fact]
         public void O3_CreatesOrderForNewClientAndEditsItsContents()
         {
             Project project = _fx.Open(_fx.CreateProject());
