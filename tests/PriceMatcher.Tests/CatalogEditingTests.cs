@@ -1,5 +1,7 @@
-// Catalog editing on the catalog screen of the main window: rename and delete in the grid and undo (C2), brand rename and delete (C3).
+// Catalog editing on the catalog screen of the main window: rename and delete in the grid and undo (C2), brand rename and delete (C3),
+// the links check (C6).
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.Linq;
@@ -123,6 +125,59 @@ namespace PriceMatcher.Tests
             finally
             {
                 Close(form);
+            }
+        }
+
+        [Fact]
+        public void C6_CheckLinksChartFollowsNewDeviationAndEmptyRecheckHidesLinks()
+        {
+            Project project = _fx.Open(_fx.CreateProject());
+            CatalogProduct parent = ControlsTests.NewProduct(project.GetUndefinedBrend().Id, "Chance", "CH", 0, 0);
+            CatalogProduct child = ControlsTests.NewProduct(parent.BrendId, "Chance 50 ml", "CH-50", 0, 0);
+            child.ParentArticle = parent.Article;
+            project.AddCatalogProduct(parent, false);
+            project.AddCatalogProduct(child, false);
+            // Two suppliers at 50 and 150 dollars: the cheaper is far below the average, so the check lists the variant.
+            foreach (int cost in new[] { 50, 150 })
+            {
+                Guid dealerId = Guid.NewGuid();
+                project.AddDealer(dealerId, "Поставщик " + cost, true, DealerKind.Distributor, true, false, "", "", "", "", false, 0, 0);
+                Price price = project.CreatePrice(dealerId, "Прайс " + cost, 0, Currency.Dollar, false, 0, "", "", "", "", 1, false, 0,
+                    false, "", false, "", 0, new List<string>(), new List<string>(), new List<string>(), 0);
+                project.AddRevision(price.Id);
+                project.AddPriceRecord(project.GetRevisionsCount(price.Id) - 1, price, "Chance 50 ml", cost, Currency.Dollar, 1, false);
+                project.AddLink(child.Id, project.GetPriceRecords(price.Id).Single().Index, new Dictionary<int, bool>(), new Dictionary<int, bool>(),
+                    project.GetPointOfSale(Guid.Empty));
+            }
+
+            CheckLinksDialog dialog = new CheckLinksDialog(project, null);
+            try
+            {
+                dialog.Show();
+                CatalogProductsBox results = ControlsTests.Find<CatalogProductsBox>(dialog, "ResultsBox");
+                ControlsTests.Find<Button>(dialog, "AnalyzeButton").PerformClick();
+                results.Rows.Cast<DataGridViewRow>().Single(r => Convert.ToString(r.Cells["ArticleColumn"].Value) == "CH-50").Selected = true;
+                Panel links = ControlsTests.Find<Panel>(dialog, "InvisiblePanel");
+                Assert.True(links.Visible);
+
+                // The upper deviation line is drawn with the value just entered (average 10500 roubles, 40 %).
+                ControlsTests.Find<NumericUpDown>(dialog, "MaxAvgDifBox").Value = 40;
+                Assert.Equal(40, project.MaxPricesAvgDifference);
+                Assert.Equal(10500d * 140 / 100, ControlsTests.Find<PriceRecordsChart>(dialog, "LinkedRecordsGraph").GraphPane.CurveList[2].Points[0].Y);
+
+                // A recheck that finds nothing hides the links shown before and leaves «Удалить связи» off.
+                ControlsTests.Find<PriceRecordsBox>(dialog, "LinkedRecordsBox").Items[0].Selected = true;
+                ControlsTests.Find<NumericUpDown>(dialog, "MaxAvgDifBox").Value = 100;
+                ControlsTests.Find<Button>(dialog, "AnalyzeButton").PerformClick();
+                Assert.Equal(0, results.Rows.Count);
+                Assert.False(links.Visible);
+                Assert.False(((ToolStripMenuItem)typeof(CheckLinksDialog).GetField("_deleteLinksItem", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .GetValue(dialog)).Enabled);
+            }
+            finally
+            {
+                dialog.Dispose();
+                project.CloseProject();
             }
         }
 
