@@ -12,7 +12,7 @@ namespace PriceMatcher.Tests
 {
     /// <summary>
     /// Supplier orders (S2, S3) through the program's own code: the order content window and the letters of
-    /// «Разослать письма».
+    /// «Разослать письма»; the supplier dictionary's dialog (S4).
     /// </summary>
     [Collection(CoreCollection.Name)]
     public class SupplierOrdersTests
@@ -95,6 +95,37 @@ namespace PriceMatcher.Tests
             finally
             {
                 form.Dispose();
+                project.CloseProject();
+            }
+        }
+
+        [Fact]
+        public void S4_EditedSupplierKeepsItsKindAndNewOneIsManual()
+        {
+            Project project = _fx.Open(_fx.CreateProject());
+            Guid id = Guid.NewGuid();
+            project.AddDealer(id, "ОптТорг", true, DealerKind.Competitor, true, false, "", "", "", "", false, 1, 1);
+            var edit = new DistributorInfoDialog(project, id);
+            var create = new DistributorInfoDialog(project);
+            try
+            {
+                edit.Show();
+                Field<TextBox>(edit, "CommentBox").Text = "Склад на юге";
+                Field<Button>(edit, "OKButton").PerformClick();
+                Assert.Equal(DialogResult.OK, edit.DialogResult);
+                Dealer saved = project.GetDealer(id);
+                Assert.Equal("Склад на юге", saved.Comment);
+                Assert.Equal(DealerKind.Competitor, saved.Kind);
+
+                create.Show();
+                Field<Button>(create, "OKButton").PerformClick();
+                Assert.Equal(DialogResult.OK, create.DialogResult);
+                Assert.Equal(DealerKind.Manual, project.GetDealer(create.DistributorId).Kind);
+            }
+            finally
+            {
+                edit.Dispose();
+                create.Dispose();
                 project.CloseProject();
             }
         }
