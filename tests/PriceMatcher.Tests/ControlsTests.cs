@@ -321,6 +321,35 @@ namespace PriceMatcher.Tests
             }
         }
 
+        [Fact]
+        public void O7_ClientHistoryFindsClientByTypedPartOfName()
+        {
+            Project project = _fx.Open(_fx.CreateProject());
+            try
+            {
+                INamedHierarchy<PointOfSale> pointsOfSales = project.GetAllPointsOfSales(false);
+                project.CreateClient(-1, "", "", null, "Мария", "Тверь", "ул. Советская, 5", "+7(4822)123456", 0, "",
+                    "maria@example.com", "Сидорова", "", "", "Россия", "170000", "Тверь", "", false, false, false, pointsOfSales);
+                Client client = NewClient(project, pointsOfSales);
+                using (ClientHistoryDialog dialog = new ClientHistoryDialog(project, new RegistryEx(), null, null))
+                {
+                    dialog.Show();
+                    // Typed text that is no list item, then the box is left (its Validating).
+                    Control box = Find<Control>(dialog, "ClientBox");
+                    box.Text = "Петров";
+                    typeof(ClientHistoryDialog).GetMethod("ClientBox_Validating", BindingFlags.NonPublic | BindingFlags.Instance)
+                        .Invoke(dialog, new object[] { box, new System.ComponentModel.CancelEventArgs() });
+                    Assert.Equal(client.Id, dialog.Client?.Id);
+                    Assert.Equal("ул. Ленина, 1", Find<Control>(dialog, "AddressBox").Text);
+                    Find<ClientOrdersBox>(dialog, "HistoryBox").StopClientOrdersRefreshing();
+                }
+            }
+            finally
+            {
+                project.CloseProject();
+            }
+        }
+
         private static Client NewClient(Project project, INamedHierarchy<PointOfSale> pointsOfSales)
         {
             return project.CreateClient(-1, "", "", null, "Иван", "Москва", "ул. Ленина, 1", "+7(495)1234567", 5, "",
