@@ -165,6 +165,32 @@ namespace PriceMatcher.Tests
         }
 
         [Fact]
+        public void K1_ClientInfoDialogLocksLoginForUserWithoutClientRights()
+        {
+            string database = _fx.CreateProject(), login = "k" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            Project admin = _fx.Open(database);
+            Client client = NewClient(admin, admin.GetAllPointsOfSales(false));
+            User user = admin.CreateUser(login, "Pw_12345", UserGroups.Comparer);
+            Project project = _fx.Open(database, login, "Pw_12345");
+            try
+            {
+                using (ClientInfoDialog dialog = new ClientInfoDialog(project, client))
+                {
+                    dialog.Show();
+                    Assert.True(Find<TextBox>(dialog, "PasswordBox").ReadOnly);
+                    Assert.True(Find<TextBox>(dialog, "LoginBox").ReadOnly);
+                }
+            }
+            finally
+            {
+                project.CloseProject();
+                System.Data.SqlClient.SqlConnection.ClearAllPools();
+                admin.EraseUser(user);
+                admin.CloseProject();
+            }
+        }
+
+        [Fact]
         public void O1_ClientOrdersBoxListsOrdersForPeriodFilteredByStatus()
         {
             Project project = _fx.Open(_fx.CreateProject());
