@@ -73,5 +73,35 @@ namespace PriceMatcher.Tests
                 SqlConnection.ClearAllPools();
             }
         }
+
+        /// <summary>
+        /// Two linked ruble records of 1400 and 700 at the rate 70: the minimum is 10 and the maximum 20, whichever comes first.
+        /// </summary>
+        [Fact]
+        public void C8_MinimumAndMaximumOfTwoLinkedRecords()
+        {
+            Project project = _fx.Open(ProgramTests.CreateProjectWithProduct(_fx, "Chance"));
+            try
+            {
+                Guid dealerId = Guid.NewGuid();
+                project.AddDealer(dealerId, "Поставщик", true, DealerKind.Distributor, true, false, "", "", "", "", false, 0, 0);
+                Price price = project.CreatePrice(dealerId, "Прайс", 0, Currency.Ruble, false, 0, "", "", "", "", 1, false, 0,
+                    false, "", false, "", 0, new List<string>(), new List<string>(), new List<string>(), 0);
+                project.AddRevision(price.Id);
+                Guid productId = project.GetCatalogProducts(CatalogProductVisibleProperties.None, string.Empty, Guid.Empty, Project.CatalogProductsWalkOptions.None)[0].Id;
+                foreach (int rubles in new[] { 1400, 700 })
+                {
+                    project.AddPriceRecord(project.GetRevisionsCount(price.Id) - 1, price, "Chance " + rubles, rubles, Currency.Ruble, 1, false);
+                    project.AddLink(productId, project.GetPriceRecords(price.Id).Single(r => r.Name == "Chance " + rubles).Index,
+                        new Dictionary<int, bool>(), new Dictionary<int, bool>(), project.GetPointOfSale(Guid.Empty));
+                }
+                PricesStatistics statistics = project.CalculateDealersStatistics(productId, new Dictionary<int, bool>(), project.GetPointOfSale(Guid.Empty));
+                Assert.Equal(new[] { 10d, 20d }, new[] { statistics.GetMin(0), statistics.Max });
+            }
+            finally
+            {
+                project.CloseProject();
+            }
+        }
     }
 }
