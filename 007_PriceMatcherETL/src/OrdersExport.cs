@@ -900,7 +900,8 @@ namespace PriceMatcher.ETL
                                             vArticleToProductIndex.Add(vParentArticle, vParentProduct);
                                         }
 
-                                        vCategoryId = vParentProduct.CategoryId;
+                                        vCategoryId = vParentProduct != null ? vParentProduct.CategoryId : vProduct.CategoryId;
+                                        vHasParentRow = vParentProduct != null;
                                     }
                                     else
                                     {
