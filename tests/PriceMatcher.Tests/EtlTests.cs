@@ -353,5 +353,44 @@ namespace PriceMatcher.Tests
                 project.CloseProject();
             }
         }
+
+        /// <summary>
+        /// Two variants whose parent article is written in other letters than the parent's own are printed under the parent's
+        /// name in both layouts of a supplier order.
+        /// </summary>
+        [Fact]
+        public void S3_PrintsSupplierOrderWithVariantsOfOtherParentArticleSpelling()
+        {
+            string xls = TempFile(".xls");
+            Project project = _fx.Open(_fx.CreateProject());
+            try
+            {
+                AddDealer(project);
+                Func<string, string, string, CatalogProduct> product = (name, article, parent) => new CatalogProduct(Guid.NewGuid(),
+                    project.GetUndefinedBrend().Id, name, 100, -1, null, 10, "", null, null, true, article, parent, Guid.Empty, "", "", "", "",
+                    CatalogProductState.Undefined, false, false, -1, true, true);
+                project.AddCatalogProduct(product("Духи", "P1", ""), false);
+                var variants = new List<CatalogProduct> { product("50 ml", "P1-50", "p1"), product("100 ml", "P1-100", "p1") };
+                project.AddCatalogProduct(variants[0], false);
+                project.AddCatalogProduct(variants[1], false);
+                project.AddToClientOrder(AddOrder(project, "", 0), variants, new List<int> { 1, 1 }, new List<string> { "", "" }, false,
+                    project.GetAllPointsOfSales(false));
+                DistributorOrder generated = project.CreateDistributorOrder("З1", "");
+                generated.InitAndSaveContent();
+                project.SetDistributorOrderApprove(ref generated, true);
+                foreach (bool byClientOrders in new[] { true, false })
+                {
+                    new OrdersExport(project).ExportDistributorOrder(generated, xls, byClientOrders, false);
+                    ISheet sheet = ReadXls(xls);
+                    string[] names = Enumerable.Range(1, 10).Select(r => Cell(sheet, "B" + r)?.Trim()).ToArray();
+                    Assert.Contains("Духи - 50 ml", names);
+                    Assert.Contains("Духи - 100 ml", names);
+                }
+            }
+            finally
+            {
+                project.CloseProject();
+            }
+        }
     }
 }
