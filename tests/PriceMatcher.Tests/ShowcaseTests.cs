@@ -164,6 +164,37 @@ namespace PriceMatcher.Tests
             }
         }
 
+        /// <summary>
+        /// A new client that cannot reach the shop is not kept, and a client made after it is still there once the project is
+        /// opened again.
+        /// </summary>
+        [Fact]
+        public void K1_ClientThatMissesTheShopIsNotKeptAndTheNextOneIs()
+        {
+            Project p = _fx.Open(_db);
+            INamedHierarchy<PointOfSale> points = p.GetAllPointsOfSales(false);
+            try
+            {
+                _shop.Stop();
+                Assert.ThrowsAny<WebResponseException>(() => NewClient(p));
+                p.CreateClient(-1, string.Empty, string.Empty, null, "Сидор", "Тверь", "ул. Советская, 3", "+7 900 000-00-02", 0, string.Empty,
+                    string.Empty, "Сидоров", string.Empty, string.Empty, "Россия", "170000", "Тверская обл.", string.Empty, false, false, false, points);
+            }
+            finally
+            {
+                p.CloseProject();
+            }
+            p = _fx.Open(_db);
+            try
+            {
+                Assert.Equal(new[] { "Сидор" }, p.GetClients(null, p.GetAllPointsOfSales(false)).Values.Select(c => c.Name));
+            }
+            finally
+            {
+                p.CloseProject();
+            }
+        }
+
         [Fact]
         public void O4_StatusLetterIsTheShopTemplateAndArrivesInTheStatusHistory()
         {
