@@ -134,6 +134,29 @@ namespace PriceMatcher.Tests
             }
         }
 
+        /// <summary>
+        /// With an import folder set, a price list's file on a network share outside it keeps its path as it was given.
+        /// </summary>
+        [Fact]
+        public void C4_PriceFileOnANetworkShareKeepsItsPath()
+        {
+            Project project = _fx.Open(_fx.CreateProject());
+            try
+            {
+                project.SetPriceImportFolder(Path.GetTempPath());
+                Guid dealer = Guid.NewGuid();
+                project.AddDealer(dealer, "ОптТорг", true, DealerKind.Distributor, true, false, "", "", "", "", false, 0, 0);
+                Price price = project.CreatePrice(dealer, "Прайс", 0, Currency.Ruble, false, 0, "", "", "", "", 1, false, 0,
+                    false, "", false, "", 0, new List<string>(), new List<string>(), new List<string>(), 0);
+                project.SetPriceFileInfo(price.Id, new PriceFile(@"\\server\prices\price.xls", DateTime.Today, new[] { "Прайс" }));
+                Assert.Equal(@"\\server\prices\price.xls", project.GetPriceFile(price.Id).Name);
+            }
+            finally
+            {
+                project.CloseProject();
+            }
+        }
+
         private static void Click(Form dialog, string caption)
         {
             dialog.Controls.OfType<Button>().Single(b => b.Text == caption).PerformClick();
