@@ -144,6 +144,26 @@ namespace PriceMatcher.Tests
             }
         }
 
+        /// <summary>
+        /// While a project has no shop set, publishing the shelved changes sends nothing and keeps them queued.
+        /// </summary>
+        [Fact]
+        public void C10_ShelvedChangesStayQueuedWhileNoShopIsSet()
+        {
+            Project p = _fx.Open(_fx.CreateProject());
+            try
+            {
+                CatalogProduct product = Product(p, p.GetUndefinedBrend().Id, Guid.Empty, "No 5", "A1", string.Empty, 10);
+                p.CommitToShowcase(CommitKinds.ProductPriceChange, product.Id, null, true, null, false, null, null, null);
+                p.CommitAllToShowcase(false, null, null);
+                Assert.Equal(1, p.ShelvedCommitsCount);
+            }
+            finally
+            {
+                p.CloseProject();
+            }
+        }
+
         [Fact]
         public void K1_NewClientIsCreatedInTheShop()
         {
