@@ -157,6 +157,34 @@ namespace PriceMatcher.Tests
             }
         }
 
+        /// <summary>
+        /// A Chanel variant whose own and parent names («50 ml», «No 5») lack the brand is proposed a link to the supplier's
+        /// line «Chanel No 5 50 ml».
+        /// </summary>
+        [Fact]
+        public void C6_ProposesLinkToALineThatNamesTheBrand()
+        {
+            Project project = _fx.Open(_fx.CreateProject());
+            try
+            {
+                Brend brend = project.AddBrend(Guid.NewGuid(), "Chanel");
+                foreach (string[] p in new[] { new[] { "No 5", "A1", "" }, new[] { "50 ml", "A1-50", "A1" } })
+                    project.AddCatalogProduct(new CatalogProduct(Guid.NewGuid(), brend.Id, p[0], 0, -1, null, 1, null, null, null, false, p[1], p[2],
+                        Guid.Empty, "", "", "", "", CatalogProductState.None, false, false, 0, false, true), false);
+                Guid dealer = Guid.NewGuid();
+                project.AddDealer(dealer, "ОптТорг", true, DealerKind.Distributor, true, false, "", "", "", "", false, 0, 0);
+                Price price = project.CreatePrice(dealer, "Прайс", 0, Currency.Ruble, false, 0, "", "", "", "", 1, false, 0,
+                    false, "", false, "", 0, new List<string>(), new List<string>(), new List<string>(), 0);
+                project.AddRevision(price.Id);
+                project.AddPriceRecord(project.GetRevisionsCount(price.Id) - 1, price, "Chanel No 5 50 ml", 700, Currency.Ruble, 1, false);
+                Assert.Equal(new[] { "50 ml" }, project.ProposeLinks(brend.Id).Where(x => x.Value.ItemsCount == 1).Select(x => x.Key.Name));
+            }
+            finally
+            {
+                project.CloseProject();
+            }
+        }
+
         private static void Click(Form dialog, string caption)
         {
             dialog.Controls.OfType<Button>().Single(b => b.Text == caption).PerformClick();
