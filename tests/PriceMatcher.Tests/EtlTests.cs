@@ -285,6 +285,30 @@ namespace PriceMatcher.Tests
             }
         }
 
+        /// <summary>
+        /// A point of sale that sells in dollars prints its lines with the dollar sign, and the total to pay, counted in
+        /// roubles, with the rouble sign.
+        /// </summary>
+        [Fact]
+        public void O6_ClientOrderFormOfADollarPointOfSaleShowsTheTotalInRoubles()
+        {
+            string xls = TempFile(".xls"), database = _fx.CreateProject();
+            _fx.Sql(database, "update PointsOfSales set PointsOfSales_Fields_RetailCurrency=" + (byte)Currency.Dollar);
+            Project project = _fx.Open(database);
+            try
+            {
+                new OrdersExport(project).ExportClientOrder(AddOrder(project, "", 1), xls);
+                ISheet sheet = ReadXls(xls);
+                Assert.Equal(EtlText("PM_ETL_ORDER_CLIENT_XLS_SUMALL"), Cell(sheet, "A16"));
+                Assert.EndsWith("$", Cell(sheet, "C12"));
+                Assert.EndsWith(CultureInfo.GetCultureInfo("ru-RU").NumberFormat.CurrencySymbol, Cell(sheet, "C16"));
+            }
+            finally
+            {
+                project.CloseProject();
+            }
+        }
+
         [Fact]
         public void S5_ExportsSupplierStatementForPeriod()
         {
