@@ -268,10 +268,14 @@ namespace PriceMatcher.Core
       }
       catch (WebResponseException ex)
       {
-        // A duplicate email error from the storefront cancels the open transactions before being
-        // rethrown. The match is an exact substring of the response text.
-        if (ex.Message.Contains(@"An object with the same \\\""email_address, site\\\"" already exist"))
-          DBMSCancelAllTransactions("CHANGECLIENT");
+        // Any error from the storefront, the duplicate email one included, cancels the open
+        // transactions before being rethrown.
+        DBMSCancelAllTransactions("CHANGECLIENT");
+        throw ex;
+      }
+      catch (Exception ex)
+      {
+        DBMSCancelAllTransactions("CHANGECLIENT");
         throw ex;
       }
     }
