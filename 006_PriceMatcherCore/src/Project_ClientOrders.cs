@@ -1450,8 +1450,8 @@ namespace PriceMatcher.Core
 					cachedProducts.Add(parentArticle, parent);
 				}
 				// Accessories take the category of their parent product, looked up by the parent
-				// article.
-				cid = parent.CategoryId;
+				// article; one whose parent is missing from the catalog keeps its own.
+				cid = parent != null ? parent.CategoryId : product.CategoryId;
 			}
 			else
 			{
@@ -1466,7 +1466,7 @@ namespace PriceMatcher.Core
 				category = CategoryParser.BuildCategory(CategoryParser.ParseCategory(this._project.GetCategoryName(cid)), false);
 				cachedCategoriesStrings.Add(cid, category);
 			}
-			if (notEmpty)
+			if (notEmpty && parent != null)
 			{
 				// Accessory names have three lines: parent name, own name, category; other
 				// products have two: own name, category.
