@@ -204,15 +204,9 @@ namespace PriceMatcher.Tests
 
                 using (Form form = new Form())
                 {
-                    ClientOrdersBox box = new ClientOrdersBox { Name = "O1Box" };
-                    DevComponents.Editors.DateTimeAdv.DateTimeInput start = new DevComponents.Editors.DateTimeAdv.DateTimeInput();
-                    DevComponents.Editors.DateTimeAdv.DateTimeInput end = new DevComponents.Editors.DateTimeAdv.DateTimeInput();
-                    form.Controls.AddRange(new Control[] { box, start, end });
-                    form.Show();
-                    start.LockUpdateChecked = end.LockUpdateChecked = true;
-                    start.Value = end.Value = DateTime.Today;
+                    DevComponents.Editors.DateTimeAdv.DateTimeInput start, end;
                     int refreshed = 0;
-                    box.Initialize(project, null, null, (sum, sumWithoutDelivery) => refreshed++, null, null, new RegistryEx(), start, end);
+                    ClientOrdersBox box = ShowOrdersBox(form, project, "O1Box", () => refreshed++, out start, out end);
                     Func<ClientOrderStatus, List<Guid>> list = status =>
                     {
                         int before = refreshed;
@@ -235,6 +229,23 @@ namespace PriceMatcher.Tests
             }
         }
 
+        /// <summary>
+        /// Shows a ClientOrdersBox on form with both interval boxes on today; onRefresh runs each time the box has loaded a list.
+        /// </summary>
+        private static ClientOrdersBox ShowOrdersBox(Form form, Project project, string name, Action onRefresh,
+            out DevComponents.Editors.DateTimeAdv.DateTimeInput start, out DevComponents.Editors.DateTimeAdv.DateTimeInput end)
+        {
+            ClientOrdersBox box = new ClientOrdersBox { Name = name };
+            start = new DevComponents.Editors.DateTimeAdv.DateTimeInput();
+            end = new DevComponents.Editors.DateTimeAdv.DateTimeInput();
+            form.Controls.AddRange(new Control[] { box, start, end });
+            form.Show();
+            start.LockUpdateChecked = end.LockUpdateChecked = true;
+            start.Value = end.Value = DateTime.Today;
+            box.Initialize(project, null, null, (sum, sumWithoutDelivery) => onRefresh(), null, null, new RegistryEx(), start, end);
+            return box;
+        }
+
         [Fact]
         public void O1_ClientOrdersBoxKeepsOrdersWhenDateChecksStayUnchanged()
         {
@@ -246,15 +257,9 @@ namespace PriceMatcher.Tests
 
                 using (Form form = new Form())
                 {
-                    ClientOrdersBox box = new ClientOrdersBox { Name = "O1KeepBox" };
-                    DevComponents.Editors.DateTimeAdv.DateTimeInput start = new DevComponents.Editors.DateTimeAdv.DateTimeInput();
-                    DevComponents.Editors.DateTimeAdv.DateTimeInput end = new DevComponents.Editors.DateTimeAdv.DateTimeInput();
-                    form.Controls.AddRange(new Control[] { box, start, end });
-                    form.Show();
-                    start.LockUpdateChecked = end.LockUpdateChecked = true;
-                    start.Value = end.Value = DateTime.Today;
+                    DevComponents.Editors.DateTimeAdv.DateTimeInput start, end;
                     int refreshed = 0;
-                    box.Initialize(project, null, null, (sum, sumWithoutDelivery) => refreshed++, null, null, new RegistryEx(), start, end);
+                    ClientOrdersBox box = ShowOrdersBox(form, project, "O1KeepBox", () => refreshed++, out start, out end);
                     // A reload asked by a date check box that was not toggled since the last load keeps the listed orders.
                     foreach (bool checkCheckChanged in new[] { false, true })
                     {

@@ -32,11 +32,7 @@ namespace PriceMatcher.Tests
             Project project = _fx.Open(database);
             try
             {
-                Guid dealerId = Guid.NewGuid();
-                project.AddDealer(dealerId, "Поставщик", true, DealerKind.Distributor, true, false, "", "", "", "", false, 0, 0);
-                Price price = project.CreatePrice(dealerId, "Прайс", 0, Currency.Ruble, false, 0, "", "", "", "", 1, false, 0,
-                    false, "", false, "", 0, new List<string>(), new List<string>(), new List<string>(), 0);
-                project.AddRevision(price.Id);
+                Price price = AddRublePriceWithRevision(project);
                 project.AddPriceRecord(project.GetRevisionsCount(price.Id) - 1, price, "Chance 50 ml", 700, Currency.Ruble, 1, false);
                 project.AddLink(project.GetCatalogProducts(CatalogProductVisibleProperties.None, string.Empty, Guid.Empty, Project.CatalogProductsWalkOptions.None)[0].Id,
                     project.GetPriceRecords(price.Id).Single().Index, new Dictionary<int, bool>(), new Dictionary<int, bool>(), project.GetPointOfSale(Guid.Empty));
@@ -83,11 +79,7 @@ namespace PriceMatcher.Tests
             Project project = _fx.Open(ProgramTests.CreateProjectWithProduct(_fx, "Chance"));
             try
             {
-                Guid dealerId = Guid.NewGuid();
-                project.AddDealer(dealerId, "Поставщик", true, DealerKind.Distributor, true, false, "", "", "", "", false, 0, 0);
-                Price price = project.CreatePrice(dealerId, "Прайс", 0, Currency.Ruble, false, 0, "", "", "", "", 1, false, 0,
-                    false, "", false, "", 0, new List<string>(), new List<string>(), new List<string>(), 0);
-                project.AddRevision(price.Id);
+                Price price = AddRublePriceWithRevision(project);
                 Guid productId = project.GetCatalogProducts(CatalogProductVisibleProperties.None, string.Empty, Guid.Empty, Project.CatalogProductsWalkOptions.None)[0].Id;
                 foreach (int rubles in new[] { 1400, 700 })
                 {
@@ -102,6 +94,19 @@ namespace PriceMatcher.Tests
             {
                 project.CloseProject();
             }
+        }
+
+        /// <summary>
+        /// A supplier with a ruble price list that has one revision.
+        /// </summary>
+        private static Price AddRublePriceWithRevision(Project project)
+        {
+            Guid dealerId = Guid.NewGuid();
+            project.AddDealer(dealerId, "Поставщик", true, DealerKind.Distributor, true, false, "", "", "", "", false, 0, 0);
+            Price price = project.CreatePrice(dealerId, "Прайс", 0, Currency.Ruble, false, 0, "", "", "", "", 1, false, 0,
+                false, "", false, "", 0, new List<string>(), new List<string>(), new List<string>(), 0);
+            project.AddRevision(price.Id);
+            return price;
         }
     }
 }
