@@ -43,6 +43,14 @@ namespace PriceMatcher.Tests
             Assert.Equal(new[] { "1", "2" }, items.Select(i => (string)i.GetValue("id")));
         }
 
+        [Fact]
+        public void Json_LineBreaksAndTabsAreEscaped()
+        {
+            var request = new NamedList { { "comment", "line1\nline2\tend\r" } };
+
+            Assert.Equal("{\"comment\":\"line1\\nline2\\tend\\r\"}", request.BuildJSON());
+        }
+
         #endregion
 
         #region Registry (window states, export settings)
@@ -67,6 +75,25 @@ namespace PriceMatcher.Tests
             reread.RemoveRegistry(path);
             Assert.False(reread.HasRegistry(path, "text"));
             Assert.Equal("нет", reread.ReadRegistryString(path, "text", "нет"));
+        }
+
+        [Fact]
+        public void Window_SavedMinimizedIsRestoredNormal()
+        {
+            string name = "Test" + Guid.NewGuid().ToString("N");
+            var bounds = new System.Drawing.Rectangle(50, 60, 400, 300);
+            using (var minimized = new Form { Name = name, StartPosition = FormStartPosition.Manual, Bounds = bounds, WindowState = FormWindowState.Minimized })
+            {
+                FormRestorer.Save(minimized);
+            }
+
+            using (var reopened = new Form { Name = name, StartPosition = FormStartPosition.Manual })
+            {
+                FormRestorer.Load(reopened);
+                Assert.Equal(FormWindowState.Normal, reopened.WindowState);
+                Assert.Equal(bounds, reopened.Bounds);
+            }
+            new RegistryEx().RemoveRegistry(@"WindowsStates\" + name);
         }
 
         #endregion
@@ -124,6 +151,24 @@ namespace PriceMatcher.Tests
             Assert.Equal(3, root.ItemsCount);
         }
 
+        [Fact]
+        public void Hierarchy_WalkFromRootReachesNestedItems()
+        {
+            var root = new Item("root");
+            var brand = new Item("Brand");
+            root.Add(new Item("a"));
+            root.Add(brand);
+            brand.Add(new Item("b"));
+            root.Add(new Item("c"));
+
+            var walked = new List<string>();
+            root.ResetIterator();
+            for (Item item = root.NextItem; item != null; item = root.NextItem)
+                walked.Add(item.Name);
+
+            Assert.Equal(new[] { "a", "Brand", "b", "c" }, walked);
+        }
+
         #endregion
 
         #region Fuzzy similarity (automatic link proposal)
@@ -138,6 +183,16 @@ namespace PriceMatcher.Tests
 
             Assert.True(StringsProcessing.AreSimilarSentences("Pirelli P Zero 225/45 R17", "Pirelli  P-Zero 225/45 R17"));
             Assert.False(StringsProcessing.AreSimilarSentences("Pirelli P Zero 225/45 R17", "Michelin Pilot Sport 3"));
+        }
+
+        #endregion
+
+        #region Phones (clients, print forms)
+
+        [Fact]
+        public void Phone_FourteenDigitsKeepTheWholeCityCode()
+        {
+            Assert.Equal("+49(30901)820-12-34", StringsProcessing.ProcessPhone("+49 30901 820 12 34"));
         }
 
         #endregion

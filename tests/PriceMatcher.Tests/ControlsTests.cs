@@ -105,6 +105,39 @@ namespace PriceMatcher.Tests
         }
 
         [Fact]
+        public void C8_PriceRecordsBoxPutsEachRevisionUnderItsHistoryColumn()
+        {
+            Project project = _fx.Open(_fx.CreateProject());
+            try
+            {
+                Guid dealerId = Guid.NewGuid();
+                project.AddDealer(dealerId, "Поставщик", true, DealerKind.Distributor, true, false, "", "", "", "", false, 0, 0);
+                Price price = project.CreatePrice(dealerId, "Прайс", 0, Currency.Dollar, false, 0, "", "", "", "", 1, false, 0,
+                    false, "", false, "", 0, new List<string>(), new List<string>(), new List<string>(), 0);
+                // Four revisions, oldest first: the two history columns show 20 and 30, the current price 40.
+                INamedHierarchy<PriceRecord> records = new NamedHierarchy<PriceRecord>();
+                records.Add(new PriceRecord(price.Id, 0, "Chance 50 ml", new[] { 10d, 20, 30, 40 }.Select(p => new PriceRevision(p, Currency.Dollar, 1)).ToArray(),
+                    PriceRecordModificationState.None, true, 4, false));
+                INamedHierarchy<Price> prices = new NamedHierarchy<Price>();
+
+                using (PriceRecordsBox box = new PriceRecordsBox())
+                {
+                    box.Initialize(project, PriceRecordsDisplayedContents.FullWithoutDifference, 2);
+                    box.SetRecords(records, ref prices);
+                    ListViewItem item = box.Items[0];
+                    Func<string, string> cell = column => item.SubItems[box.Columns[column].Index].Text;
+                    Assert.Equal(box.Columns.Count, item.SubItems.Count);
+                    Assert.Equal(new[] { "20$", "30$", "40$", "20$" },
+                        new[] { cell("costDollars0Column"), cell("costDollars1Column"), cell("costDollars2Column"), cell("minColumn") });
+                }
+            }
+            finally
+            {
+                project.CloseProject();
+            }
+        }
+
+        [Fact]
         public void K1_ClientInfoDialogSavesChangedClientAndRefusesEmptyName()
         {
             Project project = _fx.Open(_fx.CreateProject());
@@ -132,6 +165,32 @@ namespace PriceMatcher.Tests
         }
 
         [Fact]
+        public void K1_ClientInfoDialogLocksLoginForUserWithoutClientRights()
+        {
+            string database = _fx.CreateProject(), login = "k" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            Project admin = _fx.Open(database);
+            Client client = NewClient(admin, admin.GetAllPointsOfSales(false));
+            User user = admin.CreateUser(login, "Pw_12345", UserGroups.Comparer);
+            Project project = _fx.Open(database, login, "Pw_12345");
+            try
+            {
+                using (ClientInfoDialog dialog = new ClientInfoDialog(project, client))
+                {
+                    dialog.Show();
+                    Assert.True(Find<TextBox>(dialog, "PasswordBox").ReadOnly);
+                    Assert.True(Find<TextBox>(dialog, "LoginBox").ReadOnly);
+                }
+            }
+            finally
+            {
+                project.CloseProject();
+                System.Data.SqlClient.SqlConnection.ClearAllPools();
+                admin.EraseUser(user);
+                admin.CloseProject();
+            }
+        }
+
+        [Fact]
         public void O1_ClientOrdersBoxListsOrdersForPeriodFilteredByStatus()
         {
             Project project = _fx.Open(_fx.CreateProject());
@@ -145,15 +204,9 @@ namespace PriceMatcher.Tests
 
                 using (Form form = new Form())
                 {
-                    ClientOrdersBox box = new ClientOrdersBox { Name = "O1Box" };
-                    DevComponents.Editors.DateTimeAdv.DateTimeInput start = new DevComponents.Editors.DateTimeAdv.DateTimeInput();
-                    DevComponents.Editors.DateTimeAdv.DateTimeInput end = new DevComponents.Editors.DateTimeAdv.DateTimeInput();
-                    form.Controls.AddRange(new Control[] { box, start, end });
-                    form.Show();
-                    start.LockUpdateChecked = end.LockUpdateChecked = true;
-                    start.Value = end.Value = DateTime.Today;
+                    DevComponents.Editors.DateTimeAdv.DateTimeInput start, end;
                     int refreshed = 0;
-                    box.Initialize(project, null, null, (sum, sumWithoutDelivery) => refreshed++, null, null, new RegistryEx(), start, end);
+                    ClientOrdersBox box = ShowOrdersBox(form, project, "O1Box", () => refreshed++, out start, out end);
                     Func<ClientOrderStatus, List<Guid>> list = status =>
                     {
                         int before = refreshed;
@@ -167,6 +220,55 @@ namespace PriceMatcher.Tests
                     Assert.Equal(new[] { confirmed.Id }, list(ClientOrderStatus.Confirmed));
                     start.Value = end.Value = DateTime.Today.AddDays(1);
                     Assert.Empty(list(ClientOrderStatus.None));
+                    box.StopClientOrdersRefreshing();
+                }
+            }
+            finally
+            {
+                project.CloseProject();
+            }
+        }
+
+        /// <summary>
+        /// Shows a ClientOrdersBox on form with both interval boxes on today; onRefresh runs each time the box has loaded a list.
+        /// </summary>
+        private static ClientOrdersBox ShowOrdersBox(Form form, Project project, string name, Action onRefresh,
+            out DevComponents.Editors.DateTimeAdv.DateTimeInput start, out DevComponents.Editors.DateTimeAdv.DateTimeInput end)
+        {
+            ClientOrdersBox box = new ClientOrdersBox { Name = name };
+            start = new DevComponents.Editors.DateTimeAdv.DateTimeInput();
+            end = new DevComponents.Editors.DateTimeAdv.DateTimeInput();
+            form.Controls.AddRange(new Control[] { box, start, end });
+            form.Show();
+            start.LockUpdateChecked = end.LockUpdateChecked = true;
+            start.Value = end.Value = DateTime.Today;
+            box.Initialize(project, null, null, (sum, sumWithoutDelivery) => onRefresh(), null, null, new RegistryEx(), start, end);
+            return box;
+        }
+
+        [Fact]
+        public void O1_ClientOrdersBoxKeepsOrdersWhenDateChecksStayUnchanged()
+        {
+            Project project = _fx.Open(_fx.CreateProject());
+            try
+            {
+                INamedHierarchy<PointOfSale> pointsOfSales = project.GetAllPointsOfSales(false);
+                ClientOrder order = project.CreateClientOrder(pointsOfSales.GetItemByPosition(0).Id, "", 0, 0, 0, 0, NewClient(project, pointsOfSales), false, pointsOfSales, -1);
+
+                using (Form form = new Form())
+                {
+                    DevComponents.Editors.DateTimeAdv.DateTimeInput start, end;
+                    int refreshed = 0;
+                    ClientOrdersBox box = ShowOrdersBox(form, project, "O1KeepBox", () => refreshed++, out start, out end);
+                    // A reload asked by a date check box that was not toggled since the last load keeps the listed orders.
+                    foreach (bool checkCheckChanged in new[] { false, true })
+                    {
+                        int before = refreshed;
+                        box.RefreshClientOrders(Guid.Empty, null, null, ClientOrderStatus.None, false, null, 100, checkCheckChanged);
+                        for (DateTime until = DateTime.Now.AddSeconds(30); refreshed == before && DateTime.Now < until; )
+                            Application.DoEvents();
+                        Assert.Equal(new[] { order.Id }, box.Items.Cast<ListViewItem>().Select(i => ((ClientOrderContent)i.Tag).Order.Id));
+                    }
                     box.StopClientOrdersRefreshing();
                 }
             }
@@ -243,6 +345,35 @@ namespace PriceMatcher.Tests
                 bool failed;
                 ClientOrderContent saved = project.GetClientOrderContents(project.GetClientOrder(order.Id), project.GetUndefinedBrend().Id, out failed);
                 Assert.Equal(new[] { "CH-50:3" }, saved.Products.Select(p => p.Article + ":" + ((ClientOrderContentProductInfo)p.Tag).Stock));
+            }
+            finally
+            {
+                project.CloseProject();
+            }
+        }
+
+        [Fact]
+        public void O7_ClientHistoryFindsClientByTypedPartOfName()
+        {
+            Project project = _fx.Open(_fx.CreateProject());
+            try
+            {
+                INamedHierarchy<PointOfSale> pointsOfSales = project.GetAllPointsOfSales(false);
+                project.CreateClient(-1, "", "", null, "Мария", "Тверь", "ул. Советская, 5", "+7(4822)123456", 0, "",
+                    "maria@example.com", "Сидорова", "", "", "Россия", "170000", "Тверь", "", false, false, false, pointsOfSales);
+                Client client = NewClient(project, pointsOfSales);
+                using (ClientHistoryDialog dialog = new ClientHistoryDialog(project, new RegistryEx(), null, null))
+                {
+                    dialog.Show();
+                    // Typed text that is no list item, then the box is left (its Validating).
+                    Control box = Find<Control>(dialog, "ClientBox");
+                    box.Text = "Петров";
+                    typeof(ClientHistoryDialog).GetMethod("ClientBox_Validating", BindingFlags.NonPublic | BindingFlags.Instance)
+                        .Invoke(dialog, new object[] { box, new System.ComponentModel.CancelEventArgs() });
+                    Assert.Equal(client.Id, dialog.Client?.Id);
+                    Assert.Equal("ул. Ленина, 1", Find<Control>(dialog, "AddressBox").Text);
+                    Find<ClientOrdersBox>(dialog, "HistoryBox").StopClientOrdersRefreshing();
+                }
             }
             finally
             {

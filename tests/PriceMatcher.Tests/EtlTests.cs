@@ -285,6 +285,30 @@ namespace PriceMatcher.Tests
             }
         }
 
+        /// <summary>
+        /// A point of sale that sells in dollars prints its lines with the dollar sign, and the total to pay, counted in
+        /// roubles, with the rouble sign.
+        /// </summary>
+        [Fact]
+        public void O6_ClientOrderFormOfADollarPointOfSaleShowsTheTotalInRoubles()
+        {
+            string xls = TempFile(".xls"), database = _fx.CreateProject();
+            _fx.Sql(database, "update PointsOfSales set PointsOfSales_Fields_RetailCurrency=" + (byte)Currency.Dollar);
+            Project project = _fx.Open(database);
+            try
+            {
+                new OrdersExport(project).ExportClientOrder(AddOrder(project, "", 1), xls);
+                ISheet sheet = ReadXls(xls);
+                Assert.Equal(EtlText("PM_ETL_ORDER_CLIENT_XLS_SUMALL"), Cell(sheet, "A16"));
+                Assert.EndsWith("$", Cell(sheet, "C12"));
+                Assert.EndsWith(CultureInfo.GetCultureInfo("ru-RU").NumberFormat.CurrencySymbol, Cell(sheet, "C16"));
+            }
+            finally
+            {
+                project.CloseProject();
+            }
+        }
+
         [Fact]
         public void S5_ExportsSupplierStatementForPeriod()
         {
@@ -347,6 +371,45 @@ namespace PriceMatcher.Tests
                 sheet = ReadXls(xls);
                 Assert.Equal(new[] { "Товар 1", "Товар 2", EtlText("PM_ETL_ORDER_DISTRIBUTOR_DEMO"), "3" },
                     new[] { "B5", "B6", "B7", "D7" }.Select(a => Cell(sheet, a)?.Trim()));
+            }
+            finally
+            {
+                project.CloseProject();
+            }
+        }
+
+        /// <summary>
+        /// Two variants whose parent article is written in other letters than the parent's own are printed under the parent's
+        /// name in both layouts of a supplier order.
+        /// </summary>
+        [Fact]
+        public void S3_PrintsSupplierOrderWithVariantsOfOtherParentArticleSpelling()
+        {
+            string xls = TempFile(".xls");
+            Project project = _fx.Open(_fx.CreateProject());
+            try
+            {
+                AddDealer(project);
+                Func<string, string, string, CatalogProduct> product = (name, article, parent) => new CatalogProduct(Guid.NewGuid(),
+                    project.GetUndefinedBrend().Id, name, 100, -1, null, 10, "", null, null, true, article, parent, Guid.Empty, "", "", "", "",
+                    CatalogProductState.Undefined, false, false, -1, true, true);
+                project.AddCatalogProduct(product("Духи", "P1", ""), false);
+                var variants = new List<CatalogProduct> { product("50 ml", "P1-50", "p1"), product("100 ml", "P1-100", "p1") };
+                project.AddCatalogProduct(variants[0], false);
+                project.AddCatalogProduct(variants[1], false);
+                project.AddToClientOrder(AddOrder(project, "", 0), variants, new List<int> { 1, 1 }, new List<string> { "", "" }, false,
+                    project.GetAllPointsOfSales(false));
+                DistributorOrder generated = project.CreateDistributorOrder("З1", "");
+                generated.InitAndSaveContent();
+                project.SetDistributorOrderApprove(ref generated, true);
+                foreach (bool byClientOrders in new[] { true, false })
+                {
+                    new OrdersExport(project).ExportDistributorOrder(generated, xls, byClientOrders, false);
+                    ISheet sheet = ReadXls(xls);
+                    string[] names = Enumerable.Range(1, 10).Select(r => Cell(sheet, "B" + r)?.Trim()).ToArray();
+                    Assert.Contains("Духи - 50 ml", names);
+                    Assert.Contains("Духи - 100 ml", names);
+                }
             }
             finally
             {

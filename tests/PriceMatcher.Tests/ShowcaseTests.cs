@@ -144,6 +144,26 @@ namespace PriceMatcher.Tests
             }
         }
 
+        /// <summary>
+        /// While a project has no shop set, publishing the shelved changes sends nothing and keeps them queued.
+        /// </summary>
+        [Fact]
+        public void C10_ShelvedChangesStayQueuedWhileNoShopIsSet()
+        {
+            Project p = _fx.Open(_fx.CreateProject());
+            try
+            {
+                CatalogProduct product = Product(p, p.GetUndefinedBrend().Id, Guid.Empty, "No 5", "A1", string.Empty, 10);
+                p.CommitToShowcase(CommitKinds.ProductPriceChange, product.Id, null, true, null, false, null, null, null);
+                p.CommitAllToShowcase(false, null, null);
+                Assert.Equal(1, p.ShelvedCommitsCount);
+            }
+            finally
+            {
+                p.CloseProject();
+            }
+        }
+
         [Fact]
         public void K1_NewClientIsCreatedInTheShop()
         {
@@ -157,6 +177,37 @@ namespace PriceMatcher.Tests
                 INamedList profile = (INamedList)user.GetValue("Profile");
                 Assert.Equal("Иванов", profile.GetValue("lastname"));
                 Assert.Equal("Тверь", profile.GetValue("city_text"));
+            }
+            finally
+            {
+                p.CloseProject();
+            }
+        }
+
+        /// <summary>
+        /// A new client that cannot reach the shop is not kept, and a client made after it is still there once the project is
+        /// opened again.
+        /// </summary>
+        [Fact]
+        public void K1_ClientThatMissesTheShopIsNotKeptAndTheNextOneIs()
+        {
+            Project p = _fx.Open(_db);
+            INamedHierarchy<PointOfSale> points = p.GetAllPointsOfSales(false);
+            try
+            {
+                _shop.Stop();
+                Assert.ThrowsAny<WebResponseException>(() => NewClient(p));
+                p.CreateClient(-1, string.Empty, string.Empty, null, "Сидор", "Тверь", "ул. Советская, 3", "+7 900 000-00-02", 0, string.Empty,
+                    string.Empty, "Сидоров", string.Empty, string.Empty, "Россия", "170000", "Тверская обл.", string.Empty, false, false, false, points);
+            }
+            finally
+            {
+                p.CloseProject();
+            }
+            p = _fx.Open(_db);
+            try
+            {
+                Assert.Equal(new[] { "Сидор" }, p.GetClients(null, p.GetAllPointsOfSales(false)).Values.Select(c => c.Name));
             }
             finally
             {
