@@ -463,18 +463,18 @@ namespace PriceMatcher.Core
             RetailRange range = retailRanges[index];
             basePrice *= 1 + range.Percent / 100.0;
             //учесть округление
-            double calculatedcalculatedPrice = basePrice;
+            double calculatedPrice = basePrice;
             if (pointOfSale.RetailCurrency == Currency.Ruble)
             {
                 
                 if (DealersDefaultCurrency != Currency.Ruble)
-                    calculatedcalculatedPrice = GetRubles(basePrice, pointOfSale);
-                if (calculatedcalculatedPrice % 10 != 0)
-                    calculatedcalculatedPrice = Math.Ceiling(calculatedcalculatedPrice + (10 - (calculatedcalculatedPrice % 10)));
+                    calculatedPrice = GetRubles(basePrice, pointOfSale);
+                if (calculatedPrice % 10 != 0)
+                    calculatedPrice = Math.Ceiling(calculatedPrice + (10 - (calculatedPrice % 10)));
             }
-            calculatedcalculatedPrice += range.Absolute + pointOfSale.RetailCorrection;
-            calculatedcalculatedPrice = Math.Ceiling(calculatedcalculatedPrice);
-            return calculatedcalculatedPrice;
+            calculatedPrice += range.Absolute + pointOfSale.RetailCorrection;
+            calculatedPrice = Math.Ceiling(calculatedPrice);
+            return calculatedPrice;
         }
 
         public Dealer GetPriceDealer(Price price)
