@@ -466,10 +466,10 @@ namespace PriceMatcher.Core
             // An underscore at either end of the pattern anchors that end; otherwise a percent
             // wildcard is added there. For example "abc" becomes "%abc%", and "_abc" becomes
             // "_abc%".
-            string bukovka0 = pattern[0] == '_' ? "" : "%";
-            string bukovka1 = pattern[pattern.Length - 1] == '_' ? "" : "%";
+            string leadingWildcard = pattern[0] == '_' ? "" : "%";
+            string trailingWildcard = pattern[pattern.Length - 1] == '_' ? "" : "%";
 
-            fvals.AddValue(field, new FENVINEX.DBMS.SQLProvider.ConditionRightPartValue(FENVINEX.DBMS.SQLProvider.CompareType.LikeANY, string.Format("{0}{1}{2}", bukovka0, pattern, bukovka1)));
+            fvals.AddValue(field, new FENVINEX.DBMS.SQLProvider.ConditionRightPartValue(FENVINEX.DBMS.SQLProvider.CompareType.LikeANY, string.Format("{0}{1}{2}", leadingWildcard, pattern, trailingWildcard)));
         }
 
         public FENVINEX.Basement.INamedHierarchy<CatalogProduct> GetCatalogProducts(string namePattern, string brendName)
