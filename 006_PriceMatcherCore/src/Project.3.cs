@@ -569,7 +569,7 @@ namespace PriceMatcher.Core
 
             List<PriceRecord> records = new List<PriceRecord>();
             List<Double> priceValues = new List<Double>();
-            Double minPriceValue = Double.MaxValue;
+            Double averagePrice = Double.MaxValue;
             Double priceValuesSum = 0;
             Currency defaultCurrency = this.DealersDefaultCurrency;
 
@@ -678,10 +678,9 @@ namespace PriceMatcher.Core
             }
 
             // The first element of the sorted list, or Double.MaxValue when nothing qualified, is
-            // passed on with the sum and count. Despite the name minPriceValue, the value comes
-            // from CalculatePricesAverage.
-            minPriceValue = CalculatePricesAverage(priceValues.Count > 0 ? priceValues[0] : Double.MaxValue, priceValuesSum, priceValues.Count);
-            PricesStatistics result = new PricesStatistics(records, priceValues, minPriceValue);
+            // passed on with the sum and count to CalculatePricesAverage.
+            averagePrice = CalculatePricesAverage(priceValues.Count > 0 ? priceValues[0] : Double.MaxValue, priceValuesSum, priceValues.Count);
+            PricesStatistics result = new PricesStatistics(records, priceValues, averagePrice);
 
             return result;
         }
