@@ -183,10 +183,10 @@ namespace PriceMatcher.Core
             if (!(ostops is DBNull))
             {
                 String stops = ostops as String;
-                // The separator is two characters: the char code equal to RevisionsCount followed
-                // by a carriage return (13). Lists saved with a different separator will not
+                // The separator is two characters: char 10 (line feed) followed by a carriage
+                // return (13). Lists saved with a different separator will not
                 // split. Empty pieces are dropped, so a trailing separator adds nothing.
-                String ssep = ((Char)RevisionsCount).ToString() + ((Char)13).ToString();
+                String ssep = ((Char)10).ToString() + ((Char)13).ToString();
                 result.AddRange(stops.Split(new List<String> { ssep }.ToArray(), StringSplitOptions.RemoveEmptyEntries));
             }
 
@@ -204,7 +204,7 @@ namespace PriceMatcher.Core
             if (!(ostops is DBNull))
             {
                 String stops = ostops as String;
-                String ssep = ((Char)RevisionsCount).ToString() + ((Char)13).ToString();
+                String ssep = ((Char)10).ToString() + ((Char)13).ToString();
                 result.AddRange(stops.Split(new List<String> { ssep }.ToArray(), StringSplitOptions.RemoveEmptyEntries));
             }
 
@@ -222,7 +222,7 @@ namespace PriceMatcher.Core
             if (!(ostops is DBNull))
             {
                 String stops = ostops as String;
-                String ssep = ((Char)RevisionsCount).ToString() + ((Char)13).ToString();
+                String ssep = ((Char)10).ToString() + ((Char)13).ToString();
                 result.AddRange(stops.Split(new List<String> { ssep }.ToArray(), StringSplitOptions.None));
             }
 
