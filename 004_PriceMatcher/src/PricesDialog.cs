@@ -468,7 +468,7 @@ namespace PriceMatcher
                 _project.ChangePriceMaxPriceChange(price.Id, maxPriceChange);
                 _project.ChangePriceStopWords(price.Id, StopWords);
                 _project.ChangePriceStopSymbols(price.Id, symbols, replacements);
-                _project.ChangePriceMinPirceChange(price.Id, (double)_minPriceBox.Value);
+                _project.ChangePriceMinPrice(price.Id, (double)_minPriceBox.Value);
             }
             catch (Exception exception)
             {

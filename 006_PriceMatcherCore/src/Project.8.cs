@@ -385,7 +385,7 @@ namespace PriceMatcher.Core
         /// </summary>
         /// <param name="priceId">Ключ прайс-листа.</param>
         /// <param name="minPrice">Минимальная цена, которая может быть установлена.</param>
-        public void ChangePriceMinPirceChange(Guid priceId, double minPrice)
+        public void ChangePriceMinPrice(Guid priceId, double minPrice)
         {
             CheckCurrentUserRights(UserGroups.Administrator | UserGroups.Comparer);
 

@@ -326,7 +326,7 @@ namespace PriceMatcher.ETL
                 Trace.Message("8c done...");
                 _project.ChangePriceStopSymbols(priceDestination.Id, stopSymbols, stopReplacements);
                 Trace.Message("8d done...");
-                _project.ChangePriceMinPirceChange(priceDestination.Id, minPrice);
+                _project.ChangePriceMinPrice(priceDestination.Id, minPrice);
                 Trace.Message("9 done...");
 
                 Trace.Message("Preparing to import...");
