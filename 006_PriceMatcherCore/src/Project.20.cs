@@ -19,9 +19,9 @@ namespace PriceMatcher.Core
 		/// </summary>
 		private void BaseReadProject(int rollbackVersion)
 		{
-			// -1 stands for "no version found". With it, num takes every upgrade step from the
-			// first, and num2 passes the build type check.
-			int num = -1;
+			// -1 stands for "no version found". With it, storedVersion takes every upgrade step
+			// from the first, and num2 passes the build type check.
+			int storedVersion = -1;
 			int num2 = -1;
 			NamedValuesArray namedValuesArray = new NamedValuesArray();
 			namedValuesArray.AddValue("XTYPE", "U");
@@ -32,7 +32,7 @@ namespace PriceMatcher.Core
 			{
 				foreach (INamedList namedList in base.DBMSWalkRecordsByKnownFields(Resources.PM_VERSION, null, null, new SortedColumn[0]))
 				{
-					num = (int)namedList.GetValue(Resources.PM_VERSION_FIELDS_VERSION);
+					storedVersion = (int)namedList.GetValue(Resources.PM_VERSION_FIELDS_VERSION);
 					// Databases from before step 23 have no build type column, so num2 stays -1
 					// and the build type check below lets them through.
 					if (!namedList.IsElementExists(Resources.PM_VERSION_FIELDS_BUILDTYPE))
@@ -51,8 +51,8 @@ namespace PriceMatcher.Core
 				throw new PMVersionBuildTypeException(num2, 1, null);
 			}
 			User user = null;
-			bool flag = true;
-			// If GetCurrentUser throws, flag stays false and both the access check and the
+			bool userRead = true;
+			// If GetCurrentUser throws, userRead becomes false and both the access check and the
 			// administrator check are skipped. A null user with no exception means the login has
 			// no user, and access is refused.
 			try
@@ -61,38 +61,38 @@ namespace PriceMatcher.Core
 			}
 			catch
 			{
-				flag = false;
+				userRead = false;
 			}
-			if (flag && user == null)
+			if (userRead && user == null)
 			{
 				throw new PMUserAccessDeniedException(this.GetCurrentLogin(), null);
 			}
-			bool flag2 = num < CurrentVersion;
-			bool flag3 = rollbackVersion >= 0;
-			if (flag2 || flag3)
+			bool upgradeNeeded = storedVersion < CurrentVersion;
+			bool rollbackRequested = rollbackVersion >= 0;
+			if (upgradeNeeded || rollbackRequested)
 			{
 				// An out-of-date database cannot be rolled back until it has been upgraded, so
 				// asking for both at once throws.
-				if (flag2 && flag3)
+				if (upgradeNeeded && rollbackRequested)
 				{
 					throw new PMUserRollbackVersionException(null);
 				}
 				// A rollback is accepted only when the stored version is above 36 and the target
 				// is 36 or higher. For example, 90 to 36 passes, while 36 to 36 and 90 to 35 both
 				// throw.
-				if (flag3 && (num <= 36 || rollbackVersion < 36))
+				if (rollbackRequested && (storedVersion <= 36 || rollbackVersion < 36))
 				{
-					throw new PMUserRollbackVersionException(num, rollbackVersion, null);
+					throw new PMUserRollbackVersionException(storedVersion, rollbackVersion, null);
 				}
 				// The callback may veto an upgrade by returning false. It is not asked about
 				// rollbacks.
-				if (this._onVersionUpgrade != null && !flag3 && !this._onVersionUpgrade(num, CurrentVersion))
+				if (this._onVersionUpgrade != null && !rollbackRequested && !this._onVersionUpgrade(storedVersion, CurrentVersion))
 				{
 					throw new PMUserRaiseVersionException(null);
 				}
 				// Only an administrator may upgrade or roll back, and only when a user could be
 				// read at all.
-				if (flag && user.Group != UserGroups.Administrator)
+				if (userRead && user.Group != UserGroups.Administrator)
 				{
 					throw new PMUserRaiseVersionException(user.Name, null);
 				}
@@ -102,29 +102,29 @@ namespace PriceMatcher.Core
 				base.DBMSStartTransaction("PROJECTVERSIONUPGRADE");
 				try
 				{
-					// Upgrade steps use "num <= N" tests, so every step from the stored version up
-					// to the newest runs in ascending order. A database at version 20 runs the
+					// Upgrade steps use "storedVersion <= N" tests, so every step from the stored
+					// version up to the newest runs in ascending order. A database at version 20 runs the
 					// steps for 20, 21 and so on, and skips 0 to 18. Later steps rely on columns
 					// and tables made by earlier ones, so new steps belong at the end, in order.
-					if (!flag3)
+					if (!rollbackRequested)
 					{
-						Trace.Message("Upgrading from " + num.ToString() + " to " + CurrentVersion.ToString() + "...");
+						Trace.Message("Upgrading from " + storedVersion.ToString() + " to " + CurrentVersion.ToString() + "...");
 						// Version 0 or lower also means the version row may be missing, so
 						// PutVersion writes it before any later step changes that row.
-						if (num <= 0)
+						if (storedVersion <= 0)
 						{
 							this.PutVersion();
 							base.DBMSAddColumn(Resources.PM_PRICES, this.BuildStopWordsField());
 						}
-						if (num <= 1)
+						if (storedVersion <= 1)
 						{
 							base.DBMSChangeColumn(Resources.PM_PRICES, this.BuildStopWordsField());
 						}
-						if (num <= 2)
+						if (storedVersion <= 2)
 						{
 							base.DBMSAddColumn(Resources.PM_POINTSOFSALES, this.BuildRetailCurrencyField());
 						}
-						if (num <= 3)
+						if (storedVersion <= 3)
 						{
 							// Price and currency columns are added only for revision indexes 2
 							// through RevisionsCount - 1. For example, if RevisionsCount were 4,
@@ -135,27 +135,27 @@ namespace PriceMatcher.Core
 								base.DBMSAddColumn(Resources.PM_PRICESRECORDS, new Field(Resources.PM_PRICESRECORDS_FIELDS_REVISION_PREFIX_CURRENCY + i.ToString((IFormatProvider)null), FieldType.Byte, -1, -1, true));
 							}
 						}
-						if (num <= 4)
+						if (storedVersion <= 4)
 						{
 							base.DBMSAddColumn(Resources.PM_PROJECTPARAMS, new Field(Resources.PM_PROJECTPARAMS_FIELDS_MAXAVGDIF, FieldType.Integer, -1, -1, true));
 						}
-						if (num <= 5)
+						if (storedVersion <= 5)
 						{
-							IList<ForeignKey> list = new List<ForeignKey>();
-							list.Add(new ForeignKey(Resources.PM_LINKS_FOREIGN_PRICERECORD, new List<string>
+							IList<ForeignKey> foreignKeys = new List<ForeignKey>();
+							foreignKeys.Add(new ForeignKey(Resources.PM_LINKS_FOREIGN_PRICERECORD, new List<string>
 							{
 								Resources.PM_LINKS_FIELDS_PRICERECORDINDEX
 							}, Resources.PM_PRICESRECORDS, new List<string>
 							{
 								Resources.PM_PRICESRECORDS_FIELDS_INDEX
 							}, Action.Cascade, Action.Cascade));
-							base.DBMSAddForeignKeys(Resources.PM_LINKS, list, false);
+							base.DBMSAddForeignKeys(Resources.PM_LINKS, foreignKeys, false);
 						}
-						if (num <= 6)
+						if (storedVersion <= 6)
 						{
 							this.InstallUsers(6);
 						}
-						if (num <= 7)
+						if (storedVersion <= 7)
 						{
 							base.DBMSAddColumn(Resources.PM_PROJECTPARAMS, new Field(Resources.PM_PROJECTPARAMS_FIELDS_DISTRIBUTORSREPORTSKIND, FieldType.Byte, -1, -1, true));
 							INamedList namedList2 = new NamedList();
@@ -165,28 +165,28 @@ namespace PriceMatcher.Core
 							base.DBMSChangeRecords(Resources.PM_PROJECTPARAMS, null, namedList2);
 							this.InstallOrders(7);
 						}
-						if (num <= 8)
+						if (storedVersion <= 8)
 						{
 							base.DBMSAddColumn(Resources.PM_CLIENTORDERSCONTENT, new Field(Resources.PM_CLIENTORDERSCONTENT_FIELDS_QUANTITY, FieldType.Integer, -1, -1, false));
 						}
-						if (num <= 9)
+						if (storedVersion <= 9)
 						{
 							base.DBMSDeleteConstraint(Resources.PM_CLIENTORDERS, Resources.PM_CLIENTORDERS_UNIQUE_NUMBER);
 						}
-						if (num <= 10)
+						if (storedVersion <= 10)
 						{
-							IList<Uniques> list2 = new List<Uniques>();
-							list2.Add(new Uniques(Resources.PM_CANCELLATIONS_UNIQUE_CLIENTORDER, new List<string>
+							IList<Uniques> uniques = new List<Uniques>();
+							uniques.Add(new Uniques(Resources.PM_CANCELLATIONS_UNIQUE_CLIENTORDER, new List<string>
 							{
 								Resources.PM_CANCELLATIONS_FIELDS_CLIENTORDERID
 							}));
-							base.DBMSAddUniques(Resources.PM_CANCELLATIONS, list2, false);
+							base.DBMSAddUniques(Resources.PM_CANCELLATIONS, uniques, false);
 						}
-						if (num <= 11)
+						if (storedVersion <= 11)
 						{
 							base.DBMSAddColumn(Resources.PM_CLIENTORDERS, new Field(Resources.PM_CLIENTORDERS_FIELDS_APPROVEDATE, FieldType.DateTime, -1, -1, true));
 						}
-						if (num <= 12)
+						if (storedVersion <= 12)
 						{
 							base.DBMSAddColumn(Resources.PM_POINTSOFSALES, this.BuildPointOfSalePictureField());
 							namedValuesArray = new NamedValuesArray();
@@ -197,7 +197,7 @@ namespace PriceMatcher.Core
 							namedList2.AddValue(Resources.PM_POINTSOFSALES_FIELDS_PICTURE, this._imagesProcessing.GetPictureBytes(new ImageContainer(Resources.demologo, ImageFormat.Jpeg)));
 							base.DBMSChangeRecords(Resources.PM_POINTSOFSALES, namedValuesArray, namedList2);
 						}
-						if (num <= 13)
+						if (storedVersion <= 13)
 						{
 							base.DBMSAddColumn(Resources.PM_POINTSOFSALES, this.BuildPointOfSaleIndexField());
 							namedValuesArray = new NamedValuesArray();
@@ -207,58 +207,58 @@ namespace PriceMatcher.Core
 							namedList2.AddValue(Resources.PM_POINTSOFSALES_FIELDS_INDEX, 0);
 							base.DBMSChangeRecords(Resources.PM_POINTSOFSALES, namedValuesArray, namedList2);
 						}
-						if (num <= 14)
+						if (storedVersion <= 14)
 						{
 							// Renamed records are gathered first and written after the walk, so
 							// the table is not changed while it is being read. Only names that
 							// CorrectPriceRecordName actually changes are written.
-							Dictionary<int, string> dictionary = new Dictionary<int, string>();
+							Dictionary<int, string> correctedNames = new Dictionary<int, string>();
 							string pm_PRICESRECORDS = Resources.PM_PRICESRECORDS;
-							List<string> list3 = new List<string>();
-							list3.Add(Resources.PM_PRICESRECORDS_FIELDS_INDEX);
-							list3.Add(Resources.PM_FIELDS_NAME);
-							foreach (INamedList namedList4 in base.DBMSWalkRecordsByKnownFields(pm_PRICESRECORDS, null, list3, new SortedColumn[0]))
+							List<string> fields = new List<string>();
+							fields.Add(Resources.PM_PRICESRECORDS_FIELDS_INDEX);
+							fields.Add(Resources.PM_FIELDS_NAME);
+							foreach (INamedList namedList4 in base.DBMSWalkRecordsByKnownFields(pm_PRICESRECORDS, null, fields, new SortedColumn[0]))
 							{
-								string text = namedList4.GetValue(Resources.PM_FIELDS_NAME) as string;
-								string text2 = CorrectPriceRecordName(text);
-								if (!(text2 == text))
+								string name = namedList4.GetValue(Resources.PM_FIELDS_NAME) as string;
+								string correctedName = CorrectPriceRecordName(name);
+								if (!(correctedName == name))
 								{
 									// Dictionary.Add throws if two rows share an index, which
 									// aborts the whole transaction.
-									dictionary.Add((int)namedList4.GetValue(Resources.PM_PRICESRECORDS_FIELDS_INDEX), text2);
+									correctedNames.Add((int)namedList4.GetValue(Resources.PM_PRICESRECORDS_FIELDS_INDEX), correctedName);
 								}
 							}
-							foreach (int num3 in dictionary.Keys)
+							foreach (int recordIndex in correctedNames.Keys)
 							{
 								namedValuesArray = new NamedValuesArray();
-								namedValuesArray.AddValue(Resources.PM_PRICESRECORDS_FIELDS_INDEX, num3);
+								namedValuesArray.AddValue(Resources.PM_PRICESRECORDS_FIELDS_INDEX, recordIndex);
 								INamedList namedList2 = new NamedList();
-								namedList2.AddValue(Resources.PM_FIELDS_NAME, dictionary[num3]);
+								namedList2.AddValue(Resources.PM_FIELDS_NAME, correctedNames[recordIndex]);
 								base.DBMSChangeRecords(Resources.PM_PRICESRECORDS, namedValuesArray, namedList2);
 							}
 						}
-						if (num <= 15)
+						if (storedVersion <= 15)
 						{
 							base.DBMSChangeColumn(Resources.PM_PRICESRECORDS, new Field(Resources.PM_FIELDS_NAME, FieldType.NText, 1024, -1, false));
 						}
-						if (num <= 16)
+						if (storedVersion <= 16)
 						{
 							base.DBMSAddColumn(Resources.PM_CLIENTORDERSCONTENT, this.BuildClientOrderContentCommentField());
 						}
-						if (num <= 17)
+						if (storedVersion <= 17)
 						{
 							base.DBMSDeleteColumn(Resources.PM_CLIENTS, Resources.PM_CLIENTS_FIELDS_PAYINFO);
 							base.DBMSAddColumn(Resources.PM_CLIENTS, this.BuildClientDiscountField());
 						}
-						if (num <= 18)
+						if (storedVersion <= 18)
 						{
 							base.DBMSAddColumn(Resources.PM_CLIENTORDERS, this.BuildClientOrderDeliveryField());
 						}
-						if (num <= 20)
+						if (storedVersion <= 20)
 						{
 							base.DBMSAddColumn(Resources.PM_CLIENTORDERS, this.BuildClientOrderPointOfSaleNumberField());
 						}
-						if (num <= 21)
+						if (storedVersion <= 21)
 						{
 							// All distributor orders, cancellations and client orders are deleted
 							// before the unique constraint on order number is added, so no
@@ -284,7 +284,7 @@ namespace PriceMatcher.Core
 								})
 							}, false);
 						}
-						if (num <= 22)
+						if (storedVersion <= 22)
 						{
 							base.DBMSAddColumn(Resources.PM_PRICES, this.BuildPriceCopyPricesToCatalogField());
 							base.DBMSAddColumn(Resources.PM_PRICES, this.BuildPriceCopyQuantitiesToCatalogField());
@@ -296,7 +296,7 @@ namespace PriceMatcher.Core
 							}
 							base.DBMSAddColumn(Resources.PM_PRICES, new Field(Resources.PM_PRICES_FIELDS_QUANTITYRANGE, FieldType.NText, 16, -1, true));
 						}
-						if (num <= 23)
+						if (storedVersion <= 23)
 						{
 							// The build type column is added and set to 1, the only value the
 							// check above accepts apart from a missing one.
@@ -305,16 +305,16 @@ namespace PriceMatcher.Core
 							namedList5.AddValue(Resources.PM_VERSION_FIELDS_BUILDTYPE, 1);
 							base.DBMSChangeRecords(Resources.PM_VERSION, null, namedList5);
 						}
-						if (num <= 24)
+						if (storedVersion <= 24)
 						{
 							base.DBMSAddColumn(Resources.PM_PRODUCTS, this.BuildAutoupdateTestsField());
 						}
-						if (num <= 25)
+						if (storedVersion <= 25)
 						{
 							base.DBMSAddColumn(Resources.PM_PRICES, this.BuildPriceCopyPricesToCatalogFieldField());
 							base.DBMSAddColumn(Resources.PM_PRICES, this.BuildPriceCopyQuantitiesToCatalogFieldField());
 						}
-						if (num <= 26)
+						if (storedVersion <= 26)
 						{
 							base.DBMSAddColumn(Resources.PM_CLIENTORDERS, new Field(Resources.PM_CLIENTORDERS_FIELDS_STATE, FieldType.Byte, -1, -1, true));
 							namedValuesArray = new NamedValuesArray();
@@ -324,35 +324,35 @@ namespace PriceMatcher.Core
 							namedList2.AddValue(Resources.PM_CLIENTORDERS_FIELDS_STATE, (byte)2);
 							base.DBMSChangeRecords(Resources.PM_CLIENTORDERS, namedValuesArray, namedList2);
 						}
-						if (num <= 27)
+						if (storedVersion <= 27)
 						{
 							// Every order that has a cancellation gets state 4.
-							foreach (Guid guid in from cancellation in this.GetAllCancellations()
+							foreach (Guid orderId in from cancellation in this.GetAllCancellations()
 												  select cancellation.OrderId)
 							{
 								namedValuesArray = new NamedValuesArray();
-								namedValuesArray.AddValue(Resources.PM_FIELDS_ID, guid);
+								namedValuesArray.AddValue(Resources.PM_FIELDS_ID, orderId);
 								INamedList namedList2 = new NamedList();
 								namedList2.AddValue(Resources.PM_CLIENTORDERS_FIELDS_STATE, (byte)4);
 								base.DBMSChangeRecords(Resources.PM_CLIENTORDERS, namedValuesArray, namedList2);
 							}
 						}
-						if (num <= 28)
+						if (storedVersion <= 28)
 						{
 							base.DBMSCreateIndex(Resources.PM_CLIENTORDERSCONTENT, Resources.PM_CLIENTORDERSCONTENT_INDEX_ORDERID, new List<string>
 							{
 								Resources.PM_CLIENTORDERSCONTENT_FIELDS_CLIENTORDERID
 							});
 						}
-						if (num <= 29)
+						if (storedVersion <= 29)
 						{
 							base.DBMSChangeColumn(Resources.PM_CLIENTORDERS, new Field(Resources.PM_CLIENTORDERS_FIELDS_APPROVED, FieldType.Boolean, -1, -1, true));
 						}
-						if (num <= 30)
+						if (storedVersion <= 30)
 						{
 							base.DBMSAddColumn(Resources.PM_PRODUCTS, new Field(Resources.PM_PRODUCTS_FIELDS_EXISTS, FieldType.Boolean, -1, -1, true));
 						}
-						if (num <= 31)
+						if (storedVersion <= 31)
 						{
 							base.DBMSAddColumn(Resources.PM_USERS, new Field(Resources.PM_USERS_FIELDS_GROUP, FieldType.Byte, -1, -1, true));
 							// Users with admin 1 go to group 1, and users with admin 0 go to group
@@ -370,57 +370,57 @@ namespace PriceMatcher.Core
 							base.DBMSChangeRecords(Resources.PM_USERS, namedValuesArray, namedList2);
 							base.DBMSDeleteColumn(Resources.PM_USERS, Resources.PM_USERS_FIELDS_ADMIN);
 						}
-						if (num <= 32)
+						if (storedVersion <= 32)
 						{
 							base.DBMSAddColumn(Resources.PM_CLIENTORDERSCONTENT, this.BuildClientOrderContentFrozenBasePriceField());
 							base.DBMSAddColumn(Resources.PM_CLIENTORDERSCONTENT, this.BuildClientOrderContentFrozenCatalogPriceField());
 							base.DBMSAddColumn(Resources.PM_CLIENTORDERSCONTENT, this.BuildClientOrderContentFrozenRetailPriceField());
 						}
-						if (num <= 33)
+						if (storedVersion <= 33)
 						{
-							IList<Guid> list4 = new List<Guid>();
-							Dictionary<Guid, Dictionary<Guid, int>> dictionary2 = new Dictionary<Guid, Dictionary<Guid, int>>();
+							IList<Guid> productIds = new List<Guid>();
+							Dictionary<Guid, Dictionary<Guid, int>> quantitiesByProduct = new Dictionary<Guid, Dictionary<Guid, int>>();
 							// Order contents are grouped by product and then by client order.
 							// Dictionary.Add throws if one order holds the same product twice.
 							foreach (INamedList namedList3 in base.DBMSWalkRecordsByKnownFields(Resources.PM_CLIENTORDERSCONTENT, null, null, new SortedColumn[0]))
 							{
-								Guid guid2 = (Guid)namedList3.GetValue(Resources.PM_CLIENTORDERSCONTENT_FIELDS_PRODUCTID);
-								if (!list4.Contains(guid2))
+								Guid productId = (Guid)namedList3.GetValue(Resources.PM_CLIENTORDERSCONTENT_FIELDS_PRODUCTID);
+								if (!productIds.Contains(productId))
 								{
-									list4.Add(guid2);
+									productIds.Add(productId);
 								}
-								Guid guid3 = (Guid)namedList3.GetValue(Resources.PM_CLIENTORDERSCONTENT_FIELDS_CLIENTORDERID);
-								int num4 = (int)namedList3.GetValue(Resources.PM_CLIENTORDERSCONTENT_FIELDS_QUANTITY);
-								Dictionary<Guid, int> dictionary3 = new Dictionary<Guid, int>();
-								if (dictionary2.ContainsKey(guid2))
+								Guid orderId = (Guid)namedList3.GetValue(Resources.PM_CLIENTORDERSCONTENT_FIELDS_CLIENTORDERID);
+								int quantity = (int)namedList3.GetValue(Resources.PM_CLIENTORDERSCONTENT_FIELDS_QUANTITY);
+								Dictionary<Guid, int> quantitiesByOrder = new Dictionary<Guid, int>();
+								if (quantitiesByProduct.ContainsKey(productId))
 								{
-									dictionary3 = dictionary2[guid2];
+									quantitiesByOrder = quantitiesByProduct[productId];
 								}
 								else
 								{
-									dictionary2.Add(guid2, dictionary3);
+									quantitiesByProduct.Add(productId, quantitiesByOrder);
 								}
-								dictionary3.Add(guid3, num4);
-								dictionary2[guid2] = dictionary3;
+								quantitiesByOrder.Add(orderId, quantity);
+								quantitiesByProduct[productId] = quantitiesByOrder;
 							}
 							IList<RetailRange> retailRanges = this.RetailRanges;
-							INamedHierarchy<PointOfSale> allPointsOfSales2 = this.GetAllPointsOfSales(false);
+							INamedHierarchy<PointOfSale> allPointsOfSales = this.GetAllPointsOfSales(false);
 							// Frozen prices are set only for products returned by
 							// GetCatalogProducts. Products that are not in the catalog are
 							// skipped.
-							foreach (CatalogProduct catalogProduct in this.GetCatalogProducts(list4).Values)
+							foreach (CatalogProduct catalogProduct in this.GetCatalogProducts(productIds).Values)
 							{
-								foreach (Guid clientOrderId in dictionary2[catalogProduct.Id].Keys)
+								foreach (Guid clientOrderId in quantitiesByProduct[catalogProduct.Id].Keys)
 								{
-									this.SetClientOrderProductFrozenPrice(clientOrderId, catalogProduct, allPointsOfSales2, retailRanges);
+									this.SetClientOrderProductFrozenPrice(clientOrderId, catalogProduct, allPointsOfSales, retailRanges);
 								}
 							}
 						}
-						if (num <= 35)
+						if (storedVersion <= 35)
 						{
 							base.DBMSAddColumn(Resources.PM_DEALERS, new Field(Resources.PM_DEALERS_FIELDS_KIND, FieldType.Byte, -1, -1, true));
 						}
-						if (num <= 36)
+						if (storedVersion <= 36)
 						{
 							base.DBMSAddColumn(Resources.PM_PRICES, this.BuildPriceAccumulateBrendsMaxDeepField());
 						}
@@ -428,7 +428,7 @@ namespace PriceMatcher.Core
 						// them to the project parameters table. A database upgraded from 37 or
 						// lower therefore creates these columns here, and step 40 removes them
 						// again.
-						if (num <= 37)
+						if (storedVersion <= 37)
 						{
 							base.DBMSAddColumn(Resources.PM_VERSION, this.BuildBackupPathField());
 							base.DBMSAddColumn(Resources.PM_VERSION, this.BuildBackupPeriodField());
@@ -443,11 +443,11 @@ namespace PriceMatcher.Core
 							namedList2.AddValue(Resources.PM_PROJECTPARAMS_FIELDS_BACKUPPERIOD_MINUTE, 0);
 							base.DBMSChangeRecords(Resources.PM_VERSION, null, namedList2);
 						}
-						if (num <= 38)
+						if (storedVersion <= 38)
 						{
 							base.DBMSAddColumn(Resources.PM_PRICESRECORDS, this.BuildAlwaysInStockField());
 						}
-						if (num <= 40)
+						if (storedVersion <= 40)
 						{
 							INamedList namedList2 = new NamedList();
 							base.DBMSAddColumn(Resources.PM_PROJECTPARAMS, this.BuildBackupPathField());
@@ -472,7 +472,7 @@ namespace PriceMatcher.Core
 							namedList2.AddValue(Resources.PM_PROJECTPARAMS_FIELDS_PRICEIMPORTFOLDER, string.Empty);
 							base.DBMSChangeRecords(Resources.PM_PROJECTPARAMS, null, namedList2);
 						}
-						if (num <= 41)
+						if (storedVersion <= 41)
 						{
 							namedValuesArray = new NamedValuesArray();
 							// Dealers whose kind is still null are set to kind 1. Rows that
@@ -482,51 +482,51 @@ namespace PriceMatcher.Core
 							namedList2.AddValue(Resources.PM_DEALERS_FIELDS_KIND, (byte)1);
 							base.DBMSChangeRecords(Resources.PM_DEALERS, namedValuesArray, namedList2);
 						}
-						if (num <= 42)
+						if (storedVersion <= 42)
 						{
 							base.DBMSAddColumn(Resources.PM_PROJECTPARAMS, this.BuildDealersDefaultCurrencyField());
 							INamedList namedList2 = new NamedList();
 							namedList2.AddValue(Resources.PM_PROJECTPARAMS_FIELDS_DEALERSDEFAULTCURRENCY, (byte)1);
 							base.DBMSChangeRecords(Resources.PM_PROJECTPARAMS, null, namedList2);
 						}
-						if (num <= 43)
+						if (storedVersion <= 43)
 						{
 							base.DBMSAddColumn(Resources.PM_PROJECTPARAMS, this.BuildDealersCurrencyExchangeField());
 							INamedList namedList2 = new NamedList();
 							namedList2.AddValue(Resources.PM_PROJECTPARAMS_FIELDS_DEALERSCURRENCYEXCHANGE, 70);
 							base.DBMSChangeRecords(Resources.PM_PROJECTPARAMS, null, namedList2);
 						}
-						if (num <= 44)
+						if (storedVersion <= 44)
 						{
 							base.DBMSAddColumn(Resources.PM_PRODUCTS, new Field(Resources.PM_PRODUCTS_FIELDS_PHOTO, FieldType.Image, int.MaxValue, -1, true));
 						}
-						if (num <= 45)
+						if (storedVersion <= 45)
 						{
 							this.InstallShelvedCommits(46);
 						}
-						if (num <= 46)
+						if (storedVersion <= 46)
 						{
 							base.DBMSAddColumn(Resources.PM_POINTSOFSALES, new Field(Resources.PM_POINTSOFSALES_FIELDS_HOST, FieldType.NText, 1024, -1, true));
 							base.DBMSAddColumn(Resources.PM_POINTSOFSALES, new Field(Resources.PM_POINTSOFSALES_FIELDS_SCRIPTFILE, FieldType.NText, 1024, -1, true));
 							base.DBMSAddColumn(Resources.PM_POINTSOFSALES, new Field(Resources.PM_POINTSOFSALES_FIELDS_KEY, FieldType.NText, 1024, -1, true));
 						}
-						if (num <= 47)
+						if (storedVersion <= 47)
 						{
 							base.DBMSAddColumn(Resources.PM_DEALERS, new Field(Resources.PM_DEALERS_FIELDS_GOINPURCHASELIST, FieldType.Boolean, -1, -1, true));
 						}
-						if (num <= 48)
+						if (storedVersion <= 48)
 						{
 							base.DBMSAddColumn(Resources.PM_PRODUCTS, new Field(Resources.PM_PRODUCTS_FIELDS_PHOTOFORMAT, FieldType.NText, 255, -1, true));
 						}
-						if (num <= 50)
+						if (storedVersion <= 50)
 						{
 							base.DBMSAddColumn(Resources.PM_DEALERS, new Field(Resources.PM_DEALERS_FIELDS_FIRSTALWAYS, FieldType.Boolean, -1, -1, true));
 						}
-						if (num <= 51)
+						if (storedVersion <= 51)
 						{
 							this.InstallLog(52);
 						}
-						if (num <= 52)
+						if (storedVersion <= 52)
 						{
 							base.DBMSAddColumn(Resources.PM_CLIENTS, new Field(Resources.PM_CLIENTS_FIELDS_EMAIL, FieldType.NVarChar, 1024, -1, true));
 							base.DBMSAddColumn(Resources.PM_CLIENTS, new Field(Resources.PM_CLIENTS_FIELDS_PASSWORD, FieldType.NVarChar, 1024, -1, true));
@@ -539,102 +539,102 @@ namespace PriceMatcher.Core
 							base.DBMSAddColumn(Resources.PM_CLIENTS, new Field(Resources.PM_CLIENTS_FIELDS_METRO, FieldType.NVarChar, 256, -1, true));
 							base.DBMSAddColumn(Resources.PM_CLIENTS, new Field(Resources.PM_CLIENTS_FIELDS_SUBSCRIBE, FieldType.Boolean, -1, -1, true));
 						}
-						if (num <= 53)
+						if (storedVersion <= 53)
 						{
 							base.DBMSAddColumn(Resources.PM_CLIENTORDERS, new Field(Resources.PM_CLIENTORDERS_FIELDS_DISPATCHNUMBER, FieldType.NVarChar, 14, -1, true));
 						}
-						if (num <= 54)
+						if (storedVersion <= 54)
 						{
 							base.DBMSAddColumn(Resources.PM_CLIENTORDERS, new Field(Resources.PM_CLIENTORDERS_FIELDS_LOGISTICS, FieldType.Double, -1, -1, true));
 						}
-						if (num <= 55)
+						if (storedVersion <= 55)
 						{
 							base.DBMSAddColumn(Resources.PM_PROJECTPARAMS, new Field(Resources.PM_PROJECTPARAMS_FIELDS_SITEORDERSPERIOD, FieldType.Integer, -1, -1, true));
 						}
-						if (num <= 56)
+						if (storedVersion <= 56)
 						{
 							base.DBMSAddColumn(Resources.PM_CLIENTORDERS, new Field(Resources.PM_CLIENTORDERS_FIELDS_STATUS, FieldType.Byte, -1, -1, true));
 						}
-						if (num <= 57)
+						if (storedVersion <= 57)
 						{
 							base.DBMSAddColumn(Resources.PM_PROJECTPARAMS, new Field(Resources.PM_PROJECTPARAMS_FIELDS_LASTSITEORDERTIME, FieldType.DateTime, -1, -1, true));
 						}
-						if (num <= 58)
+						if (storedVersion <= 58)
 						{
 							this.InstallClientOrdersStatusHistory(59);
 						}
-						if (num <= 59)
+						if (storedVersion <= 59)
 						{
 							base.DBMSAddColumn(Resources.PM_CLIENTORDERS, new Field(Resources.PM_CLIENTORDERS_FIELDS_FROZENSUM, FieldType.Double, -1, -1, true));
 						}
-						if (num <= 60)
+						if (storedVersion <= 60)
 						{
 							base.DBMSAddColumn(Resources.PM_CLIENTORDERS, this.BuildClientOrderDiscountField());
 							INamedList namedList2 = new NamedList();
 							namedList2.AddValue(Resources.PM_CLIENTS_FIELDS_DISCOUNT, 0);
 							base.DBMSChangeRecords(Resources.PM_CLIENTS, null, namedList2);
 						}
-						if (num <= 61)
+						if (storedVersion <= 61)
 						{
 							this.InstallMessages(62);
 							base.DBMSAddColumn(Resources.PM_PROJECTPARAMS, new Field(Resources.PM_PROJECTPARAMS_FIELDS_MESSAGESPERIOD, FieldType.Integer, -1, -1, true));
 						}
-						if (num <= 62)
+						if (storedVersion <= 62)
 						{
 							base.DBMSAddColumn(Resources.PM_PROJECTPARAMS, new Field(Resources.PM_PROJECTPARAMS_FIELDS_SITEAPIHOST, FieldType.NText, 255, -1, true));
 							base.DBMSAddColumn(Resources.PM_PROJECTPARAMS, new Field(Resources.PM_PROJECTPARAMS_FIELDS_SITEAPISCRIPTFILE, FieldType.NText, 255, -1, true));
 							base.DBMSAddColumn(Resources.PM_PROJECTPARAMS, new Field(Resources.PM_PROJECTPARAMS_FIELDS_SITEAPIKEY, FieldType.NText, 255, -1, true));
 						}
-						if (num <= 63)
+						if (storedVersion <= 63)
 						{
 							base.DBMSAddColumn(Resources.PM_CLIENTORDERS, this.BuildClientOrderDeliveryKindField());
 							base.DBMSAddColumn(Resources.PM_CLIENTORDERS, this.BuildClientOrderPaymentKindField());
 						}
-						if (num <= 64)
+						if (storedVersion <= 64)
 						{
 							base.DBMSChangeColumn(Resources.PM_LOG, new Field(Resources.PM_LOG_FIELDS_PRODUCT1, FieldType.NText, 1024, -1, false));
 							base.DBMSChangeColumn(Resources.PM_LOG, new Field(Resources.PM_LOG_FIELDS_PRODUCT2, FieldType.NText, 1024, -1, false));
 						}
-						if (num <= 65)
+						if (storedVersion <= 65)
 						{
 							base.DBMSDeleteColumn(Resources.PM_CLIENTS, Resources.PM_CLIENTS_FIELDS_PASSWORD);
 						}
-						if (num <= 66)
+						if (storedVersion <= 66)
 						{
 							base.DBMSChangeColumn(Resources.PM_CLIENTORDERS, new Field(Resources.PM_CLIENTORDERS_FIELDS_COMMENT, FieldType.NVarChar, 4000, -1, true));
 						}
-						if (num <= 67)
+						if (storedVersion <= 67)
 						{
 							// The zip code changes from an integer to text through a temporary
 							// column with a "_" suffix. The new column is filled, the old one
 							// dropped, and the temporary one renamed. A null or negative code
 							// becomes null, and 12345 becomes "12345".
 							base.DBMSAddColumn(Resources.PM_CLIENTS, new Field(Resources.PM_CLIENTS_FIELDS_ZIPCODE + "_", FieldType.NVarChar, 256, -1, true));
-							Dictionary<Guid, string> dictionary4 = new Dictionary<Guid, string>();
+							Dictionary<Guid, string> zipCodes = new Dictionary<Guid, string>();
 							foreach (INamedList namedList6 in base.DBMSWalkRecordsByKnownFields(Resources.PM_CLIENTS, null, null, new SortedColumn[0]))
 							{
-								object value = namedList6.GetValue(Resources.PM_CLIENTS_FIELDS_ZIPCODE);
-								if (value is DBNull || (int)value < 0)
+								object zipCode = namedList6.GetValue(Resources.PM_CLIENTS_FIELDS_ZIPCODE);
+								if (zipCode is DBNull || (int)zipCode < 0)
 								{
-									value = string.Empty;
+									zipCode = string.Empty;
 								}
 								else
 								{
-									value = ((int)value).ToString((IFormatProvider)null);
+									zipCode = ((int)zipCode).ToString((IFormatProvider)null);
 								}
 								// Dictionary.Add throws if two client rows share an id, which
 								// aborts the whole transaction.
-								dictionary4.Add((Guid)namedList6.GetValue(Resources.PM_FIELDS_ID), value.ToString());
+								zipCodes.Add((Guid)namedList6.GetValue(Resources.PM_FIELDS_ID), zipCode.ToString());
 							}
-							foreach (Guid guid4 in dictionary4.Keys)
+							foreach (Guid clientId in zipCodes.Keys)
 							{
 								namedValuesArray = new NamedValuesArray();
-								namedValuesArray.AddValue(Resources.PM_FIELDS_ID, guid4);
+								namedValuesArray.AddValue(Resources.PM_FIELDS_ID, clientId);
 								INamedList namedList2 = new NamedList();
-								string text3 = dictionary4[guid4];
-								if (!string.IsNullOrEmpty(text3))
+								string zipCode = zipCodes[clientId];
+								if (!string.IsNullOrEmpty(zipCode))
 								{
-									namedList2.AddValue(Resources.PM_CLIENTS_FIELDS_ZIPCODE + "_", text3);
+									namedList2.AddValue(Resources.PM_CLIENTS_FIELDS_ZIPCODE + "_", zipCode);
 								}
 								else
 								{
@@ -645,32 +645,32 @@ namespace PriceMatcher.Core
 							base.DBMSDeleteColumn(Resources.PM_CLIENTS, Resources.PM_CLIENTS_FIELDS_ZIPCODE);
 							base.DBMSRenameColumn(Resources.PM_CLIENTS, Resources.PM_CLIENTS_FIELDS_ZIPCODE + "_", Resources.PM_CLIENTS_FIELDS_ZIPCODE);
 						}
-						if (num <= 68)
+						if (storedVersion <= 68)
 						{
 							base.DBMSAddColumn(Resources.PM_CLIENTORDERS, this.BuildClientOrderFeeField());
 						}
-						if (num <= 69)
+						if (storedVersion <= 69)
 						{
 							base.DBMSAddColumn(Resources.PM_CLIENTS, new Field(Resources.PM_CLIENTS_FIELDS_SHOWCASEUSERID, FieldType.Integer, -1, -1, true));
 							base.DBMSAddColumn(Resources.PM_CLIENTS, new Field(Resources.PM_CLIENTS_FIELDS_SHOWCASEUSERLOGIN, FieldType.NVarChar, 256, -1, true));
 							base.DBMSAddColumn(Resources.PM_CLIENTS, new Field(Resources.PM_CLIENTS_FIELDS_SHOWCASEUSERPASSWORD, FieldType.NVarChar, 256, -1, true));
 						}
-						if (num <= 70)
+						if (storedVersion <= 70)
 						{
 							base.DBMSAddColumn(Resources.PM_CLIENTORDERS, this.BuildClientOrderShowcaseInternalNumberField());
 						}
-						if (num <= 71)
+						if (storedVersion <= 71)
 						{
-							foreach (DistributorOrder order2 in this.GetDistributorOrders(Constants.NullDate, Constants.NullDate))
+							foreach (DistributorOrder order in this.GetDistributorOrders(Constants.NullDate, Constants.NullDate))
 							{
-								this.DeleteDistributorOrder(order2, true, true);
+								this.DeleteDistributorOrder(order, true, true);
 							}
 							Dictionary<Guid, ClientOrder> orders = this.GetClientOrders(null);
 							// The cancellations are collected into a list before any of them are
 							// deleted, so the deletions do not change the query being walked. A
 							// cancellation is removed when its order is missing or was not placed
 							// by phone.
-							foreach (Cancellation cancellation2 in (from p in from cancellation in this.GetAllCancellations()
+							foreach (Cancellation cancellation in (from p in from cancellation in this.GetAllCancellations()
 																	 select new
 																	 {
 																		 cancellation = cancellation,
@@ -679,31 +679,31 @@ namespace PriceMatcher.Core
 																	 where !orders.ContainsKey(p.orderId) || orders[p.orderId].Kind != ClientOrderKind.ByPhone
 																	 select p.cancellation).ToList<Cancellation>())
 							{
-								this.DeleteCancellation(cancellation2);
+								this.DeleteCancellation(cancellation);
 							}
-							INamedHierarchy<PointOfSale> allPointsOfSales3 = this.GetAllPointsOfSales(false);
+							INamedHierarchy<PointOfSale> allPointsOfSales = this.GetAllPointsOfSales(false);
 							// Only orders placed by phone are kept. The list is built before
 							// deleting so the orders dictionary is not enumerated while it
 							// changes.
-							foreach (ClientOrder clientOrder2 in (from order in orders.Values
+							foreach (ClientOrder clientOrder in (from order in orders.Values
 																  where order.Kind != ClientOrderKind.ByPhone
 																  select order).ToList<ClientOrder>())
 							{
-								this.DeleteClientOrder(clientOrder2, true, false, allPointsOfSales3);
+								this.DeleteClientOrder(clientOrder, true, false, allPointsOfSales);
 							}
 						}
-						if (num <= 73)
+						if (storedVersion <= 73)
 						{
 							base.DBMSAddColumn(Resources.PM_CLIENTS, new Field(Resources.PM_CLIENTS_FIELDS_SHOWCASEUSERPOINTOFSALE, FieldType.UniqueAscii, -1, -1, true));
 						}
-						if (num <= 74)
+						if (storedVersion <= 74)
 						{
 							base.DBMSAddColumn(Resources.PM_CLIENTORDERSCONTENT, new Field(Resources.PM_CLIENTORDERSCONTENT_FIELDS_PRODUCTFROZENNAME, FieldType.NText, 1024, -1, true));
 							base.DBMSAddColumn(Resources.PM_CLIENTORDERSCONTENT, new Field(Resources.PM_CLIENTORDERSCONTENT_FIELDS_PRODUCTFROZENARTICLE, FieldType.NText, 255, -1, true));
 							base.DBMSAddColumn(Resources.PM_CLIENTORDERSCONTENT, new Field(Resources.PM_CLIENTORDERSCONTENT_FIELDS_PRODUCTFROZENPARENTNAME, FieldType.NText, 1024, -1, true));
 							base.DBMSAddColumn(Resources.PM_CLIENTORDERSCONTENT, new Field(Resources.PM_CLIENTORDERSCONTENT_FIELDS_PRODUCTFROZENPARENTARTICLE, FieldType.NText, 255, -1, true));
 						}
-						if (num <= 75)
+						if (storedVersion <= 75)
 						{
 							base.DBMSAddColumn(Resources.PM_DEALERS, new Field(Resources.PM_DEALERS_FIELDS_PHONE, FieldType.NText, 64, -1, true));
 							base.DBMSAddColumn(Resources.PM_DEALERS, new Field(Resources.PM_DEALERS_FIELDS_EMAIL, FieldType.NText, 1024, -1, true));
@@ -713,21 +713,21 @@ namespace PriceMatcher.Core
 							base.DBMSAddColumn(Resources.PM_DEALERS, new Field(Resources.PM_DEALERS_FIELDS_PRIORITY, FieldType.Byte, -1, -1, true));
 							base.DBMSAddColumn(Resources.PM_DEALERS, new Field(Resources.PM_DEALERS_FIELDS_ORDER, FieldType.Integer, -1, -1, true));
 						}
-						if (num <= 76)
+						if (storedVersion <= 76)
 						{
 							base.DBMSAddColumn(Resources.PM_PROJECTPARAMS, new Field(Resources.PM_PROJECTPARAMS_FIELDS_DEALERDELTA, FieldType.Double, -1, -1, true));
 						}
-						if (num <= 77)
+						if (storedVersion <= 77)
 						{
 							this.InstallDealersBalanceHistory(78);
 						}
-						if (num <= 78)
+						if (storedVersion <= 78)
 						{
 							base.DBMSAddColumn(Resources.PM_DISTRIBUTORORDERS, this.BuildDistributorOrderContentIdField());
 							this.InstallDistributorsOrdersContents(79);
 							base.DBMSAddColumn(Resources.PM_CLIENTORDERSCONTENT, new Field(Resources.PM_CLIENTORDERSCONTENT_FIELDS_USINGDISTRIBUTORSORDERS, FieldType.NVarChar, 4000, -1, true));
 						}
-						if (num <= 79)
+						if (storedVersion <= 79)
 						{
 							base.DBMSCreateIndex(Resources.PM_CLIENTORDERS, Resources.PM_CLIENTORDERS_INDEX_CLIENTID, new List<string>
 							{
@@ -738,75 +738,75 @@ namespace PriceMatcher.Core
 								Resources.PM_ORDERSSTATUSHISTORY_FIELDS_CLIENTORDER
 							});
 						}
-						if (num <= 80)
+						if (storedVersion <= 80)
 						{
 							base.DBMSAddColumn(Resources.PM_DISTRIBUTORSORDERSCONTENTS, new Field(Resources.PM_DISTRIBUTORSORDERSCONTENTS_FIELDS_HANGDATE, FieldType.DateTime, -1, -1, true));
 						}
-						if (num <= 81)
+						if (storedVersion <= 81)
 						{
 							base.DBMSAddColumn(Resources.PM_DISTRIBUTORSORDERSCONTENTS, new Field(Resources.PM_DISTRIBUTORSORDERSCONTENTS_FIELDS_DISTRIBUTOR_ID, FieldType.UniqueAscii, -1, -1, true));
 						}
-						if (num <= 82)
+						if (storedVersion <= 82)
 						{
 							base.DBMSAddColumn(Resources.PM_ORDERSSTATUSHISTORY, new Field(Resources.PM_ORDERSSTATUSHISTORY_FIELDS_EMAIL, FieldType.VarBinary, 16000, -1, true));
 						}
-						if (num <= 83)
+						if (storedVersion <= 83)
 						{
 							base.DBMSAddColumn(Resources.PM_DISTRIBUTORSORDERSCONTENTS, new Field(Resources.PM_DISTRIBUTORSORDERSCONTENTS_FIELDS_PRODUCTID, FieldType.UniqueAscii, -1, -1, true));
 						}
-						if (num <= 84)
+						if (storedVersion <= 84)
 						{
 							base.DBMSAddColumn(Resources.PM_DISTRIBUTORSORDERSCONTENTS, new Field(Resources.PM_DISTRIBUTORSORDERSCONTENTS_FIELDS_HIDDEN, FieldType.Boolean, -1, -1, true));
 						}
-						if (num <= 85)
+						if (storedVersion <= 85)
 						{
-							Dictionary<Guid, DistributorOrder> dictionary5 = new Dictionary<Guid, DistributorOrder>();
-							IList<Guid> list5 = new List<Guid>();
+							Dictionary<Guid, DistributorOrder> ordersByContentId = new Dictionary<Guid, DistributorOrder>();
+							IList<Guid> orphanContentIds = new List<Guid>();
 							// The rows are copied into a list before anything is deleted from the
 							// table. Each content id is looked up only once, and ids with no
 							// matching distributor order are deleted in one call.
 							foreach (INamedList namedList7 in base.DBMSWalkRecordsByKnownFields(Resources.PM_DISTRIBUTORSORDERSCONTENTS, null, null, new SortedColumn[0]).ToList<INamedList>())
 							{
-								Guid guid5 = (Guid)namedList7.GetValue(Resources.PM_DISTRIBUTORSORDERSCONTENTS_FIELDS_CONTENTID);
+								Guid contentId = (Guid)namedList7.GetValue(Resources.PM_DISTRIBUTORSORDERSCONTENTS_FIELDS_CONTENTID);
 								DistributorOrder distributorOrderByContentId = null;
-								if (!dictionary5.ContainsKey(guid5))
+								if (!ordersByContentId.ContainsKey(contentId))
 								{
-									distributorOrderByContentId = this.GetDistributorOrderByContentId(guid5);
+									distributorOrderByContentId = this.GetDistributorOrderByContentId(contentId);
 									if (distributorOrderByContentId == null)
 									{
-										list5.Add(guid5);
+										orphanContentIds.Add(contentId);
 									}
-									dictionary5.Add(guid5, distributorOrderByContentId);
+									ordersByContentId.Add(contentId, distributorOrderByContentId);
 								}
 							}
-							if (list5.Count > 0)
+							if (orphanContentIds.Count > 0)
 							{
 								namedValuesArray = new NamedValuesArray();
-								namedValuesArray.AddValue(Resources.PM_DISTRIBUTORSORDERSCONTENTS_FIELDS_CONTENTID, list5.ToArray<Guid>());
+								namedValuesArray.AddValue(Resources.PM_DISTRIBUTORSORDERSCONTENTS_FIELDS_CONTENTID, orphanContentIds.ToArray<Guid>());
 								base.DBMSDeleteRecords(Resources.PM_DISTRIBUTORSORDERSCONTENTS, namedValuesArray);
 							}
 						}
-						if (num <= 86)
+						if (storedVersion <= 86)
 						{
 							base.DBMSAddColumn(Resources.PM_PROJECTPARAMS, new Field(Resources.PM_PROJECTPARAMS_FIELDS_LOCK_CLIENTORDERS_DOWNLOAD, FieldType.Integer, -1, -1, true));
 						}
-						if (num <= 87)
+						if (storedVersion <= 87)
 						{
 							base.DBMSAddColumn(Resources.PM_PROJECTPARAMS, new Field(Resources.PM_PROJECTPARAMS_FIELDS_LOCK_CLIENTORDERS_DOWNLOAD_DATE, FieldType.DateTime, -1, -1, true));
 						}
-						if (num <= 88)
+						if (storedVersion <= 88)
 						{
 							base.DBMSAddColumn(Resources.PM_DISTRIBUTORSORDERSCONTENTS, new Field(Resources.PM_DISTRIBUTORSORDERSCONTENTS_FIELDS_DELETEDFROMCLIENTORDER, FieldType.Boolean, -1, -1, true));
 							// A null dictionary is passed by reference. ProcessHangedOrderRows may
 							// set it, and the result is not used here.
-							Dictionary<string, List<DistributorOrderRow>> list6 = null;
-							this.ProcessHangedOrderRows(null, ref list6);
+							Dictionary<string, List<DistributorOrderRow>> hangedRows = null;
+							this.ProcessHangedOrderRows(null, ref hangedRows);
 						}
-						if (num <= 89)
+						if (storedVersion <= 89)
 						{
 							base.DBMSAddColumn(Resources.PM_CLIENTORDERSCONTENT, new Field(Resources.PM_CLIENTORDERSCONTENT_FIELDS_PRODUCTADDDATE, FieldType.DateTime, -1, -1, true));
 						}
-						if (num <= 90)
+						if (storedVersion <= 90)
 						{
 							base.DBMSAddColumn(Resources.PM_PRICES, new Field(Resources.PM_PRICES_FIELDS_STOPSYMBOLS, FieldType.NText, 4000, -1, true));
 							base.DBMSAddColumn(Resources.PM_PRICES, new Field(Resources.PM_PRICES_FIELDS_STOPREPLACEMENTS, FieldType.NText, 4000, -1, true));
@@ -815,70 +815,70 @@ namespace PriceMatcher.Core
 					}
 					else
 					{
-						Trace.Message("Downgrading from " + num.ToString() + " to " + rollbackVersion.ToString() + "...");
-						// Each rollback step "num >= N+1 && rollbackVersion <= N" undoes the
-						// upgrade step for N. The steps run from newest to oldest, so a column is
+						Trace.Message("Downgrading from " + storedVersion.ToString() + " to " + rollbackVersion.ToString() + "...");
+						// Each rollback step "storedVersion >= N+1 && rollbackVersion <= N" undoes
+						// the upgrade step for N. The steps run from newest to oldest, so a column is
 						// dropped only after everything added later has been removed. The first
 						// test uses CurrentVersion because it undoes the newest step.
-						if (num >= CurrentVersion && rollbackVersion <= 90)
+						if (storedVersion >= CurrentVersion && rollbackVersion <= 90)
 						{
 							base.DBMSDeleteColumn(Resources.PM_PRICES, Resources.PM_PRICES_FIELDS_STOPSYMBOLS);
 							base.DBMSDeleteColumn(Resources.PM_PRICES, Resources.PM_PRICES_FIELDS_STOPREPLACEMENTS);
 							base.DBMSDeleteColumn(Resources.PM_PRICES, Resources.PM_PRICES_FIELDS_MINPRICE);
 						}
-						if (num >= 90 && rollbackVersion <= 89)
+						if (storedVersion >= 90 && rollbackVersion <= 89)
 						{
 							base.DBMSDeleteColumn(Resources.PM_CLIENTORDERSCONTENT, Resources.PM_CLIENTORDERSCONTENT_FIELDS_PRODUCTADDDATE);
 						}
-						if (num >= 89 && rollbackVersion <= 88)
+						if (storedVersion >= 89 && rollbackVersion <= 88)
 						{
 							base.DBMSDeleteColumn(Resources.PM_DISTRIBUTORSORDERSCONTENTS, Resources.PM_DISTRIBUTORSORDERSCONTENTS_FIELDS_DELETEDFROMCLIENTORDER);
 						}
-						if (num >= 88 && rollbackVersion <= 87)
+						if (storedVersion >= 88 && rollbackVersion <= 87)
 						{
 							base.DBMSDeleteColumn(Resources.PM_PROJECTPARAMS, Resources.PM_PROJECTPARAMS_FIELDS_LOCK_CLIENTORDERS_DOWNLOAD_DATE);
 						}
-						if (num >= 87 && rollbackVersion <= 86)
+						if (storedVersion >= 87 && rollbackVersion <= 86)
 						{
 							base.DBMSDeleteColumn(Resources.PM_PROJECTPARAMS, Resources.PM_PROJECTPARAMS_FIELDS_LOCK_CLIENTORDERS_DOWNLOAD);
 						}
-						if (num >= 85 && rollbackVersion <= 84)
+						if (storedVersion >= 85 && rollbackVersion <= 84)
 						{
 							base.DBMSDeleteColumn(Resources.PM_DISTRIBUTORSORDERSCONTENTS, Resources.PM_DISTRIBUTORSORDERSCONTENTS_FIELDS_HIDDEN);
 						}
-						if (num >= 84 && rollbackVersion <= 83)
+						if (storedVersion >= 84 && rollbackVersion <= 83)
 						{
 							base.DBMSDeleteColumn(Resources.PM_DISTRIBUTORSORDERSCONTENTS, Resources.PM_DISTRIBUTORSORDERSCONTENTS_FIELDS_PRODUCTID);
 						}
-						if (num >= 83 && rollbackVersion <= 82)
+						if (storedVersion >= 83 && rollbackVersion <= 82)
 						{
 							base.DBMSDeleteColumn(Resources.PM_ORDERSSTATUSHISTORY, Resources.PM_ORDERSSTATUSHISTORY_FIELDS_EMAIL);
 						}
-						if (num >= 82 && rollbackVersion <= 81)
+						if (storedVersion >= 82 && rollbackVersion <= 81)
 						{
 							base.DBMSDeleteColumn(Resources.PM_DISTRIBUTORSORDERSCONTENTS, Resources.PM_DISTRIBUTORSORDERSCONTENTS_FIELDS_DISTRIBUTOR_ID);
 						}
-						if (num >= 81 && rollbackVersion <= 80)
+						if (storedVersion >= 81 && rollbackVersion <= 80)
 						{
 							base.DBMSDeleteColumn(Resources.PM_DISTRIBUTORSORDERSCONTENTS, Resources.PM_DISTRIBUTORSORDERSCONTENTS_FIELDS_HANGDATE);
 						}
-						if (num >= 80 && rollbackVersion <= 79)
+						if (storedVersion >= 80 && rollbackVersion <= 79)
 						{
 							base.DBMSDeleteIndex(Resources.PM_ORDERSSTATUSHISTORY, Resources.PM_ORDERSSTATUSHISTORY_INDEX_CLIENTORDER);
 							base.DBMSDeleteIndex(Resources.PM_CLIENTORDERS, Resources.PM_CLIENTORDERS_INDEX_CLIENTID);
 							base.DBMSDeleteIndex(Resources.PM_DISTRIBUTORSORDERSCONTENTS, Resources.PM_DISTRIBUTORSORDERSCONTENTS_INDEX_CONTENTID);
 						}
-						if (num >= 79 && rollbackVersion <= 78)
+						if (storedVersion >= 79 && rollbackVersion <= 78)
 						{
 							base.DBMSDeleteColumn(Resources.PM_CLIENTORDERSCONTENT, Resources.PM_CLIENTORDERSCONTENT_FIELDS_USINGDISTRIBUTORSORDERS);
 							base.DBMSDeleteTable(Resources.PM_DISTRIBUTORSORDERSCONTENTS);
 							base.DBMSDeleteColumn(Resources.PM_DISTRIBUTORORDERS, this.BuildDistributorOrderContentIdField().Name);
 						}
-						if (num >= 78 && rollbackVersion <= 77)
+						if (storedVersion >= 78 && rollbackVersion <= 77)
 						{
 							base.DBMSDeleteTable(Resources.PM_DEALERSBALANCEHISTORY);
 						}
-						if (num >= 76 && rollbackVersion <= 75)
+						if (storedVersion >= 76 && rollbackVersion <= 75)
 						{
 							base.DBMSDeleteColumn(Resources.PM_DEALERS, Resources.PM_DEALERS_FIELDS_PHONE);
 							base.DBMSDeleteColumn(Resources.PM_DEALERS, Resources.PM_DEALERS_FIELDS_EMAIL);
@@ -888,57 +888,57 @@ namespace PriceMatcher.Core
 							base.DBMSDeleteColumn(Resources.PM_DEALERS, Resources.PM_DEALERS_FIELDS_PRIORITY);
 							base.DBMSDeleteColumn(Resources.PM_DEALERS, Resources.PM_DEALERS_FIELDS_ORDER);
 						}
-						if (num >= 75 && rollbackVersion <= 74)
+						if (storedVersion >= 75 && rollbackVersion <= 74)
 						{
 							base.DBMSDeleteColumn(Resources.PM_CLIENTORDERSCONTENT, Resources.PM_CLIENTORDERSCONTENT_FIELDS_PRODUCTFROZENNAME);
 							base.DBMSDeleteColumn(Resources.PM_CLIENTORDERSCONTENT, Resources.PM_CLIENTORDERSCONTENT_FIELDS_PRODUCTFROZENARTICLE);
 							base.DBMSDeleteColumn(Resources.PM_CLIENTORDERSCONTENT, Resources.PM_CLIENTORDERSCONTENT_FIELDS_PRODUCTFROZENPARENTNAME);
 							base.DBMSDeleteColumn(Resources.PM_CLIENTORDERSCONTENT, Resources.PM_CLIENTORDERSCONTENT_FIELDS_PRODUCTFROZENPARENTARTICLE);
 						}
-						if (num >= 74 && rollbackVersion <= 73)
+						if (storedVersion >= 74 && rollbackVersion <= 73)
 						{
 							base.DBMSDeleteColumn(Resources.PM_CLIENTS, Resources.PM_CLIENTS_FIELDS_SHOWCASEUSERPOINTOFSALE);
 						}
-						if (num >= 71 && rollbackVersion <= 70)
+						if (storedVersion >= 71 && rollbackVersion <= 70)
 						{
 							base.DBMSDeleteColumn(Resources.PM_CLIENTORDERS, this.BuildClientOrderShowcaseInternalNumberField().Name);
 						}
-						if (num >= 70 && rollbackVersion <= 69)
+						if (storedVersion >= 70 && rollbackVersion <= 69)
 						{
 							base.DBMSDeleteColumn(Resources.PM_CLIENTS, Resources.PM_CLIENTS_FIELDS_SHOWCASEUSERID);
 							base.DBMSDeleteColumn(Resources.PM_CLIENTS, Resources.PM_CLIENTS_FIELDS_SHOWCASEUSERLOGIN);
 							base.DBMSDeleteColumn(Resources.PM_CLIENTS, Resources.PM_CLIENTS_FIELDS_SHOWCASEUSERPASSWORD);
 						}
-						if (num >= 69 && rollbackVersion <= 68)
+						if (storedVersion >= 69 && rollbackVersion <= 68)
 						{
 							base.DBMSDeleteColumn(Resources.PM_CLIENTORDERS, this.BuildClientOrderFeeField().Name);
 						}
-						if (num >= 68 && rollbackVersion <= 67)
+						if (storedVersion >= 68 && rollbackVersion <= 67)
 						{
 							// This reverses the zip code change through the same "_" column. Text
 							// that does not parse as an integer, including null (the "as string"
 							// cast gives null for DBNull), becomes -1 and is then stored as null.
 							// For example, "12345" becomes 12345, and "" becomes null.
 							base.DBMSAddColumn(Resources.PM_CLIENTS, new Field(Resources.PM_CLIENTS_FIELDS_ZIPCODE + "_", FieldType.Integer, -1, -1, true));
-							Dictionary<Guid, int> dictionary6 = new Dictionary<Guid, int>();
+							Dictionary<Guid, int> zipCodes = new Dictionary<Guid, int>();
 							foreach (INamedList namedList8 in base.DBMSWalkRecordsByKnownFields(Resources.PM_CLIENTS, null, null, new SortedColumn[0]))
 							{
-								int value2 = -1;
-								if (!int.TryParse(namedList8.GetValue(Resources.PM_CLIENTS_FIELDS_ZIPCODE) as string, out value2))
+								int zipCode = -1;
+								if (!int.TryParse(namedList8.GetValue(Resources.PM_CLIENTS_FIELDS_ZIPCODE) as string, out zipCode))
 								{
-									value2 = -1;
+									zipCode = -1;
 								}
-								dictionary6.Add((Guid)namedList8.GetValue(Resources.PM_FIELDS_ID), value2);
+								zipCodes.Add((Guid)namedList8.GetValue(Resources.PM_FIELDS_ID), zipCode);
 							}
-							foreach (Guid guid6 in dictionary6.Keys)
+							foreach (Guid clientId in zipCodes.Keys)
 							{
 								namedValuesArray = new NamedValuesArray();
-								namedValuesArray.AddValue(Resources.PM_FIELDS_ID, guid6);
+								namedValuesArray.AddValue(Resources.PM_FIELDS_ID, clientId);
 								INamedList namedList2 = new NamedList();
-								int num5 = dictionary6[guid6];
-								if (num5 >= 0)
+								int zipCode = zipCodes[clientId];
+								if (zipCode >= 0)
 								{
-									namedList2.AddValue(Resources.PM_CLIENTS_FIELDS_ZIPCODE + "_", num5);
+									namedList2.AddValue(Resources.PM_CLIENTS_FIELDS_ZIPCODE + "_", zipCode);
 								}
 								else
 								{
@@ -949,64 +949,64 @@ namespace PriceMatcher.Core
 							base.DBMSDeleteColumn(Resources.PM_CLIENTS, Resources.PM_CLIENTS_FIELDS_ZIPCODE);
 							base.DBMSRenameColumn(Resources.PM_CLIENTS, Resources.PM_CLIENTS_FIELDS_ZIPCODE + "_", Resources.PM_CLIENTS_FIELDS_ZIPCODE);
 						}
-						if (num >= 66 && rollbackVersion <= 65)
+						if (storedVersion >= 66 && rollbackVersion <= 65)
 						{
 							base.DBMSAddColumn(Resources.PM_CLIENTS, new Field(Resources.PM_CLIENTS_FIELDS_PASSWORD, FieldType.NVarChar, 1024, -1, true));
 						}
-						if (num >= 65 && rollbackVersion <= 64)
+						if (storedVersion >= 65 && rollbackVersion <= 64)
 						{
 							base.DBMSChangeColumn(Resources.PM_LOG, new Field(Resources.PM_LOG_FIELDS_PRODUCT1, FieldType.NText, 255, -1, false));
 							base.DBMSChangeColumn(Resources.PM_LOG, new Field(Resources.PM_LOG_FIELDS_PRODUCT2, FieldType.NText, 255, -1, false));
 						}
-						if (num >= 64 && rollbackVersion <= 63)
+						if (storedVersion >= 64 && rollbackVersion <= 63)
 						{
 							base.DBMSDeleteColumn(Resources.PM_CLIENTORDERS, this.BuildClientOrderPaymentKindField().Name);
 							base.DBMSDeleteColumn(Resources.PM_CLIENTORDERS, this.BuildClientOrderDeliveryKindField().Name);
 						}
-						if (num >= 63 && rollbackVersion <= 62)
+						if (storedVersion >= 63 && rollbackVersion <= 62)
 						{
 							base.DBMSDeleteColumn(Resources.PM_PROJECTPARAMS, Resources.PM_PROJECTPARAMS_FIELDS_SITEAPIHOST);
 							base.DBMSDeleteColumn(Resources.PM_PROJECTPARAMS, Resources.PM_PROJECTPARAMS_FIELDS_SITEAPISCRIPTFILE);
 							base.DBMSDeleteColumn(Resources.PM_PROJECTPARAMS, Resources.PM_PROJECTPARAMS_FIELDS_SITEAPIKEY);
 						}
-						if (num >= 62 && rollbackVersion <= 61)
+						if (storedVersion >= 62 && rollbackVersion <= 61)
 						{
 							base.DBMSDeleteColumn(Resources.PM_PROJECTPARAMS, Resources.PM_PROJECTPARAMS_FIELDS_MESSAGESPERIOD);
 							base.DBMSDeleteTable(Resources.PM_MESSAGES);
 						}
-						if (num >= 61 && rollbackVersion <= 60)
+						if (storedVersion >= 61 && rollbackVersion <= 60)
 						{
 							base.DBMSDeleteColumn(Resources.PM_CLIENTORDERS, this.BuildClientOrderDiscountField().Name);
 						}
-						if (num >= 60 && rollbackVersion <= 59)
+						if (storedVersion >= 60 && rollbackVersion <= 59)
 						{
 							base.DBMSDeleteColumn(Resources.PM_CLIENTORDERS, Resources.PM_CLIENTORDERS_FIELDS_FROZENSUM);
 						}
-						if (num >= 59 && rollbackVersion <= 58)
+						if (storedVersion >= 59 && rollbackVersion <= 58)
 						{
 							base.DBMSDeleteTable(Resources.PM_ORDERSSTATUSHISTORY);
 						}
-						if (num >= 58 && rollbackVersion <= 57)
+						if (storedVersion >= 58 && rollbackVersion <= 57)
 						{
 							base.DBMSDeleteColumn(Resources.PM_PROJECTPARAMS, Resources.PM_PROJECTPARAMS_FIELDS_LASTSITEORDERTIME);
 						}
-						if (num >= 57 && rollbackVersion <= 56)
+						if (storedVersion >= 57 && rollbackVersion <= 56)
 						{
 							base.DBMSDeleteColumn(Resources.PM_CLIENTORDERS, Resources.PM_CLIENTORDERS_FIELDS_STATUS);
 						}
-						if (num >= 56 && rollbackVersion <= 55)
+						if (storedVersion >= 56 && rollbackVersion <= 55)
 						{
 							base.DBMSDeleteColumn(Resources.PM_PROJECTPARAMS, Resources.PM_PROJECTPARAMS_FIELDS_SITEORDERSPERIOD);
 						}
-						if (num >= 55 && rollbackVersion <= 54)
+						if (storedVersion >= 55 && rollbackVersion <= 54)
 						{
 							base.DBMSDeleteColumn(Resources.PM_CLIENTORDERS, Resources.PM_CLIENTORDERS_FIELDS_LOGISTICS);
 						}
-						if (num >= 54 && rollbackVersion <= 53)
+						if (storedVersion >= 54 && rollbackVersion <= 53)
 						{
 							base.DBMSDeleteColumn(Resources.PM_CLIENTORDERS, Resources.PM_CLIENTORDERS_FIELDS_DISPATCHNUMBER);
 						}
-						if (num >= 53 && rollbackVersion <= 52)
+						if (storedVersion >= 53 && rollbackVersion <= 52)
 						{
 							base.DBMSDeleteColumn(Resources.PM_CLIENTS, Resources.PM_CLIENTS_FIELDS_EMAIL);
 							base.DBMSDeleteColumn(Resources.PM_CLIENTS, Resources.PM_CLIENTS_FIELDS_PASSWORD);
@@ -1019,48 +1019,48 @@ namespace PriceMatcher.Core
 							base.DBMSDeleteColumn(Resources.PM_CLIENTS, Resources.PM_CLIENTS_FIELDS_METRO);
 							base.DBMSDeleteColumn(Resources.PM_CLIENTS, Resources.PM_CLIENTS_FIELDS_SUBSCRIBE);
 						}
-						if (num >= 52 && rollbackVersion <= 51)
+						if (storedVersion >= 52 && rollbackVersion <= 51)
 						{
 							base.DBMSDeleteTable(Resources.PM_LOG);
 						}
-						if (num >= 51 && rollbackVersion <= 50)
+						if (storedVersion >= 51 && rollbackVersion <= 50)
 						{
 							base.DBMSDeleteColumn(Resources.PM_DEALERS, Resources.PM_DEALERS_FIELDS_FIRSTALWAYS);
 						}
-						if (num >= 49 && rollbackVersion <= 48)
+						if (storedVersion >= 49 && rollbackVersion <= 48)
 						{
 							base.DBMSDeleteColumn(Resources.PM_PRODUCTS, Resources.PM_PRODUCTS_FIELDS_PHOTOFORMAT);
 						}
-						if (num >= 48 && rollbackVersion <= 47)
+						if (storedVersion >= 48 && rollbackVersion <= 47)
 						{
 							base.DBMSDeleteColumn(Resources.PM_DEALERS, Resources.PM_DEALERS_FIELDS_GOINPURCHASELIST);
 						}
-						if (num >= 47 && rollbackVersion <= 46)
+						if (storedVersion >= 47 && rollbackVersion <= 46)
 						{
 							base.DBMSDeleteColumn(Resources.PM_POINTSOFSALES, Resources.PM_POINTSOFSALES_FIELDS_HOST);
 							base.DBMSDeleteColumn(Resources.PM_POINTSOFSALES, Resources.PM_POINTSOFSALES_FIELDS_SCRIPTFILE);
 							base.DBMSDeleteColumn(Resources.PM_POINTSOFSALES, Resources.PM_POINTSOFSALES_FIELDS_KEY);
 						}
-						if (num >= 46 && rollbackVersion <= 45)
+						if (storedVersion >= 46 && rollbackVersion <= 45)
 						{
 							base.DBMSDeleteTable(Resources.PM_SHELVEDCOMMITS);
 						}
-						if (num >= 45 && rollbackVersion <= 44)
+						if (storedVersion >= 45 && rollbackVersion <= 44)
 						{
 							base.DBMSDeleteColumn(Resources.PM_PRODUCTS, Resources.PM_PRODUCTS_FIELDS_PHOTO);
 						}
-						if (num >= 44 && rollbackVersion <= 43)
+						if (storedVersion >= 44 && rollbackVersion <= 43)
 						{
 							base.DBMSDeleteColumn(Resources.PM_PROJECTPARAMS, this.BuildDealersCurrencyExchangeField().Name);
 						}
-						if (num >= 43 && rollbackVersion <= 42)
+						if (storedVersion >= 43 && rollbackVersion <= 42)
 						{
 							base.DBMSDeleteColumn(Resources.PM_PROJECTPARAMS, this.BuildDealersDefaultCurrencyField().Name);
 						}
 						// This undoes step 40. The backup columns go back to the version table
 						// with their default values, and the project parameter columns, including
 						// the import folder, are dropped.
-						if (num >= 41 && rollbackVersion <= 40)
+						if (storedVersion >= 41 && rollbackVersion <= 40)
 						{
 							base.DBMSAddColumn(Resources.PM_VERSION, this.BuildBackupPathField());
 							base.DBMSAddColumn(Resources.PM_VERSION, this.BuildBackupPeriodField());
@@ -1081,11 +1081,11 @@ namespace PriceMatcher.Core
 							base.DBMSDeleteColumn(Resources.PM_PROJECTPARAMS, this.BuildBackupPeriodMinuteField().Name);
 							base.DBMSDeleteColumn(Resources.PM_PROJECTPARAMS, this.BuildPriceImportFolderField().Name);
 						}
-						if (num >= 39 && rollbackVersion <= 38)
+						if (storedVersion >= 39 && rollbackVersion <= 38)
 						{
 							base.DBMSDeleteColumn(Resources.PM_PRICESRECORDS, this.BuildAlwaysInStockField().Name);
 						}
-						if (num >= 38 && rollbackVersion <= 37)
+						if (storedVersion >= 38 && rollbackVersion <= 37)
 						{
 							base.DBMSDeleteColumn(Resources.PM_VERSION, this.BuildBackupPathField().Name);
 							base.DBMSDeleteColumn(Resources.PM_VERSION, this.BuildBackupPeriodField().Name);
@@ -1093,7 +1093,7 @@ namespace PriceMatcher.Core
 							base.DBMSDeleteColumn(Resources.PM_VERSION, this.BuildBackupPeriodHourField().Name);
 							base.DBMSDeleteColumn(Resources.PM_VERSION, this.BuildBackupPeriodMinuteField().Name);
 						}
-						if (num >= 37 && rollbackVersion <= 36)
+						if (storedVersion >= 37 && rollbackVersion <= 36)
 						{
 							base.DBMSDeleteColumn(Resources.PM_PRICES, this.BuildPriceAccumulateBrendsMaxDeepField().Name);
 						}
@@ -1102,7 +1102,7 @@ namespace PriceMatcher.Core
 					// if every step above succeeded. A rollback stores rollbackVersion, and an
 					// upgrade stores CurrentVersion.
 					INamedList namedList9 = new NamedList();
-					namedList9.AddValue(Resources.PM_VERSION_FIELDS_VERSION, flag3 ? rollbackVersion : CurrentVersion);
+					namedList9.AddValue(Resources.PM_VERSION_FIELDS_VERSION, rollbackRequested ? rollbackVersion : CurrentVersion);
 					base.DBMSChangeRecords(Resources.PM_VERSION, null, namedList9);
 				}
 				catch (Exception ex)
@@ -1114,9 +1114,9 @@ namespace PriceMatcher.Core
 				// The transaction is committed only after the try block ends without an exception.
 				base.DBMSEndTransaction("PROJECTVERSIONUPGRADE");
 			}
-			else if (num > CurrentVersion)
+			else if (storedVersion > CurrentVersion)
 			{
-				throw new PMVersionException(num, CurrentVersion, null);
+				throw new PMVersionException(storedVersion, CurrentVersion, null);
 			}
 			// The listeners start only after the version checks and any upgrade or rollback have
 			// finished without throwing.
