@@ -213,11 +213,10 @@ namespace PriceMatcher.Core
 							// the table is not changed while it is being read. Only names that
 							// CorrectPriceRecordName actually changes are written.
 							Dictionary<int, string> correctedNames = new Dictionary<int, string>();
-							string pm_PRICESRECORDS = Resources.PM_PRICESRECORDS;
 							List<string> fields = new List<string>();
 							fields.Add(Resources.PM_PRICESRECORDS_FIELDS_INDEX);
 							fields.Add(Resources.PM_FIELDS_NAME);
-							foreach (INamedList namedList4 in base.DBMSWalkRecordsByKnownFields(pm_PRICESRECORDS, null, fields, new SortedColumn[0]))
+							foreach (INamedList namedList4 in base.DBMSWalkRecordsByKnownFields(Resources.PM_PRICESRECORDS, null, fields, new SortedColumn[0]))
 							{
 								string name = namedList4.GetValue(Resources.PM_FIELDS_NAME) as string;
 								string correctedName = CorrectPriceRecordName(name);
