@@ -661,18 +661,18 @@ namespace PriceMatcher.Core
             object _bp = hvals.GetValue(Properties.Resources.PM_PRODUCTS_FIELDS_BASEPRICE);
             // A missing base price becomes -1.
             double baseprice = (_bp is DBNull ? -1 : (double)_bp);
-            int s = (int)hvals.GetValue(Properties.Resources.PM_PRODUCTS_FIELDS_STOCK);
+            int stock = (int)hvals.GetValue(Properties.Resources.PM_PRODUCTS_FIELDS_STOCK);
             CatalogProductState state = (CatalogProductState)((byte)hvals.GetValue(Properties.Resources.PM_PRODUCTS_FIELDS_STATE));
-            bool ucha = (bool)hvals.GetValue(Properties.Resources.PM_PRODUCTS_FIELDS_USERCHANGED);
+            bool userChanged = (bool)hvals.GetValue(Properties.Resources.PM_PRODUCTS_FIELDS_USERCHANGED);
 
 
-            object _ebs = hvals.GetValue(Properties.Resources.PM_PRODUCTS_FIELDS_EXISTS);
+            object existsValue = hvals.GetValue(Properties.Resources.PM_PRODUCTS_FIELDS_EXISTS);
             // A missing exists value counts as true, as does a missing auto-update-tests value
             // below.
-            bool ebs = ((_ebs is DBNull) || (bool)_ebs);
-            bool aubs = (bool)hvals.GetValue(Properties.Resources.PM_PRODUCTS_FIELDS_AUTOUPDATE);
-            bool xt = (bool)hvals.GetValue(Properties.Resources.PM_PRODUCTS_FIELDS_EXTRAUSED);
-            int x = (int)hvals.GetValue(Properties.Resources.PM_PRODUCTS_FIELDS_EXTRA);
+            bool exists = ((existsValue is DBNull) || (bool)existsValue);
+            bool autoupdate = (bool)hvals.GetValue(Properties.Resources.PM_PRODUCTS_FIELDS_AUTOUPDATE);
+            bool extraUsed = (bool)hvals.GetValue(Properties.Resources.PM_PRODUCTS_FIELDS_EXTRAUSED);
+            int extra = (int)hvals.GetValue(Properties.Resources.PM_PRODUCTS_FIELDS_EXTRA);
             string pictureURL = (hvals.GetValue(Properties.Resources.PM_PRODUCTS_FIELDS_PICTURE) as string);
             string art = (hvals.GetValue(Properties.Resources.PM_PRODUCTS_FIELDS_ARTICLE) as string);
             string parentArt = (hvals.GetValue(Properties.Resources.PM_PRODUCTS_FIELDS_PARENTARTICLE) as string);
@@ -681,25 +681,25 @@ namespace PriceMatcher.Core
             if (parentArt == null) parentArt = string.Empty;
 
             FENVINEX.Basement.ImageContainer imageValue = null;
-            object pr = hvals.GetValue(Properties.Resources.PM_PRODUCTS_FIELDS_PHOTO);
-            if (!(pr is DBNull))
-                imageValue = new FENVINEX.Basement.ImageContainer(_imagesProcessing.GetPictureByBytes(pr as byte[]),
+            object photo = hvals.GetValue(Properties.Resources.PM_PRODUCTS_FIELDS_PHOTO);
+            if (!(photo is DBNull))
+                imageValue = new FENVINEX.Basement.ImageContainer(_imagesProcessing.GetPictureByBytes(photo as byte[]),
                                         hvals.GetValue(Properties.Resources.PM_PRODUCTS_FIELDS_PHOTOFORMAT) as string);
 
-            object _atb = hvals.GetValue(Properties.Resources.PM_PRODUCTS_FIELDS_AUTOUPDATETESTS);
-            bool atb = ((_atb is DBNull) || (bool)_atb);
+            object autoupdateTestsValue = hvals.GetValue(Properties.Resources.PM_PRODUCTS_FIELDS_AUTOUPDATETESTS);
+            bool autoupdateTests = ((autoupdateTestsValue is DBNull) || (bool)autoupdateTestsValue);
 
             Guid catid = Guid.Empty;
-            object catid1 = hvals.GetValue(Properties.Resources.PM_PRODUCTS_FIELDS_CATID);
-            if (!(catid1 is DBNull))
-                catid = (Guid)catid1;
+            object categoryValue = hvals.GetValue(Properties.Resources.PM_PRODUCTS_FIELDS_CATID);
+            if (!(categoryValue is DBNull))
+                catid = (Guid)categoryValue;
 
             string childrenOptions = (hvals.GetValue(Properties.Resources.PM_PRODUCTS_FIELDS_CHILDOPTIONS) as string);
             string attributes = (hvals.GetValue(Properties.Resources.PM_PRODUCTS_FIELDS_ATTRIBUTES) as string);
             string attributevalues = (hvals.GetValue(Properties.Resources.PM_PRODUCTS_FIELDS_ATTRIBUTEVALUES) as string);
             string publishst = (hvals.GetValue(Properties.Resources.PM_PRODUCTS_FIELDS_PRODUCTPUBLISH) as string);
 
-            return new CatalogProduct(id, brendId, name, price, baseprice, null, s, pictureURL, imageValue == null ? null : imageValue.Image, imageValue == null ? null : imageValue.Format, atb, art, parentArt, catid, childrenOptions, attributes, attributevalues, publishst, state, ucha, xt, x, aubs, ebs);
+            return new CatalogProduct(id, brendId, name, price, baseprice, null, stock, pictureURL, imageValue == null ? null : imageValue.Image, imageValue == null ? null : imageValue.Format, autoupdateTests, art, parentArt, catid, childrenOptions, attributes, attributevalues, publishst, state, userChanged, extraUsed, extra, autoupdate, exists);
         }
     }
 }
