@@ -124,9 +124,8 @@ namespace PriceMatcher.Core
 
         public int CompareTo(Client obj)
         {
-            Client that = (Client)obj;
             // Uses the culture-sensitive default comparison.
-            return string.Compare(FullName, that.FullName);
+            return string.Compare(FullName, obj.FullName);
         }
     }
 }
