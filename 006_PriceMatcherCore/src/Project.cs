@@ -642,7 +642,7 @@ namespace PriceMatcher.Core
                                         if (kind == CommitKinds.ClientCreate)
                                         {
                                             //identify site
-                                            Guid key                            = ((Unique)posHierarchy.GetItemByPosition(0)).Id;
+                                            Guid key                            = posHierarchy.GetItemByPosition(0).Id;
                                             foreach (ClientOrder order in GetClientOrders(client.Id).Values)
                                             {
                                                 key         = order.PointOfSaleId;

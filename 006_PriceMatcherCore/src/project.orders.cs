@@ -346,7 +346,7 @@ namespace PriceMatcher.Core
             using (DataSet statusHistory = new DataSet())
             {
                 if (order != null)
-                    DBMSReadRecords(statusHistory, Resources.PM_ORDERSSTATUSHISTORY, ((Unique)order).Id, new KernelOrderingList(OrderingKind.DESC, Resources.PM_ORDERSSTATUSHISTORY_FIELDS_ORDERNUMBER));
+                    DBMSReadRecords(statusHistory, Resources.PM_ORDERSSTATUSHISTORY, order.Id, new KernelOrderingList(OrderingKind.DESC, Resources.PM_ORDERSSTATUSHISTORY_FIELDS_ORDERNUMBER));
                 else
                     DBMSReadRecords(statusHistory, Resources.PM_ORDERSSTATUSHISTORY);
 
