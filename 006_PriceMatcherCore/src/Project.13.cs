@@ -198,8 +198,8 @@ namespace PriceMatcher.Core
                     clientOrderValue.AddValue(Properties.Resources.PM_CLIENTORDERS_FIELDS_DISPATCHNUMBER,
                         new ConditionRightPartValue(CompareType.Set, true, dispatchNumber));
                     // Logistics and frozen sum always start at zero for a new order.
-                    clientOrderValue.AddValue(Properties.Resources.PM_CLIENTORDERS_FIELDS_LOGISTICS, (int)0);
-                    clientOrderValue.AddValue(Properties.Resources.PM_CLIENTORDERS_FIELDS_FROZENSUM, (int)0);
+                    clientOrderValue.AddValue(Properties.Resources.PM_CLIENTORDERS_FIELDS_LOGISTICS, 0);
+                    clientOrderValue.AddValue(Properties.Resources.PM_CLIENTORDERS_FIELDS_FROZENSUM, 0);
                     clientOrderValue.AddValue(Properties.Resources.PM_CLIENTORDERS_FIELDS_DATE,
                         date);
                     clientOrderValue.AddValue(Properties.Resources.PM_CLIENTORDERS_FIELDS_APPROVEDATE,
