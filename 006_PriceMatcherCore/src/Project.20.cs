@@ -317,22 +317,22 @@ namespace PriceMatcher.Core
 						{
 							base.DBMSAddColumn(Resources.PM_CLIENTORDERS, new Field(Resources.PM_CLIENTORDERS_FIELDS_STATE, FieldType.Byte, -1, -1, true));
 							namedValuesArray = new NamedValuesArray();
-							// Orders with an approved value of 1 get state 2.
+							// Orders with an approved value of 1 get the Approved state.
 							namedValuesArray.AddValue(Resources.PM_CLIENTORDERS_FIELDS_APPROVED, 1);
 							INamedList namedList2 = new NamedList();
-							namedList2.AddValue(Resources.PM_CLIENTORDERS_FIELDS_STATE, (byte)2);
+							namedList2.AddValue(Resources.PM_CLIENTORDERS_FIELDS_STATE, (byte)ClientOrderStates.Approved);
 							base.DBMSChangeRecords(Resources.PM_CLIENTORDERS, namedValuesArray, namedList2);
 						}
 						if (storedVersion <= 27)
 						{
-							// Every order that has a cancellation gets state 4.
+							// Every order that has a cancellation gets the Cancelled state.
 							foreach (Guid orderId in from cancellation in this.GetAllCancellations()
 												  select cancellation.OrderId)
 							{
 								namedValuesArray = new NamedValuesArray();
 								namedValuesArray.AddValue(Resources.PM_FIELDS_ID, orderId);
 								INamedList namedList2 = new NamedList();
-								namedList2.AddValue(Resources.PM_CLIENTORDERS_FIELDS_STATE, (byte)4);
+								namedList2.AddValue(Resources.PM_CLIENTORDERS_FIELDS_STATE, (byte)ClientOrderStates.Cancelled);
 								base.DBMSChangeRecords(Resources.PM_CLIENTORDERS, namedValuesArray, namedList2);
 							}
 						}
@@ -354,18 +354,19 @@ namespace PriceMatcher.Core
 						if (storedVersion <= 31)
 						{
 							base.DBMSAddColumn(Resources.PM_USERS, new Field(Resources.PM_USERS_FIELDS_GROUP, FieldType.Byte, -1, -1, true));
-							// Users with admin 1 go to group 1, and users with admin 0 go to group
-							// 2. The admin column is dropped only after both updates, and rows
-							// whose admin value is neither 0 nor 1 keep a null group.
+							// Users with admin 1 go to the Administrator group, and users with
+							// admin 0 to the Manager group. The admin column is dropped only after
+							// both updates, and rows whose admin value is neither 0 nor 1 keep a
+							// null group.
 							namedValuesArray = new NamedValuesArray();
 							namedValuesArray.AddValue(Resources.PM_USERS_FIELDS_ADMIN, 1);
 							INamedList namedList2 = new NamedList();
-							namedList2.AddValue(Resources.PM_USERS_FIELDS_GROUP, (byte)1);
+							namedList2.AddValue(Resources.PM_USERS_FIELDS_GROUP, (byte)UserGroups.Administrator);
 							base.DBMSChangeRecords(Resources.PM_USERS, namedValuesArray, namedList2);
 							namedValuesArray = new NamedValuesArray();
 							namedValuesArray.AddValue(Resources.PM_USERS_FIELDS_ADMIN, 0);
 							namedList2 = new NamedList();
-							namedList2.AddValue(Resources.PM_USERS_FIELDS_GROUP, (byte)2);
+							namedList2.AddValue(Resources.PM_USERS_FIELDS_GROUP, (byte)UserGroups.Manager);
 							base.DBMSChangeRecords(Resources.PM_USERS, namedValuesArray, namedList2);
 							base.DBMSDeleteColumn(Resources.PM_USERS, Resources.PM_USERS_FIELDS_ADMIN);
 						}
@@ -474,18 +475,18 @@ namespace PriceMatcher.Core
 						if (storedVersion <= 41)
 						{
 							namedValuesArray = new NamedValuesArray();
-							// Dealers whose kind is still null are set to kind 1. Rows that
+							// Dealers whose kind is still null are set to Distributor. Rows that
 							// already have a kind are not changed.
 							namedValuesArray.AddValue(Resources.PM_DEALERS_FIELDS_KIND, DBNull.Value);
 							INamedList namedList2 = new NamedList();
-							namedList2.AddValue(Resources.PM_DEALERS_FIELDS_KIND, (byte)1);
+							namedList2.AddValue(Resources.PM_DEALERS_FIELDS_KIND, (byte)DealerKind.Distributor);
 							base.DBMSChangeRecords(Resources.PM_DEALERS, namedValuesArray, namedList2);
 						}
 						if (storedVersion <= 42)
 						{
 							base.DBMSAddColumn(Resources.PM_PROJECTPARAMS, this.BuildDealersDefaultCurrencyField());
 							INamedList namedList2 = new NamedList();
-							namedList2.AddValue(Resources.PM_PROJECTPARAMS_FIELDS_DEALERSDEFAULTCURRENCY, (byte)1);
+							namedList2.AddValue(Resources.PM_PROJECTPARAMS_FIELDS_DEALERSDEFAULTCURRENCY, (byte)Currency.Ruble);
 							base.DBMSChangeRecords(Resources.PM_PROJECTPARAMS, null, namedList2);
 						}
 						if (storedVersion <= 43)
