@@ -575,9 +575,9 @@ namespace PriceMatcher.Core
                 }
 
                 // After the shift, slot 9 is emptied: price and quantity become NULL and currency
-                // becomes 0.
+                // becomes None.
                 set.AddValue(Resources.PM_PRICESRECORDS_FIELDS_REVISION_PREFIX_PRICE + 9.ToString(), DBNull.Value);
-                set.AddValue(Resources.PM_PRICESRECORDS_FIELDS_REVISION_PREFIX_CURRENCY + 9.ToString(), (byte)0);
+                set.AddValue(Resources.PM_PRICESRECORDS_FIELDS_REVISION_PREFIX_CURRENCY + 9.ToString(), (byte)Currency.None);
                 set.AddValue(Resources.PM_PRICESRECORDS_FIELDS_REVISION_PREFIX_QUANTITY + 9.ToString(), DBNull.Value);
 
                 DBMSChangeRecords(Resources.PM_PRICESRECORDS, filter, set);

@@ -315,10 +315,10 @@ namespace PriceMatcher.Core
 			}
 			else
 			{
-				// Without a price, the revision stores NULL price and quantity and a currency byte
-				// of 0.
+				// Without a price, the revision stores NULL price and quantity and the currency
+				// None.
 				newRecord.AddValue(Resources.PM_PRICESRECORDS_FIELDS_REVISION_PREFIX_PRICE + revisionIndex.ToString(CultureInfo.InvariantCulture), DBNull.Value);
-				newRecord.AddValue(Resources.PM_PRICESRECORDS_FIELDS_REVISION_PREFIX_CURRENCY + revisionIndex.ToString(CultureInfo.InvariantCulture), (byte)0);
+				newRecord.AddValue(Resources.PM_PRICESRECORDS_FIELDS_REVISION_PREFIX_CURRENCY + revisionIndex.ToString(CultureInfo.InvariantCulture), (byte)Currency.None);
 				newRecord.AddValue(Resources.PM_PRICESRECORDS_FIELDS_REVISION_PREFIX_QUANTITY + revisionIndex.ToString(CultureInfo.InvariantCulture), DBNull.Value);
 			}
 
