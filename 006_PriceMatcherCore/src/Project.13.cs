@@ -207,8 +207,8 @@ namespace PriceMatcher.Core
                     clientOrderValue.AddValue(Properties.Resources.PM_CLIENTORDERS_FIELDS_COMMENT,
                         new ConditionRightPartValue(CompareType.Set, true, String.IsNullOrEmpty(comment) ? "" : (comment.Length > 4000 ? comment.Substring(0, 4000) : comment)));
                     clientOrderValue.AddValue(Properties.Resources.PM_CLIENTORDERS_FIELDS_KIND, (byte)kind);
-                    // Every created row gets state 1.
-                    clientOrderValue.AddValue(Properties.Resources.PM_CLIENTORDERS_FIELDS_STATE, (byte)1); // все созданные строки -- полноценные
+                    // Every created row gets the Proposed state.
+                    clientOrderValue.AddValue(Properties.Resources.PM_CLIENTORDERS_FIELDS_STATE, (byte)ClientOrderStates.Proposed); // все созданные строки -- полноценные
                     clientOrderValue.AddValue(Properties.Resources.PM_CLIENTORDERS_FIELDS_STATUS, (byte)status);
                     clientOrderValue.AddValue(Properties.Resources.PM_CLIENTORDERS_FIELDS_POINTOFSALENUMBER, pointOfSaleNumber);
                     clientOrderValue.AddValue(Properties.Resources.PM_CLIENTORDERS_FIELDS_SHOWCASEINTERNALNUMBER, showcaseInternalNumber);
