@@ -174,7 +174,7 @@ namespace PriceMatcher.Core
         /// <summary>
         /// Формирует список стоп-слов
         /// </summary>
-        /// <param name="priceInfo">Διάνυσμα με την πληροφορία για τον Κατάλογο Τιμών</param>
+        /// <param name="priceInfo">Набор полей прайс-листа</param>
         private List<String> BuildStopWords(INamedList priceInfo)
         {
             List<String> result = new List<String>();
@@ -196,7 +196,7 @@ namespace PriceMatcher.Core
         /// <summary>
         /// Формирует список стоп-символов
         /// </summary>
-        /// <param name="priceInfo">Διάνυσμα με την πληροφορία για τον Κατάλογο Τιμών</param>
+        /// <param name="priceInfo">Набор полей прайс-листа</param>
         private List<String> BuildStopSymbols(INamedList priceInfo)
         {
             List<String> result = new List<String>();
@@ -214,7 +214,7 @@ namespace PriceMatcher.Core
         /// <summary>
         /// Формирует список правил
         /// </summary>
-        /// <param name="priceInfo">Διάνυσμα με την πληροφορία για τον Κατάλογο Τιμών</param>
+        /// <param name="priceInfo">Набор полей прайс-листа</param>
         private List<String> BuildStopReplacements(INamedList priceInfo)
         {
             List<String> result = new List<String>();
@@ -249,10 +249,10 @@ namespace PriceMatcher.Core
         }
         #endregion Delete
 
-        #region Γενικά
+        #region Общее
 
         /// <summary>
-        /// Χαρακτηρίζει όλα τα προϊόντα του Καταλόγου ως χωρίς φωτογραφία. Σας προειδοποιούμε: Η ενέργεια αυτή είναι μη αναστρέψιμη!
+        /// Помечает все позиции каталога как не имеющие фотографии. Внимание: это действие необратимо!
         /// </summary>
         public void ClearAllPictures()
         {
@@ -267,15 +267,15 @@ namespace PriceMatcher.Core
             // product as edited.
             DBMSChangeRecords(Resources.PM_PRODUCTS, null, vals);
         }
-        #endregion Γενικά
+        #endregion Общее
 
         #region Price record
 
         /// <summary>
-        /// Σημειώνει ότι η Εγγραφή Τιμής είναι διαθέσιμη πάντα
+        /// Отмечает, что запись прайс-листа всегда в наличии
         /// </summary>
-        /// <param name="priceRecordIndex">Αριθμός εγγραφής</param>
-        /// <param name="alwaysInStock">Αληθές - διαθέσιμη πάντα</param>
+        /// <param name="priceRecordIndex">Номер записи</param>
+        /// <param name="alwaysInStock">Истина - всегда в наличии</param>
         public void SetPriceRecordAlwaysInStock(Int32 priceRecordIndex, Boolean alwaysInStock)
         {
             CheckCurrentUserRights(UserGroups.Administrator | UserGroups.Comparer);
@@ -290,10 +290,10 @@ namespace PriceMatcher.Core
         }
 
         /// <summary>
-        /// Σημειώνει αν η Εγγραφή Τιμής χρησιμοποιείται
+        /// Отмечает, используется ли запись прайс-листа
         /// </summary>
-        /// <param name="priceRecordIndex">Αριθμός εγγραφής</param>
-        /// <param name="used">Αληθές - χρησιμοποιείται, ψευδές - αποθέτεται στην Αποθήκη Ανενεργών Εγγραφών Τιμής</param>
+        /// <param name="priceRecordIndex">Номер записи</param>
+        /// <param name="used">Истина - используется, ложь - запись переносится в ненужные позиции</param>
         public void SetPriceRecordUsed(Int32 priceRecordIndex, Boolean used, Dictionary<Int32, Boolean> disabledDealersAndCompetitorsPriceRecordsIndexes, Dictionary<Int32, Boolean> disabledDealersAndDistributorsPriceRecordsIndexes, PointOfSale defaultPointOfSale)
         {
             CheckCurrentUserRights(UserGroups.Administrator | UserGroups.Comparer);
@@ -349,10 +349,10 @@ namespace PriceMatcher.Core
         #region Link
 
         /// <summary>
-        /// Συνδέει το Προϊόν Καταλόγου με την Εγγραφή Τιμής
+        /// Связывает позицию каталога с записью прайс-листа
         /// </summary>
-        /// <param name="catalogProductId">Ιδεντιφικατορ Προϊόντος Καταλόγου</param>
-        /// <param name="priceRecordIndex">Αριθμός Εγγραφής Τιμής</param>
+        /// <param name="catalogProductId">Идентификатор позиции каталога</param>
+        /// <param name="priceRecordIndex">Номер записи прайс-листа</param>
         public Link AddLink(Guid catalogProductId, Int32 priceRecordIndex, Dictionary<Int32, Boolean> disabledDealersAndCompetitorsPriceRecordsIndexes, Dictionary<Int32, Boolean> disabledDealersAndDistributorsPriceRecordsIndexes, PointOfSale defaultPointOfSale)
         {
             CheckCurrentUserRights(UserGroups.Administrator | UserGroups.Comparer);
