@@ -10,7 +10,7 @@ namespace PriceMatcher.Core
 {
     public partial class Project : TransactSQLProvider
     {
-        #region Двери клиентов
+        #region Клиенты и заказы
         // ---Методы работы с клиентами-------------------------------------------------
         public Client CreateClient(int showcaseUserId, string showcaseUserLogin, string showcaseUserPassword,
             PointOfSale showcaseUserPointOfSale,
@@ -358,7 +358,7 @@ namespace PriceMatcher.Core
             return SaveDistributorOrderContent(order, content, (List<KeyValuePair<Guid, Guid>>)null);
         }
 
-        #endregion //Двери клиентов
+        #endregion //Клиенты и заказы
 
         #region Hang texts
         public static string HangPurchasedText

@@ -10,7 +10,7 @@ namespace PriceMatcher.Core
 {
     public partial class Project : TransactSQLProvider
     {
-        #region --- MAKERS_SPEC ---
+        #region Баланс и признаки поставщиков
         /// <summary>
         /// Loads one balance-history row by id. First() throws InvalidOperationException when no
         /// row matches, so an unknown id surfaces as an exception rather than as an empty object.

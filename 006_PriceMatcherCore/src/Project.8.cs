@@ -660,7 +660,7 @@ namespace PriceMatcher.Core
         }
         #endregion // Очистка
 
-        #region Эмуляция гоночных состояний
+        #region Сброс признаков изменений
 
         /// <summary>
         /// Подготовка к импорту прайс-листа.
@@ -728,7 +728,7 @@ namespace PriceMatcher.Core
 
             DBMSDeleteRecords(Resources.PM_SHELVEDCOMMITS, idConditionValues);
         }
-        #endregion // Эмуляция гоночных состояний
+        #endregion // Сброс признаков изменений
 
         #region Для клиента
 
