@@ -49,10 +49,10 @@ namespace FENVINEX.Basement
     {
       // Call only after Load, because Load creates the timer.
       _child = child;
-      var uneq = _child.Size.Equals(Size);
-      Assert.FailIfNot(uneq);
+      var sameSize = _child.Size.Equals(Size);
+      Assert.FailIfNot(sameSize);
       // The child takes this form's place only when both forms are the same size.
-      if(uneq) 
+      if(sameSize) 
       { 
         _child.StartPosition = System.Windows.Forms.FormStartPosition.Manual;
         _child.Left = Left;
