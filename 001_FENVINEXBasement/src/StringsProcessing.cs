@@ -454,27 +454,27 @@ namespace FENVINEX.Basement
         public static string TrimName(string wantName)
         {
             string res = wantName.Trim();
-            // isValidInput is true when the name is rejected: empty after trimming, or containing
-            // '[' or ']'. True returns null, otherwise the trimmed name is returned. Only outer
+            // The name is invalid when it is empty after trimming or contains '[' or ']'.
+            // An invalid name returns null, otherwise the trimmed name is returned. Only outer
             // whitespace is removed; wantName must not be null.
-            bool isValidInput = string.IsNullOrEmpty(res);
+            bool isInvalid = string.IsNullOrEmpty(res);
 
             char[] forbiddenSymbols = @"[]".ToCharArray();
             for (int i = 0; i < forbiddenSymbols.Length; i++)
             {
                 char fs = forbiddenSymbols[i];
-                if (isValidInput)
+                if (isInvalid)
                 {
                     break;
                 }
 
                 if (res.Contains(fs.ToString(CultureInfo.CurrentCulture)))
                 {
-                    isValidInput = true;
+                    isInvalid = true;
                 }
             }
 
-            if (isValidInput)
+            if (isInvalid)
             {
                 return null;
             }
@@ -490,25 +490,25 @@ namespace FENVINEX.Basement
         public static string TrimNameFailOnPoint(string wantName)
         {
             string res = wantName.Trim();
-            bool isValidInput = string.IsNullOrEmpty(res);
+            bool isInvalid = string.IsNullOrEmpty(res);
 
             // The forbidden set is '.', '[' and ']': "a.b" gives null, " ab " gives "ab".
             char[] forbiddenSymbols = @"[]".Insert(0, @".").ToCharArray();
             for (int i = 0; i < forbiddenSymbols.Length; i++)
             {
                 char fs = forbiddenSymbols[i];
-                if (isValidInput)
+                if (isInvalid)
                 {
                     break;
                 }
 
                 if (res.Contains(fs.ToString(CultureInfo.CurrentCulture)))
                 {
-                    isValidInput = true;
+                    isInvalid = true;
                 }
             }
 
-            if (isValidInput)
+            if (isInvalid)
             {
                 return null;
             }
