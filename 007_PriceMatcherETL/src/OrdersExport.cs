@@ -458,16 +458,15 @@ namespace PriceMatcher.ETL
                         // A debt of zero or below goes to column J with its sign kept.
                         if (sr.Count == 0)
                         {
-                            Double V = vStartDebt;
-                            if ( V > 0 )
+                            if ( vStartDebt > 0 )
                             {
-                                vOurDebt += V;
-                                vXLS.SetRangeValue("I" + vRowNumber.ToString(CultureInfo.InvariantCulture), V.ToString(CultureInfo.InvariantCulture) );
+                                vOurDebt += vStartDebt;
+                                vXLS.SetRangeValue("I" + vRowNumber.ToString(CultureInfo.InvariantCulture), vStartDebt.ToString(CultureInfo.InvariantCulture) );
                                 vXLS.SetHorizontalAlignment("I" + vRowNumber.ToString(CultureInfo.InvariantCulture), OLEExcel.AlignHorizontal.Center);
                             }
                             else
                             {
-                                vXLS.SetRangeValue("J" + vRowNumber.ToString(CultureInfo.InvariantCulture), V.ToString(CultureInfo.InvariantCulture));
+                                vXLS.SetRangeValue("J" + vRowNumber.ToString(CultureInfo.InvariantCulture), vStartDebt.ToString(CultureInfo.InvariantCulture));
                                 vXLS.SetHorizontalAlignment("J" + vRowNumber.ToString(CultureInfo.InvariantCulture), OLEExcel.AlignHorizontal.Center);
                             }
                         }
