@@ -2269,7 +2269,7 @@ namespace FENVINEX.ExternalData
                     new object[] { 1 },
                     _needCulture);
                 int topRow = (int)row.GetType().InvokeMember(
-                    "RowIndex",
+                    "Row",
                     BindingFlags.GetProperty,
                     null,
                     row,
@@ -2283,7 +2283,7 @@ namespace FENVINEX.ExternalData
                     new object[] { count },
                     _needCulture);
                 int bottomRow = (int)row.GetType().InvokeMember(
-                    "RowIndex",
+                    "Row",
                     BindingFlags.GetProperty,
                     null,
                     row,
@@ -2310,10 +2310,10 @@ namespace FENVINEX.ExternalData
                     columns,
                     new object[] { 1 },
                     _needCulture);
-                // The column position is read through a member named ColumnChar, and the result is
+                // The column number is read through Excel's Range.Column, and the result is
                 // cast to int.
                 int leftChar = (int)column.GetType().InvokeMember(
-                    "ColumnChar",
+                    "Column",
                     BindingFlags.GetProperty,
                     null,
                     column,
@@ -2327,7 +2327,7 @@ namespace FENVINEX.ExternalData
                     new object[] { count },
                     _needCulture);
                 int rightChar = (int)column.GetType().InvokeMember(
-                    "ColumnChar",
+                    "Column",
                     BindingFlags.GetProperty,
                     null,
                     column,

@@ -353,19 +353,6 @@ namespace Excel
             get { return Column1; }
         }
 
-        public int RowIndex
-        {
-            get { return Row1; }
-        }
-
-        /// <summary>
-        /// The column number (OLEExcel reads it as int).
-        /// </summary>
-        public int ColumnChar
-        {
-            get { return Column1; }
-        }
-
         /// <summary>
         /// SpecialCells(11): the last used cell of the sheet. Other kinds are not supported.
         /// </summary>
