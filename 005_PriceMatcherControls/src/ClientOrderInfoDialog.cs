@@ -75,7 +75,7 @@ namespace PriceMatcher.Controls
 			// Edits are allowed only while the order is still in the Created state, and only for
 			// an administrator or the user who created it.
 			_changesAllowed = ( order.State == ClientOrderStates.Created &&
-				( user.Group == UserGroups.Administrator || ( (Unique)user ).Id == order.CreatorId ) );
+				( user.Group == UserGroups.Administrator || user.Id == order.CreatorId ) );
 			// An existing order keeps its kind; the kind radios are disabled and the edit branch
 			// picks its call by _order.Kind, not by the radios.
 			_kindChangeAllowed = false;
@@ -116,7 +116,7 @@ namespace PriceMatcher.Controls
 			for ( int i = 0; _pointsOfSales != null && i < _pointsOfSales.ItemsCount; i++ )
 			{
 				PointOfSale pos = _pointsOfSales.GetItemByPosition( i );
-				if ( ( (Unique)pos ).Id == _initialPointOfSaleId ) index = i;
+				if ( pos.Id == _initialPointOfSaleId ) index = i;
 				SiteBox.Items.Add( pos.ToString() );
 			}
 			// Setting SelectedIndex raises SelectedIndexChanged, which relabels the delivery field
@@ -309,7 +309,7 @@ namespace PriceMatcher.Controls
 							false, false, true, pointsOfSales );
 
 						// Create client order
-						_order = _project.CreateClientOrder( ( (Unique)sp ).Id, comment, 0, 0, factor, delivery,
+						_order = _project.CreateClientOrder( sp.Id, comment, 0, 0, factor, delivery,
 							client, true, pointsOfSales, -1 );
 					}
 					else if ( SiteRadio.Checked ) // Intersite order
@@ -324,7 +324,7 @@ namespace PriceMatcher.Controls
 							DialogResult = DialogResult.None;
 							return;
 						}
-						_order = _project.CreateClientOrder( ( (Unique)sp ).Id, Constants.NullDate, comment, 0, 0, factor, delivery,
+						_order = _project.CreateClientOrder( sp.Id, Constants.NullDate, comment, 0, 0, factor, delivery,
 							String.Empty, siteNumber, (Client)null, -1, true, pointsOfSales );
 					}
 				}
@@ -347,7 +347,7 @@ namespace PriceMatcher.Controls
 					// Типа "По телефону"
 					case ClientOrderKind.Client:
 						_project.ChangeClientOrder(
-							_order, ( (Unique)sp ).Id, comment, 0, 0, factor, delivery,
+							_order, sp.Id, comment, 0, 0, factor, delivery,
 							(int)DiscountBox.Value, NameBox.Text, CityBox.Text, AddressBox.Text, PhoneBox.FullPhone, 0, ClientCommentBox.Text,
 							String.Empty, String.Empty, String.Empty, String.Empty,
 							String.Empty, String.Empty, String.Empty, String.Empty,
@@ -357,7 +357,7 @@ namespace PriceMatcher.Controls
 
 					// Типа "Через сайт"
 					case ClientOrderKind.Intersite:
-						_project.ChangeClientOrder( _order, ( (Unique)sp ).Id, comment, 0, 0, factor, delivery, (int)DiscountBox.Value, siteNumber, pointsOfSales );
+						_project.ChangeClientOrder( _order, sp.Id, comment, 0, 0, factor, delivery, (int)DiscountBox.Value, siteNumber, pointsOfSales );
 						break;
 
 					// Типа "Внутренний"
