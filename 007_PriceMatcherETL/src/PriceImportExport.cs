@@ -449,7 +449,7 @@ namespace PriceMatcher.ETL
             int rangesTestCount = 5000;
             for (int curFirstLine = startFromInclusive; curFirstLine <= lastLineIndex; curFirstLine += rangesTestCount + 1)
             {
-                int curLastLine = ((int)Math.Min((curFirstLine + rangesTestCount), lastLineIndex));
+                int curLastLine = Math.Min((curFirstLine + rangesTestCount), lastLineIndex);
 
                 object[,] names = null;
                 object[,] prices = null;
