@@ -1659,7 +1659,7 @@ namespace PriceMatcher.Controls
 						_productsHierarchy.Add ( clone );
 						_products.Add ( clone );
 
-						currentProduct = ( CatalogProduct ) ( ( Hierarchy< CatalogProduct > ) currentProduct ).NextItem;
+						currentProduct = currentProduct.NextItem;
 
 						values = null;
 					}
