@@ -184,7 +184,7 @@ namespace PriceMatcher
 				bool useParent = string.IsNullOrEmpty(parentArticle) ? true : parent.Exists;
 				_createdProduct = new CatalogProduct(Guid.NewGuid(), brendId, spName,
 					price, -1, null, stock, picture, null, null, true, thisArticle, parentArticle, categoryId,
-					childOptions, attributes, attributeValues, productPublish, (CatalogProductState)0, false, false, -1, this.AutoupdateCheck.Checked,
+					childOptions, attributes, attributeValues, productPublish, CatalogProductState.None, false, false, -1, this.AutoupdateCheck.Checked,
 					useParent);
 
 
