@@ -1,5 +1,5 @@
-// Catalog editing on the catalog screen of the main window: rename and delete in the grid and undo (C2), brand rename and delete (C3),
-// the links check (C6).
+// Catalog editing on the catalog screen of the main window: rename and delete in the grid and undo, brand rename and delete,
+// the links check.
 using System;
 using System.Collections.Generic;
 using System.Drawing;

@@ -1,4 +1,4 @@
-// C11 through the program's export dialog: a project's catalog written to CSV with the dialog's default columns.
+// Catalog export through the program's export dialog: a project's catalog written to CSV with the dialog's default columns.
 using System;
 using System.IO;
 using System.Reflection;

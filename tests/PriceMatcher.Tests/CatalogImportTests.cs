@@ -1,4 +1,4 @@
-// C5 through the program's catalog import window: a CSV file read, its columns mapped in the window, the catalog loaded.
+// Catalog import through the program's catalog import window: a CSV file read, its columns mapped in the window, the catalog loaded.
 using System;
 using System.Collections.Generic;
 using System.IO;

@@ -16,7 +16,7 @@ using Assert = Xunit.Assert;
 namespace PriceMatcher.Tests
 {
     /// <summary>
-    /// 007 import/export jobs (C4, C5, C11, O6, S3, S5) on a project of the SQL Server stand-in, with files
+    /// 007 import/export jobs on a project of the SQL Server stand-in, with files
     /// written and read back through the Excel stand-in.
     /// </summary>
     [Collection(CoreCollection.Name)]

@@ -11,8 +11,8 @@ using Assert = Xunit.Assert;
 namespace PriceMatcher.Tests
 {
     /// <summary>
-    /// Supplier orders (S2, S3) through the program's own code: the order content window and the letters of
-    /// «Разослать письма»; the supplier dictionary's dialog (S4).
+    /// Supplier orders through the program's own code: the order content window and the letters of
+    /// «Разослать письма»; the supplier dictionary's dialog.
     /// </summary>
     [Collection(CoreCollection.Name)]
     public class SupplierOrdersTests
