@@ -30,7 +30,7 @@ namespace FENVINEX.ExternalData
         /// File upload
         /// </summary>
         PostBinary = 5,
-        // Names 006 writes for the same requests
+        // Names PriceMatcher.Core writes for the same requests
         Create = Post,
         Insert = Post,
         Update = Put,

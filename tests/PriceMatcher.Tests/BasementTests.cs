@@ -13,7 +13,7 @@ using Assert = Xunit.Assert;
 namespace PriceMatcher.Tests
 {
     /// <summary>
-    /// Rules of 001 (FENVINEX.Basement) that the program's jobs rest on.
+    /// Rules of FENVINEX.Basement that the program's jobs rest on.
     /// </summary>
     public class BasementTests
     {

@@ -1,4 +1,4 @@
-// Tests of 005 PriceMatcher.Controls through the controls as the program uses them, on a project on the
+// Tests of PriceMatcher.Controls through the controls as the program uses them, on a project on the
 // SQL Server stand-in (run under Xvfb).
 using System;
 using System.Collections.Generic;

@@ -8,7 +8,7 @@ using Assert = Xunit.Assert;
 namespace PriceMatcher.Tests
 {
     /// <summary>
-    /// Order search through Project.GetClientOrders as 005's order dialogs call it.
+    /// Order search through Project.GetClientOrders as PriceMatcher.Controls' order dialogs call it.
     /// </summary>
     [Collection(CoreCollection.Name)]
     public class CoreOrdersTests

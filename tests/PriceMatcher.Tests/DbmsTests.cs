@@ -21,7 +21,7 @@ namespace PriceMatcher.Tests
     }
 
     /// <summary>
-    /// FENVINEX.DBMS (002) against the SQL Server stand-in, called the way Core calls it.
+    /// FENVINEX.DBMS against the SQL Server stand-in, called the way Core calls it.
     /// </summary>
     [Collection("SQLProvider")]
     public class DbmsTests : IDisposable

@@ -16,7 +16,7 @@ using Assert = Xunit.Assert;
 namespace PriceMatcher.Tests
 {
     /// <summary>
-    /// 007 import/export jobs on a project of the SQL Server stand-in, with files
+    /// PriceMatcher.ETL import/export jobs on a project of the SQL Server stand-in, with files
     /// written and read back through the Excel stand-in.
     /// </summary>
     [Collection(CoreCollection.Name)]

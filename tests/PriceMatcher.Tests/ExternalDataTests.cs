@@ -14,7 +14,7 @@ using Xunit;
 namespace PriceMatcher.Tests
 {
     /// <summary>
-    /// Library parts of 003 (CSV, FTP, HTML, Excel) against real files and servers on loopback.
+    /// Library parts of FENVINEX.ExternalData (CSV, FTP, HTML, Excel) against real files and servers on loopback.
     /// </summary>
     public class ExternalDataTests
     {

@@ -1,4 +1,4 @@
-// The web shop API stand-in: a small JSON reader (tolerant of what 001 NamedList.BuildJSON writes) and writer.
+// The web shop API stand-in: a small JSON reader (tolerant of what FENVINEX.Basement's NamedList.BuildJSON writes) and writer.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -116,7 +116,7 @@ namespace ShowcaseStub
         #region Writing
 
         /// <summary>
-        /// With forClient, every scalar is a quoted, percent-encoded string: 001's ParseJSON splits
+        /// With forClient, every scalar is a quoted, percent-encoded string: FENVINEX.Basement's ParseJSON splits
         /// pairs at "," and nested parts at braces, and URL-decodes each value, so encoded text
         /// comes back whole. Otherwise plain JSON (the data file).
         /// </summary>

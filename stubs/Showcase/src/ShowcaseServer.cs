@@ -13,7 +13,7 @@ using Rec = System.Collections.Generic.Dictionary<string, object>;
 namespace ShowcaseStub
 {
     /// <summary>
-    /// Serves http://127.0.0.1:&lt;port&gt;/&lt;script file&gt;/&lt;area&gt; as 003 WebRequests calls it:
+    /// Serves http://127.0.0.1:&lt;port&gt;/&lt;script file&gt;/&lt;area&gt; as FENVINEX.ExternalData's WebRequests calls it:
     /// sig = md5("|ts=&lt;ts&gt;|key=&lt;key&gt;|") and ts in the query, GET parameters in the query,
     /// POST/PUT/DELETE as data=&lt;JSON&gt;, files as a multipart upload.
     /// </summary>
