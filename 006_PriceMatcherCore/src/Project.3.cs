@@ -235,9 +235,9 @@ namespace PriceMatcher.Core
         #region Delete
 
         /// <summary>
-        /// Видаляє прайс з бази даних
+        /// Удаляет прайс из базы данных
         /// </summary>
-        /// <param name="priceId">Ідентифікатор прайсу</param>
+        /// <param name="priceId">Идентификатор прайса</param>
         public void DeletePrice(Guid priceId)
         {
             CheckCurrentUserRights(UserGroups.Administrator | UserGroups.Comparer);
