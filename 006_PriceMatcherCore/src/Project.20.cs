@@ -670,7 +670,7 @@ namespace PriceMatcher.Core
 							// deleted, so the deletions do not change the query being walked. A
 							// cancellation is removed when its order is missing or was not placed
 							// by phone.
-							foreach (Cancellation cancellation in (from p in from cancellation in this.GetAllCancellations()
+							foreach (Cancellation removedCancellation in (from p in from cancellation in this.GetAllCancellations()
 																	 select new
 																	 {
 																		 cancellation = cancellation,
@@ -679,7 +679,7 @@ namespace PriceMatcher.Core
 																	 where !orders.ContainsKey(p.orderId) || orders[p.orderId].Kind != ClientOrderKind.ByPhone
 																	 select p.cancellation).ToList<Cancellation>())
 							{
-								this.DeleteCancellation(cancellation);
+								this.DeleteCancellation(removedCancellation);
 							}
 							INamedHierarchy<PointOfSale> allPointsOfSales = this.GetAllPointsOfSales(false);
 							// Only orders placed by phone are kept. The list is built before
