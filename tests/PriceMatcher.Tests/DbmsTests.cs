@@ -181,7 +181,7 @@ namespace PriceMatcher.Tests
             }
 
             /// <summary>
-            /// The tables and the two triggers of Project.18.cs (InstallProject), with the same T-SQL text
+            /// The tables and the two triggers of Project.Creation.cs (InstallProject), with the same T-SQL text
             /// </summary>
             public void CreateTriggers()
             {
