@@ -2312,7 +2312,7 @@ namespace FENVINEX.ExternalData
                     _needCulture);
                 // The column number is read through Excel's Range.Column, and the result is
                 // cast to int.
-                int leftChar = (int)column.GetType().InvokeMember(
+                int leftColumn = (int)column.GetType().InvokeMember(
                     "Column",
                     BindingFlags.GetProperty,
                     null,
@@ -2326,7 +2326,7 @@ namespace FENVINEX.ExternalData
                     columns,
                     new object[] { count },
                     _needCulture);
-                int rightChar = (int)column.GetType().InvokeMember(
+                int rightColumn = (int)column.GetType().InvokeMember(
                     "Column",
                     BindingFlags.GetProperty,
                     null,
@@ -2335,7 +2335,7 @@ namespace FENVINEX.ExternalData
                     _needCulture);
                 // The rectangle is zero-based with exclusive-style sizes. For example, B2:D5 gives
                 // left 1, top 1, width 2 and height 3, so a single cell has size 0×0.
-                return new Rectangle(leftChar - 1, topRow - 1, rightChar - leftChar, bottomRow - topRow);
+                return new Rectangle(leftColumn - 1, topRow - 1, rightColumn - leftColumn, bottomRow - topRow);
             }
             catch (TargetInvocationException ex)
             {
