@@ -1814,11 +1814,12 @@ namespace PriceMatcher.ETL
 
                                     if (!flushParents.ContainsKey(product.ParentArticle))
                                     {
-                                        flushParents.Add(product.ParentArticle, _project.GetCatalogProduct(product.ParentArticle).Name);
+                                        CatalogProduct parentProduct = _project.GetCatalogProduct(product.ParentArticle);
+                                        flushParents.Add(product.ParentArticle, parentProduct != null ? parentProduct.Name + " " : string.Empty);
                                     }
 
                                     // prefix
-                                    sName = flushParents[product.ParentArticle] + " " + sName;
+                                    sName = flushParents[product.ParentArticle] + sName;
                                 }
 
                                 // Trial limit. From the 101st kept product on, the name is
@@ -1837,11 +1838,12 @@ namespace PriceMatcher.ETL
                                     {
                                         if (!flushParents.ContainsKey(product.ParentArticle))
                                         {
-                                            flushParents.Add(product.ParentArticle, _project.GetCatalogProduct(product.ParentArticle).Name);
+                                            CatalogProduct parentProduct = _project.GetCatalogProduct(product.ParentArticle);
+                                            flushParents.Add(product.ParentArticle, parentProduct != null ? parentProduct.Name + " " : string.Empty);
                                         }
 
                                         // prefix
-                                        sName = flushParents[product.ParentArticle] + " " + sName;
+                                        sName = flushParents[product.ParentArticle] + sName;
                                     }
                                 }
 
@@ -1962,8 +1964,8 @@ namespace PriceMatcher.ETL
                                         }
                                         else
                                         {
-                                            // ищем родителя и берём его категорию
-                                            CatalogProduct parentProduct = _project.GetCatalogProduct(product.ParentArticle);
+                                            // ищем родителя и берём его категорию; без родителя в каталоге - свою
+                                            CatalogProduct parentProduct = _project.GetCatalogProduct(product.ParentArticle) ?? product;
                                             if (flushCategories.ContainsKey(parentProduct.CategoryId))
                                             {
                                                 flush = flushCategories[parentProduct.CategoryId];
