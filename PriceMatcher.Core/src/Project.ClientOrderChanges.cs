@@ -266,15 +266,10 @@ namespace PriceMatcher.Core
         DBMSEndTransaction("CHANGECLIENT");
         return originalClient;
       }
-      catch (WebResponseException ex)
-      {
-        // Any error from the storefront, the duplicate email one included, cancels the open
-        // transactions before being rethrown.
-        DBMSCancelAllTransactions("CHANGECLIENT");
-        throw ex;
-      }
       catch (Exception ex)
       {
+        // Any failure, a storefront error (the duplicate email one included) or another, cancels
+        // the open transactions before being rethrown.
         DBMSCancelAllTransactions("CHANGECLIENT");
         throw ex;
       }

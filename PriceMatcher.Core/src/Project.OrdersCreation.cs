@@ -105,20 +105,10 @@ namespace PriceMatcher.Core
 
                 return result;
             }
-            catch (WebResponseException we)
-            {
-                // Any response from the showcase, including the duplicate e-mail/site one, cancels
-                // the CREATECLIENT transaction. Every WebResponseException is rethrown either way.
-                DBMSCancelAllTransactions("CREATECLIENT");
-                throw we;
-            }
-            catch (PMClientOrderException e)
-            {
-                DBMSCancelAllTransactions("CREATECLIENT");
-                throw e;
-            }
             catch (Exception e)
             {
+                // Any failure, a showcase response (the duplicate e-mail/site one included) or a
+                // client order error, cancels the CREATECLIENT transaction and is rethrown.
                 DBMSCancelAllTransactions("CREATECLIENT");
                 throw e;
             }
