@@ -159,16 +159,15 @@ namespace PriceMatcher.Controls
             // paths use them.
             string zipText = ZipCodeBox.Text;
             bool subscribe = (SubscribeBox.SelectedIndex == 0);
+            string phone = PhoneBox.FullPhone;
+            // If the user typed nothing beyond the default prefix, no phone is sent.
+            if (phone == "8")
+                phone = String.Empty;
 
             if (_client == null)
             {
                 this.Cursor = Cursors.WaitCursor;
 
-                string phone = PhoneBox.FullPhone;
-                // If the user typed nothing beyond the default prefix, no phone is sent.
-                if (phone == "8")
-                    phone = String.Empty;
-                
                 try
                 {
                     _client = _project.CreateClient(-1, LoginBox.Text.Trim(), PasswordBox.Text.Trim(), null,
@@ -210,11 +209,6 @@ namespace PriceMatcher.Controls
             else
             {
                 this.Cursor = Cursors.WaitCursor;
-
-                string phone = PhoneBox.FullPhone;
-                // If the user typed nothing beyond the default prefix, no phone is sent.
-                if (phone == "8")
-                    phone = String.Empty;
 
                 try
                 {
