@@ -1609,7 +1609,6 @@ namespace FENVINEX.DBMS
       var         includeKeys = string.Format("drop constraint {0}, ", foreignKeyName);
       includeKeys = includeKeys.Substring(0, includeKeys.Length - 2);
 
-      var         exist = checkExisting? string.Empty: "with nocheck ";
       QueryVoid(string.Format("alter table {0} {1};", tableName, includeKeys), null);
 
       DBMSAfterDeleteForeignKeys(tableName, foreignKeyName, checkExisting);
