@@ -75,10 +75,10 @@ namespace FENVINEX.Basement
         for(var i = 0; i < nNum; i++)
         {
           var zhItem = GetItemByPosition(i) as IHierarchy<T>;
-          if(zhItem != null) nCel += zhItem.LeafsCount;
+          nCel += zhItem != null ? zhItem.LeafsCount : 1;
         }
-        // A node with no children counts as one leaf. Children that are not hierarchies add
-        // nothing, so two empty sub-hierarchies give 2.
+        // A node with no children counts as one leaf, and so does each child that is not a
+        // hierarchy, so two empty sub-hierarchies give 2.
         return nNum > 0 ? nCel : 1;
       }
     }

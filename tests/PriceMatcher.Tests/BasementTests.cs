@@ -108,6 +108,10 @@ namespace PriceMatcher.Tests
             }
         }
 
+        private sealed class Plain : UniqueChild
+        {
+        }
+
         [Fact]
         public void Hierarchy_AddsFindsAndRemoves()
         {
@@ -167,6 +171,11 @@ namespace PriceMatcher.Tests
                 walked.Add(item.Name);
 
             Assert.Equal(new[] { "a", "Brand", "b", "c" }, walked);
+
+            var plain = new Hierarchy<Plain>();
+            plain.Add(new Plain());
+            plain.Add(new Plain());
+            Assert.Equal(2, plain.LeafsCount);
         }
 
         #endregion
