@@ -713,13 +713,13 @@ namespace PriceMatcher.Core
 
         public Dictionary<int, string> ReadShowcasePaymentKinds()
         {
-            // The result is cached after the first call and never refreshed here. When no
-            // storefront exists, an empty dictionary is cached.
+            // The result is cached after the first call that completes and never refreshed here.
+            // When no storefront exists, an empty dictionary is cached.
             if (_cachedPaymentKinds != null)
             {
                 return _cachedPaymentKinds;
             }
-            _cachedPaymentKinds = new Dictionary<int, string>();
+            Dictionary<int, string> paymentKinds = new Dictionary<int, string>();
             Showcase showcase = GetShowcase();
             if (showcase != null)
             {
@@ -760,14 +760,14 @@ namespace PriceMatcher.Core
                             name = string.Empty;
                         }
                         // If an id repeats, the first title read is kept.
-                        if (!_cachedPaymentKinds.ContainsKey(id))
+                        if (!paymentKinds.ContainsKey(id))
                         {
-                            _cachedPaymentKinds.Add(id, name);
+                            paymentKinds.Add(id, name);
                         }
                     }
                 }
             }
-            return _cachedPaymentKinds;
+            return _cachedPaymentKinds = paymentKinds;
         }
     } //public class Project : TransactSQLProvider
 } //namespace PriceMatcher.Core

@@ -258,6 +258,32 @@ namespace PriceMatcher.Tests
         }
 
         [Fact]
+        public void O3_PaymentKindsAreReadAgainAfterAReplyThatLacksATitle()
+        {
+            NamedList kinds = new NamedList();
+            NamedList fee = new NamedList();
+            fee.AddValue("fee", 2);
+            kinds.AddValue("card", fee);
+            Shop(RequestKind.Post, "shopinfo", "payment_types", kinds);
+            string id = (string)((List<INamedList>)Shop(RequestKind.Get, "shopinfo").Single().GetValue("payment_types")).Single(kind => !kind.IsElementExists("title")).GetValue("id");
+            Project p = _fx.Open(_db);
+            try
+            {
+                Assert.Throws<PMShowcaseWrongStateException>(() => p.ReadShowcasePaymentKinds());
+                NamedList title = new NamedList();
+                title.AddValue("title", "Картой");
+                kinds = new NamedList();
+                kinds.AddValue("id" + id, title);
+                Shop(RequestKind.Put, "shopinfo", "payment_types", kinds);
+                Assert.Equal("Картой", p.ReadShowcasePaymentKinds()[int.Parse(id)]);
+            }
+            finally
+            {
+                p.CloseProject();
+            }
+        }
+
+        [Fact]
         public void O6_PrintFormsAreBuiltByTheShopFromTheOrder()
         {
             Project p = _fx.Open(_db);
