@@ -435,10 +435,11 @@ namespace PriceMatcher.ETL
                 string shAttributeValues = product.AttributeValues;
                 string shProductPublish = product.ProductPublish;
 
-                // Only these fields decide whether a row is unchanged. Brand and category are not
-                // compared, so a row that differs from the product only in brand or category
-                // counts as a full match.
-                if ((shName == sName) &&
+                // Only these fields decide whether a row is unchanged. Brand and category are
+                // compared by name.
+                if ((shBrendName == sBrendName) &&
+                    (shCategoryName == sCategory) &&
+                    (shName == sName) &&
                     (shPrice == fPrice) &&
                     (shStock == iStock) &&
                     (shParentArticle == sParentArticle) &&

@@ -30,10 +30,13 @@ namespace PriceMatcher.Tests
         {
             string csv = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".csv");
             File.WriteAllLines(csv, new[] { "Артикул;Бренд;Наименование;Цена;Раздел", "K1;Nokian;\"Шина; 205/55\";4500,5;Шины",
-                "K2;Replay;Диск;нет;Диски", "K3;Replay;Диск 16;3100;Диски" }, Encoding.UTF8);
+                "K2;Replay;Диск;нет;Диски", "K3;Replay;Диск 16;3100;Диски", "K4;Replay;Диск 17;3200;Диски" }, Encoding.UTF8);
             Project project = _fx.Open(_fx.CreateProject());
             project.AddCatalogProduct(new CatalogProduct(Guid.NewGuid(), project.AddBrend(Guid.NewGuid(), "Nokian").Id, "Шина", 4000, -1, null, 1,
                 "", null, null, true, "K1", "", Guid.Empty, "", "", "", "", CatalogProductState.Undefined, false, false, -1, true, true), false);
+            // Differs from its row only in brand and category.
+            project.AddCatalogProduct(new CatalogProduct(Guid.NewGuid(), project.GetCatalogProduct("K1").BrendId, "Диск 17", 3200, -1, null, 100,
+                "", null, null, true, "K4", "", Guid.Empty, "", "", "", "", CatalogProductState.Undefined, false, false, -1, true, true), false);
             List<string> errors = new List<string>();
             Timer timer = new Timer { Interval = 200 };
             timer.Tick += (s, e) =>
@@ -64,6 +67,8 @@ namespace PriceMatcher.Tests
                 product = project.GetCatalogProduct("K3");
                 Assert.Equal(new object[] { "Диск 16", 3100.0, "Replay", "Диски" }, new object[] { product.Name, product.Price,
                     project.GetBrend(product.BrendId).Name, project.GetCategoryName(product.CategoryId) });
+                product = project.GetCatalogProduct("K4");
+                Assert.Equal(new[] { "Replay", "Диски" }, new[] { project.GetBrend(product.BrendId).Name, project.GetCategoryName(product.CategoryId) });
                 Assert.Null(project.GetCatalogProduct("K2"));
                 Assert.Contains("K2; Replay; Диск; нет; Диски", Assert.Single(errors));
             }
