@@ -178,13 +178,14 @@ namespace PriceMatcher.Core
                 else
                 {
                     // Otherwise the id is appended to the stored value in the database expression
-                    // itself, giving "old|new", which keeps the '|' format parsed above.
+                    // itself, giving "old|new", which keeps the '|' format parsed above. A null
+                    // value is taken as empty, giving "|new".
                     data.AddValue(
                         Resources.PM_CLIENTORDERSCONTENT_FIELDS_USINGDISTRIBUTORSORDERS,
                         new TableFieldName(
                             Resources.PM_CLIENTORDERSCONTENT,
                             Resources.PM_CLIENTORDERSCONTENT_FIELDS_USINGDISTRIBUTORSORDERS,
-                            @" + '|" + extractingDistributorOrderId.ToString() + @"'"));
+                            @", '') + '|" + extractingDistributorOrderId.ToString() + @"'", "isnull("));
                 }
                 DBMSChangeRecords(
                     Resources.PM_CLIENTORDERSCONTENT,

@@ -71,6 +71,35 @@ namespace PriceMatcher.Tests
             }
         }
 
+        /// <summary>
+        /// Rows read for a supplier order together with used ones are marked used by it too, even while they were unused.
+        /// </summary>
+        [Fact]
+        public void S2_UnusedRowsReadWithUsedOnesAreMarkedUsed()
+        {
+            Project project = _fx.Open(_fx.CreateProject());
+            try
+            {
+                INamedHierarchy<PointOfSale> points = project.GetAllPointsOfSales(false);
+                Client client = project.CreateClient(-1, "", "", null, "Иван", "Москва", "ул. Ленина, 1", "+7(495)1234567", 0, "", "", "Петров",
+                    "", "", "Россия", "101000", "Москва", "", false, false, false, points);
+                ClientOrder order = project.CreateClientOrder(project.GetPointOfSale(Guid.Empty).Id, "позвонить", 0, 0, 0, 0, client, false, points);
+                var product = new CatalogProduct(Guid.NewGuid(), project.AddBrend(Guid.NewGuid(), "Chanel").Id, "Духи", 100, -1, null, 1, "", null,
+                    null, true, "P1", "", Guid.Empty, "", "", "", "", CatalogProductState.Undefined, false, false, -1, true, true);
+                project.AddCatalogProduct(product, false);
+                project.AddToClientOrder(order, new List<CatalogProduct> { product }, new List<int> { 1 }, new List<string> { "" }, false, points);
+                var orders = new Hierarchy<ClientOrder>();
+                orders.Add(project.GetClientOrder(order.Id));
+                Guid undefinedBrend = project.GetUndefinedBrend().Id;
+                project.GetClientOrderContents(orders, undefinedBrend, out bool failed, Guid.NewGuid(), false);
+                Assert.Empty(project.GetClientOrderContents(orders, undefinedBrend, out failed, Guid.NewGuid())[order.Id].Products);
+            }
+            finally
+            {
+                project.CloseProject();
+            }
+        }
+
         [Fact]
         public void S3_LettersHoldEachSuppliersOwnRows()
         {
