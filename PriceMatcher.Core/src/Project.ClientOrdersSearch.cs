@@ -541,10 +541,9 @@ namespace PriceMatcher.Core
                                 by1.AddValue(Resources.PM_CLIENTORDERSCONTENT_FIELDS_USINGDISTRIBUTORSORDERS,
                                               new List<Guid>(distributorOrder.PriceRecordContents.Keys).ToArray());
 
-                                // Each content row not taken by another supplier order adds the
-                                // same client order again. An order with several such rows is
-                                // therefore rolled several times on this path, unlike the Any()
-                                // check used when there is no filter.
+                                // Each content row not taken by another supplier order rolls the
+                                // client order again; RollNewOrder keeps it once, as the Any()
+                                // check does when there is no filter.
                                 foreach (
                                     INamedList record1 in
                                         DBMSWalkRecordsByKnownFields(Resources.PM_CLIENTORDERSCONTENT, by1, null))
