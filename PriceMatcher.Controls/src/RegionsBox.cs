@@ -132,25 +132,25 @@ namespace PriceMatcher.Controls
             try
             {
                 // Every call replaces all five dictionaries through the out parameters, so the
-                // user-typed entry has to be added again after each read.
+                // user-typed entry has to be added again after each read, also after a failed one.
                 _project.ReadShowcaseGeoData(
                     out _cities, out _regions,
                     out _countries, out _citiesRegions, out _regionsCountries, fromCache);
-                if (!String.IsNullOrEmpty(_specialTerritory))
-                    switch (_kind)
-                    {
-                        // Id -1 marks the user-typed territory. The lookups by name after
-                        // RebuildItems and the checks for a negative or -1 id depend on it.
-                        case TerritoryKind.City: _cities.Add(-1, new KeyValuePair<string, string>(_specialTerritory, String.Empty)); break;
-                        case TerritoryKind.Region: _regions.Add(-1, _specialTerritory); break;
-                        case TerritoryKind.Country: _countries.Add(-1, _specialTerritory); break;
-                        default: break;
-                    }
             }
             catch (WebResponseException ex)
             {
                 Dialogs.ShowError(this, ex.Message);
             }
+            if (!String.IsNullOrEmpty(_specialTerritory))
+                switch (_kind)
+                {
+                    // Id -1 marks the user-typed territory. The lookups by name after
+                    // RebuildItems and the checks for a negative or -1 id depend on it.
+                    case TerritoryKind.City: _cities.Add(-1, new KeyValuePair<string, string>(_specialTerritory, String.Empty)); break;
+                    case TerritoryKind.Region: _regions.Add(-1, _specialTerritory); break;
+                    case TerritoryKind.Country: _countries.Add(-1, _specialTerritory); break;
+                    default: break;
+                }
         }
 
         #endregion ReadShowcaseGeoData

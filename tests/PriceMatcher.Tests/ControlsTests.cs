@@ -8,6 +8,7 @@ using System.Reflection;
 using System.Windows.Forms;
 using PriceMatcher.Controls;
 using PriceMatcher.Core;
+using ShowcaseStub;
 using Xunit;
 using FENVINEX.Basement;
 using Assert = Xunit.Assert;
@@ -187,6 +188,34 @@ namespace PriceMatcher.Tests
                 System.Data.SqlClient.SqlConnection.ClearAllPools();
                 admin.EraseUser(user);
                 admin.CloseProject();
+            }
+        }
+
+        [Fact]
+        public void K1_CityTypedWhileTheShopCannotBeReadIsSelected()
+        {
+            string database = _fx.CreateProject();
+            var shop = new ShowcaseServer("ключ", null);
+            shop.Start();
+            ShowcaseTests.PointAtShop(_fx, database, shop, "чужой ключ");
+            Project project = _fx.Open(database);
+            try
+            {
+                using (Form host = new Form())
+                {
+                    RegionsBox city = new RegionsBox();
+                    host.Controls.Add(city);
+                    host.Show();
+                    Modal.Run(() => city.Initialize(project, TerritoryKind.City, "", "", ""), f => f.Close(), f => f.Close(), f => f.Close());
+                    Modal.Run(() => Find<Button>(city, "SpecialRegionButton").PerformClick(),
+                        f => { f.Controls.OfType<TextBox>().Single().Text = "Зеленоград"; f.AcceptButton.PerformClick(); }, f => f.Close());
+                    Assert.Equal("Зеленоград", Find<ComboBox>(city, "cbGeo").SelectedItem);
+                }
+            }
+            finally
+            {
+                project.CloseProject();
+                shop.Stop();
             }
         }
 
