@@ -2201,6 +2201,7 @@ namespace FENVINEX.ExternalData
                         throw;
                     }
                 }
+                _filePathAndName = filePathAndName;
                 // DisplayAlerts is restored only when the save succeeded. A failed save leaves it
                 // at promptOverwrite.
                 _excelCOM.GetType().InvokeMember(

@@ -119,6 +119,21 @@ namespace PriceMatcher.Tests
         }
 
         [Fact]
+        public void L4_SavesToTheSaveAsPathAfterwards()
+        {
+            string path = TempFile(".xls");
+            using (var excel = new OLEExcel())
+            {
+                excel.CreateDocument();
+                excel.SaveDocumentAs(path, false);
+                excel.SetRangeValue("A1", "Товар");
+                excel.SaveDocument();
+                Assert.True(excel.IsDocumentOpened);
+            }
+            Assert.Equal("Товар", WorkbookFactory.Create(path).GetSheetAt(0).GetRow(0).GetCell(0).StringCellValue);
+        }
+
+        [Fact]
         public void L2_SendsAndReceivesFileOverFTP()
         {
             string root = Directory.CreateDirectory(TempFile("")).FullName, local = TempFile(".txt");
