@@ -936,14 +936,14 @@ namespace FENVINEX.ExternalData
             SetNeedCulture();
             try
             {
-                // The sheet object is passed to ActiveSheet as a property argument. The range
+                // The sheet's own Activate method makes it the active sheet. The range
                 // stays whatever it was, even if it belonged to the sheet that was current before.
-                _workBookCOM.GetType().InvokeMember(
-                    "ActiveSheet",
-                    BindingFlags.SetProperty,
+                _workSheetCOM.GetType().InvokeMember(
+                    "Activate",
+                    BindingFlags.InvokeMethod,
                     null,
-                    _workBookCOM,
-                    new[] { _workSheetCOM },
+                    _workSheetCOM,
+                    null,
                     _needCulture);
             }
             catch (TargetInvocationException ex)

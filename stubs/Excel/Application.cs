@@ -136,12 +136,6 @@ namespace Excel
         public Worksheet ActiveSheet
         {
             get { return new Worksheet(this, Book.GetSheetAt(Book.ActiveSheetIndex)); }
-            set
-            {
-                int index = Book.GetSheetIndex(value.Sheet);
-                Book.SetActiveSheet(index);
-                Book.SetSelectedTab(index);
-            }
         }
 
         public void Close(object saveChanges)

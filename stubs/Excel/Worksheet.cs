@@ -72,6 +72,13 @@ namespace Excel
             }
         }
 
+        public void Activate()
+        {
+            int index = Workbook.Book.GetSheetIndex(Sheet);
+            Workbook.Book.SetActiveSheet(index);
+            Workbook.Book.SetSelectedTab(index);
+        }
+
         public Shapes Shapes
         {
             get { return new Shapes(this); }

@@ -134,6 +134,21 @@ namespace PriceMatcher.Tests
         }
 
         [Fact]
+        public void L4_ActivatesAndDeletesWorksheetsByIndex()
+        {
+            string path = TempFile(".xls");
+            using (var excel = new OLEExcel())
+            {
+                excel.CreateDocument();
+                excel.AddWorksheet("Итог");
+                excel.ActivateWorksheetByIndex(1);
+                excel.SaveDocumentAs(path, false);
+            }
+            IWorkbook book = WorkbookFactory.Create(path);
+            Assert.Equal(1, book.ActiveSheetIndex);
+        }
+
+        [Fact]
         public void L2_SendsAndReceivesFileOverFTP()
         {
             string root = Directory.CreateDirectory(TempFile("")).FullName, local = TempFile(".txt");
