@@ -1486,12 +1486,19 @@ namespace FENVINEX.ExternalData
             try
             {
                 // The zero-based index is shifted to one-based, as in GetWorksheetByIndex.
-                _workSheetsCOM.GetType().InvokeMember(
-                    "Delete",
+                object sheet = _workSheetsCOM.GetType().InvokeMember(
+                    "Item",
                     BindingFlags.GetProperty,
                     null,
                     _workSheetsCOM,
                     new object[] { index + 1 },
+                    _needCulture);
+                sheet.GetType().InvokeMember(
+                    "Delete",
+                    BindingFlags.InvokeMethod,
+                    null,
+                    sheet,
+                    null,
                     _needCulture);
             }
             catch (TargetInvocationException ex)

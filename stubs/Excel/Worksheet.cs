@@ -79,6 +79,11 @@ namespace Excel
             Workbook.Book.SetSelectedTab(index);
         }
 
+        public void Delete()
+        {
+            Workbook.Book.RemoveSheetAt(Workbook.Book.GetSheetIndex(Sheet));
+        }
+
         public Shapes Shapes
         {
             get { return new Shapes(this); }

@@ -141,10 +141,13 @@ namespace PriceMatcher.Tests
             {
                 excel.CreateDocument();
                 excel.AddWorksheet("Итог");
+                excel.AddWorksheet("Заказ");
+                excel.DeleteWorksheetByIndex(1);
                 excel.ActivateWorksheetByIndex(1);
                 excel.SaveDocumentAs(path, false);
             }
             IWorkbook book = WorkbookFactory.Create(path);
+            Assert.Equal(new[] { "Заказ", "Sheet1" }, Enumerable.Range(0, book.NumberOfSheets).Select(book.GetSheetName));
             Assert.Equal(1, book.ActiveSheetIndex);
         }
 
