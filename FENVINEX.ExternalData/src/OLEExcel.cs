@@ -2437,7 +2437,7 @@ namespace FENVINEX.ExternalData
                     "Cells",
                     BindingFlags.GetProperty,
                     null,
-                    _rangeCOM,
+                    _workSheetCOM,
                     null,
                     _needCulture);
                 cell1 = range.GetType().InvokeMember(

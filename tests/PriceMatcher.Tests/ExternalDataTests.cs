@@ -152,6 +152,18 @@ namespace PriceMatcher.Tests
         }
 
         [Fact]
+        public void L4_SetsCurrentRangeByCornersOfTheSheet()
+        {
+            using (var excel = new OLEExcel())
+            {
+                excel.CreateDocument();
+                excel.SetCurrentRange("C3");
+                excel.SetCurrentRangeByCorners(1, 1, 2, 2);
+                Assert.Equal(new Rectangle(0, 0, 1, 1), excel.GetCurrentRangeRectangle());
+            }
+        }
+
+        [Fact]
         public void L2_SendsAndReceivesFileOverFTP()
         {
             string root = Directory.CreateDirectory(TempFile("")).FullName, local = TempFile(".txt");
