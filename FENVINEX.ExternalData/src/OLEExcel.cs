@@ -109,6 +109,27 @@ namespace FENVINEX.ExternalData
         }
 
         /// <summary>
+        /// Вернуть сохранённые режим пересчёта формул и обновление экрана
+        /// </summary>
+        private void RestoreScreenUpdatingAndCalculation(bool screenUpdating, int calculation)
+        {
+            _excelCOM.GetType().InvokeMember(
+                "Calculation",
+                BindingFlags.SetProperty,
+                null,
+                _excelCOM,
+                new object[] { calculation },
+                _needCulture);
+            _excelCOM.GetType().InvokeMember(
+                "ScreenUpdating",
+                BindingFlags.SetProperty,
+                null,
+                _excelCOM,
+                new object[] { screenUpdating },
+                _needCulture);
+        }
+
+        /// <summary>
         /// Установить EN-Culture для того, чтобы работать с Excel
         /// </summary>
         private void SetNeedCulture()
@@ -1334,6 +1355,7 @@ namespace FENVINEX.ExternalData
                     rows,
                     null,
                     _needCulture);
+                RestoreScreenUpdatingAndCalculation(screenUpdating, calculation);
             }
             catch (TargetInvocationException ex)
             {
@@ -1353,8 +1375,7 @@ namespace FENVINEX.ExternalData
         /// </summary>
         public void DeleteBlankRows()
         {
-            // This runs without SetNeedCulture, CheckWorksheet or a null test on _excelCOM, and it
-            // does not restore the ScreenUpdating or Calculation values it reads.
+            // This runs without SetNeedCulture, CheckWorksheet or a null test on _excelCOM.
             try
             {
                 // Экран не обновляется
@@ -1404,6 +1425,7 @@ namespace FENVINEX.ExternalData
                     cells,
                     null,
                     _needCulture);
+                RestoreScreenUpdatingAndCalculation(screenUpdating, calculation);
             }
             catch (TargetInvocationException ex)
             {
@@ -3499,8 +3521,7 @@ namespace FENVINEX.ExternalData
         /// <param name="range">Диапазон</param>
         public void RemoveRange(string range)
         {
-            // The culture is switched, but the sheet is not checked. ScreenUpdating and
-            // Calculation are saved and never restored.
+            // The culture is switched, but the sheet is not checked.
             SetNeedCulture();
             try
             {
@@ -3567,6 +3588,7 @@ namespace FENVINEX.ExternalData
                     column,
                     null,
                     _needCulture);
+                RestoreScreenUpdatingAndCalculation(screenUpdating, calculation);
             }
             catch (TargetInvocationException ex)
             {
