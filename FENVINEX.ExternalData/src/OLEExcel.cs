@@ -3570,7 +3570,7 @@ namespace FENVINEX.ExternalData
                     BindingFlags.GetProperty,
                     null,
                     columns,
-                    new object[] { /*Type := xlCellTypeConstants*/4 },
+                    new object[] { /*Type := xlCellTypeConstants*/2 },
                     _needCulture);
                 // Получение всех строк у ячеек в этом диапазоне, содержащих константы
                 object column = constants.GetType().InvokeMember(
