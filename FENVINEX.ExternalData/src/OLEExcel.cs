@@ -4480,7 +4480,7 @@ namespace FENVINEX.ExternalData
         public enum AlignVertical
         {
             None = 0,
-            Top = 1,
+            Top = -4160,
             Center = -4108,
             Bottom = -4107,
             Justify = -4130,

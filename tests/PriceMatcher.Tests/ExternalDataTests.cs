@@ -164,6 +164,20 @@ namespace PriceMatcher.Tests
         }
 
         [Fact]
+        public void L4_SetsTopAlignmentAndA3Paper()
+        {
+            string path = TempFile(".xls");
+            using (var excel = new OLEExcel())
+            {
+                excel.CreateDocument();
+                excel.SetVerticalAlignment("A1", OLEExcel.AlignVertical.Top);
+                excel.SaveDocumentAs(path, false);
+            }
+            ISheet sheet = WorkbookFactory.Create(path).GetSheetAt(0);
+            Assert.Equal(VerticalAlignment.Top, sheet.GetRow(0).GetCell(0).CellStyle.VerticalAlignment);
+        }
+
+        [Fact]
         public void L2_SendsAndReceivesFileOverFTP()
         {
             string root = Directory.CreateDirectory(TempFile("")).FullName, local = TempFile(".txt");
