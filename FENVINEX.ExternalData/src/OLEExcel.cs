@@ -4701,11 +4701,7 @@ namespace FENVINEX.ExternalData
             PaperLegal = 5,
             PaperStatement = 6,
             PaperExecutive = 7,
-            PaperA3 = 9,
-            /// <summary>
-            /// This has the same value as PaperA3, 9. Choosing PaperA3 therefore sets the same size
-            /// as PaperA4.
-            /// </summary>
+            PaperA3 = 8,
             PaperA4 = 9,
             PaperA4Small = 10,
             PaperA5 = 11,

@@ -171,10 +171,12 @@ namespace PriceMatcher.Tests
             {
                 excel.CreateDocument();
                 excel.SetVerticalAlignment("A1", OLEExcel.AlignVertical.Top);
+                excel.SetPaperSize(OLEExcel.PaperSize.PaperA3);
                 excel.SaveDocumentAs(path, false);
             }
             ISheet sheet = WorkbookFactory.Create(path).GetSheetAt(0);
             Assert.Equal(VerticalAlignment.Top, sheet.GetRow(0).GetCell(0).CellStyle.VerticalAlignment);
+            Assert.Equal(8, sheet.PrintSetup.PaperSize);
         }
 
         [Fact]
