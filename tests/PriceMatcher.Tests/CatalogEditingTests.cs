@@ -94,6 +94,42 @@ namespace PriceMatcher.Tests
         }
 
         [Fact]
+        public void C2_ClearColumnUnchecksFlagCellsSoAClickThenSavesTheFlag()
+        {
+            Project project = _fx.Open(_fx.CreateProject());
+            foreach (string article in new[] { "CO-1", "CO-2" })
+                project.AddCatalogProduct(ControlsTests.NewProduct(project.GetUndefinedBrend().Id, "Coco " + article, article, 100, 1), false);
+            ProjectForm form = OpenForm(project);
+            try
+            {
+                CatalogProductsBox grid = ProgramTests.Get<CatalogProductsBox>(form, "ProductsBox");
+                int column = grid.Columns["PublishFlagColumn"].Index;
+                // The grid's window made as on the shown main window (that makes the first cell current).
+                IntPtr handle = grid.Handle;
+                grid.Rows[0].Cells[column].Value = true;
+                // A click on the flag column's header selects the whole column; «Очистить столбец» from its menu clears it.
+                typeof(DataGridView).GetMethod("OnColumnHeaderMouseClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(grid,
+                    new object[] { new DataGridViewCellMouseEventArgs(column, -1, 5, 5, new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0)) });
+                grid.ContextMenuStrip.Show(grid, 5, 5);
+                ToolStripItem clear = grid.ContextMenuStrip.Items[1];
+                Assert.True(clear.Visible);
+                grid.ContextMenuStrip.Close();
+                ControlsTests.Modal.Run(() => clear.PerformClick(), f => f.DialogResult = DialogResult.Yes);
+                Assert.All(grid.Rows.Cast<DataGridViewRow>(), row => Assert.Equal(false, row.Cells[column].Value));
+
+                // The first row's check box clicked afterwards: its flag is read and saved.
+                grid.Rows[0].Selected = true;
+                typeof(DataGridView).GetMethod("OnCellContentClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(grid,
+                    new object[] { new DataGridViewCellEventArgs(column, 0) });
+                Assert.Equal(ProductPublishParser.BuildProductPublish(false), project.GetCatalogProduct("CO-1").ProductPublish);
+            }
+            finally
+            {
+                Close(form);
+            }
+        }
+
+        [Fact]
         public void C3_RenamesAndDeletesBrandsChosenOnCatalogScreen()
         {
             Project project = _fx.Open(_fx.CreateProject());
