@@ -261,11 +261,11 @@ namespace PriceMatcher.Controls
                     }
                     else
                     {
-                        // The extension keeps its leading dot, e.g. ".png", like
-                        // Path.GetExtension. With no dot at all this throws and the drag is
-                        // refused.
-                        extension = htmlString.Substring(htmlString.LastIndexOf("."));
+                        // The extension is taken from the address's path, without host or query,
+                        // and keeps its leading dot, e.g. ".png". A path with none gives an empty
+                        // one, and the photo keeps the format of the decoded image.
                         Uri imageUri = new Uri(htmlString);
+                        extension = Path.GetExtension(imageUri.AbsolutePath);
                         imageBuffer = _imagesProcessing.GetPictureBytesFromUri(imageUri);
                     }
                 }

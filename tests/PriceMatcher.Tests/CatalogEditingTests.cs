@@ -4,8 +4,11 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Imaging;
+using System.IO;
 using System.Linq;
+using System.Net;
 using System.Reflection;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using PriceMatcher.Controls;
 using PriceMatcher.Core;
@@ -127,6 +130,47 @@ namespace PriceMatcher.Tests
             {
                 Close(form);
             }
+        }
+
+        [Fact]
+        public void C2_PhotoDraggedFromBrowserKeepsFormatOfAddressPathNotOfQuery()
+        {
+            Project project = _fx.Open(_fx.CreateProject());
+            CatalogProduct product = ControlsTests.NewProduct(project.GetUndefinedBrend().Id, "Coco 100 ml", "CO-100", 100, 1);
+            project.AddCatalogProduct(product, false);
+            byte[] png;
+            using (MemoryStream stream = new MemoryStream())
+            {
+                new Bitmap(4, 4).Save(stream, ImageFormat.Png);
+                png = stream.ToArray();
+            }
+            string prefix = string.Format("http://127.0.0.1:{0}/", ExternalDataTests.FreePort());
+            using (HttpListener listener = new HttpListener())
+            using (ProductPhotoDialog dialog = new ProductPhotoDialog(project, product, false))
+            {
+                listener.Prefixes.Add(prefix);
+                listener.Start();
+                // The picture is fetched on the drag's entry and again on its drop.
+                Task.Run(() =>
+                {
+                    for (int i = 0; i < 2; i++)
+                    {
+                        HttpListenerContext context = listener.GetContext();
+                        context.Response.OutputStream.Write(png, 0, png.Length);
+                        context.Response.Close();
+                    }
+                });
+                dialog.Show();
+                // An image dragged from a browser page: its address has a query naming another file.
+                DataObject data = new DataObject();
+                data.SetData("text/html", "<img src=\"" + prefix + "img.png?src=cover.jpg\">");
+                DragEventArgs drag = new DragEventArgs(data, 0, 0, 0, DragDropEffects.Copy, DragDropEffects.None);
+                typeof(Control).GetMethod("OnDragEnter", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(dialog, new object[] { drag });
+                Assert.Equal(DragDropEffects.Copy, drag.Effect);
+                typeof(Control).GetMethod("OnDragDrop", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(dialog, new object[] { drag });
+                Assert.Equal(ImageFormat.Png, project.GetCatalogProduct(product.Id).PhotoFormat);
+            }
+            project.CloseProject();
         }
 
         [Fact]
