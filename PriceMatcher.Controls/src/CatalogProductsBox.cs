@@ -98,9 +98,9 @@ namespace PriceMatcher.Controls
 		}
 
 		/// <summary>
-		/// Empties every writable cell of the selected column (a check box cell is unchecked) after
-		/// a confirmation, saving each one as if the user had edited it. Read-only cells, such as
-		/// locked child cells, are left alone.
+		/// Empties every writable cell of the selected column (a check box cell is unchecked, an
+		/// image cell gets the blank image) after a confirmation, saving each one as if the user
+		/// had edited it. Read-only cells, such as locked child cells, are left alone.
 		/// </summary>
 		private void ProductsBoxClearColumnItem_Click ( object sender, EventArgs e )
 		{
@@ -117,7 +117,7 @@ namespace PriceMatcher.Controls
 				{
 					DataGridViewCell cell = Rows[ rowNdx ].Cells[ SelectedColumnIndex ];
 					if ( cell.ReadOnly ) continue;
-					cell.Value = cell is DataGridViewCheckBoxCell ? ( object ) false : string.Empty;
+					cell.Value = cell is DataGridViewCheckBoxCell ? ( object ) false : cell is DataGridViewImageCell ? ( object ) new Bitmap ( 16, 16 ) : string.Empty;
 					ProcessCatalogCellEndEdit ( rowNdx, SelectedColumnIndex );
 				}
 			}

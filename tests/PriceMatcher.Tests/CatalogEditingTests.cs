@@ -125,6 +125,13 @@ namespace PriceMatcher.Tests
                 typeof(DataGridView).GetMethod("OnCellContentClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(grid,
                     new object[] { new DataGridViewCellEventArgs(column, 0) });
                 Assert.Equal(ProductPublishParser.BuildProductPublish(false), project.GetCatalogProduct("CO-1").ProductPublish);
+
+                // An image flag column cleared the same way shows the blank image.
+                column = grid.Columns["ExistsColumn"].Index;
+                typeof(DataGridView).GetMethod("OnColumnHeaderMouseClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(grid,
+                    new object[] { new DataGridViewCellMouseEventArgs(column, -1, 5, 5, new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0)) });
+                ControlsTests.Modal.Run(() => clear.PerformClick(), f => f.DialogResult = DialogResult.Yes);
+                Assert.IsAssignableFrom<System.Drawing.Image>(grid.Rows[0].Cells[column].FormattedValue);
             }
             finally
             {
