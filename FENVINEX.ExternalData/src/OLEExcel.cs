@@ -1504,17 +1504,10 @@ namespace FENVINEX.ExternalData
                 throw new ExcelDocumentNotOpenedException();
             }
 
+            object sheet = GetWorksheetByIndex(index);
             SetNeedCulture();
             try
             {
-                // The zero-based index is shifted to one-based, as in GetWorksheetByIndex.
-                object sheet = _workSheetsCOM.GetType().InvokeMember(
-                    "Item",
-                    BindingFlags.GetProperty,
-                    null,
-                    _workSheetsCOM,
-                    new object[] { index + 1 },
-                    _needCulture);
                 sheet.GetType().InvokeMember(
                     "Delete",
                     BindingFlags.InvokeMethod,
