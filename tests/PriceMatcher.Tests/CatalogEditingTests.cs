@@ -111,8 +111,9 @@ namespace PriceMatcher.Tests
                 IntPtr handle = grid.Handle;
                 grid.Rows[0].Cells[column].Value = true;
                 // A click on the flag column's header selects the whole column; «Очистить столбец» from its menu clears it.
-                typeof(DataGridView).GetMethod("OnColumnHeaderMouseClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(grid,
-                    new object[] { new DataGridViewCellMouseEventArgs(column, -1, 5, 5, new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0)) });
+                Action<int> clickHeader = index => typeof(DataGridView).GetMethod("OnColumnHeaderMouseClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(grid, new object[] { new DataGridViewCellMouseEventArgs(index, -1, 5, 5, new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0)) });
+                clickHeader(column);
                 grid.ContextMenuStrip.Show(grid, 5, 5);
                 ToolStripItem clear = grid.ContextMenuStrip.Items[1];
                 Assert.True(clear.Visible);
@@ -128,8 +129,7 @@ namespace PriceMatcher.Tests
 
                 // An image flag column cleared the same way shows the blank image.
                 column = grid.Columns["ExistsColumn"].Index;
-                typeof(DataGridView).GetMethod("OnColumnHeaderMouseClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(grid,
-                    new object[] { new DataGridViewCellMouseEventArgs(column, -1, 5, 5, new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0)) });
+                clickHeader(column);
                 ControlsTests.Modal.Run(() => clear.PerformClick(), f => f.DialogResult = DialogResult.Yes);
                 Assert.IsAssignableFrom<System.Drawing.Image>(grid.Rows[0].Cells[column].FormattedValue);
             }
